@@ -1,0 +1,92 @@
+using System;
+
+[Serializable]
+public class AttackFireball_grenade : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.Transform explosivePrefab;
+    public UnityEngine.Transform leftinstance;
+    public UnityEngine.Transform left2instance;
+    public UnityEngine.Transform center;
+    public UnityEngine.Transform rightinstance;
+    public UnityEngine.Transform right2instance;
+    public UnityEngine.Transform bottomleft;
+    public UnityEngine.Transform bottomright;
+    public int direction = 1;
+    public float bounce = 3;
+    public float speed = 10;
+    public float damage = 50;
+    public float lifespan = 2;
+    private UnityEngine.Transform Linstance;
+    private UnityEngine.Transform L2instance;
+    private UnityEngine.Transform Center;
+    private UnityEngine.Transform Rinstance;
+    private UnityEngine.Transform R2instance;
+    private UnityEngine.Transform Lbottom;
+    private UnityEngine.Transform Rbottom;
+    
+    public virtual void OnCollisionEnter(UnityEngine.Collision collisionInfo)
+    {
+        if (collisionInfo.transform.tag == "Enemy")
+        {
+            collisionInfo.transform.SendMessage("apply_damage", damage);
+            UnityEngine.Object.Destroy(gameObject);
+            UnityEngine.Object.Instantiate(explosivePrefab, transform.position, UnityEngine.Quaternion.identity);
+            Linstance = UnityEngine.Object.Instantiate(leftinstance, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+            L2instance = UnityEngine.Object.Instantiate(left2instance, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+            Center = UnityEngine.Object.Instantiate(center, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+            Rinstance = UnityEngine.Object.Instantiate(rightinstance, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+            R2instance = UnityEngine.Object.Instantiate(right2instance, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+            Lbottom = UnityEngine.Object.Instantiate(bottomleft, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+            Rbottom = UnityEngine.Object.Instantiate(bottomright, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+            UnityEngine.Physics.IgnoreLayerCollision(8, 8, true);
+        }
+    }
+    
+    public virtual void Update()
+    {
+        float _ = rigidbody.velocity.y - .5f;
+        UnityEngine.Vector3 velocity101 = rigidbody.velocity;
+        float y = velocity101.y = _;
+        UnityEngine.Vector3 _0 = rigidbody.velocity = velocity101;
+    }
+    
+    public virtual System.Collections.IEnumerator Start()
+    {
+        tag = "Projectile";
+        if (transform.eulerAngles.y == 0 || transform.eulerAngles.y == 90) direction = 1; else direction = -1;
+        {
+            int _ = 5;
+            UnityEngine.Vector3 velocity102 = rigidbody.velocity;
+            float y1 = velocity102.y = _;
+            UnityEngine.Vector3 _0 = rigidbody.velocity = velocity102;
+        }
+        {
+            float _1 = speed * direction;
+            UnityEngine.Vector3 velocity103 = rigidbody.velocity;
+            float x2 = velocity103.x = _1;
+            UnityEngine.Vector3 _0 = rigidbody.velocity = velocity103;
+        }
+        yield return new UnityEngine.WaitForSeconds(lifespan);
+        {
+            int _ = 5;
+            UnityEngine.Vector3 velocity104 = rigidbody.velocity;
+            float y = velocity104.y = _;
+            UnityEngine.Vector3 _0 = rigidbody.velocity = velocity104;
+        }
+        yield return new UnityEngine.WaitForSeconds(.1f);
+        UnityEngine.Object.Destroy(gameObject);
+        UnityEngine.Object.Instantiate(explosivePrefab, transform.position, UnityEngine.Quaternion.identity);
+        Linstance = UnityEngine.Object.Instantiate(leftinstance, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+        L2instance = UnityEngine.Object.Instantiate(left2instance, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+        Center = UnityEngine.Object.Instantiate(center, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+        Rinstance = UnityEngine.Object.Instantiate(rightinstance, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+        R2instance = UnityEngine.Object.Instantiate(right2instance, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+        Lbottom = UnityEngine.Object.Instantiate(bottomleft, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+        Rbottom = UnityEngine.Object.Instantiate(bottomright, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+        UnityEngine.Physics.IgnoreLayerCollision(8, 8, true);
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

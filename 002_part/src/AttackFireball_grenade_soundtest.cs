@@ -1,0 +1,66 @@
+using System;
+
+[Serializable]
+public class AttackFireball_grenade_soundtest : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.Transform soundFX;
+    public int direction = 1;
+    public float bounce = 3;
+    public float speed = 3;
+    public float damage = 50;
+    public float lifespan = 2.5f;
+    
+    public virtual void OnCollisionStay(UnityEngine.Collision collisionInfo)
+    {
+        if (collisionInfo.transform.tag != "Projectile")
+        {
+            int i2 = 0;
+            UnityEngine.ContactPoint[] ts = collisionInfo.contacts;
+            for (int tsLength = ts.Length; i2 < tsLength; i2++)
+            {
+                if (!(transform.position.y - ts[i2].point.y >= .8f)) Blowup();
+                if (!(transform.position.x - ts[i2].point.x >= -.3f)) Blowup();
+                if (!(transform.position.x - ts[i2].point.x <= .3f)) Blowup();
+            }
+        }
+        if (collisionInfo.transform.tag == "Enemy") Blowup();
+    }
+    
+    public virtual void Update()
+    {
+        float _ = speed * direction;
+        UnityEngine.Vector3 velocity105 = rigidbody.velocity;
+        float x = velocity105.x = _;
+        UnityEngine.Vector3 _9 = rigidbody.velocity = velocity105;
+        float _0 = rigidbody.velocity.y - .5f;
+        UnityEngine.Vector3 velocity10 = rigidbody.velocity;
+        float y = velocity10.y = _0;
+        UnityEngine.Vector3 _00 = rigidbody.velocity = velocity10;
+    }
+    
+    public virtual System.Collections.IEnumerator Start()
+    {
+        tag = "Projectile";
+        if (transform.eulerAngles.y == 0 || transform.eulerAngles.y == 90) direction = 1; else direction = -1;
+        {
+            int _ = 5;
+            UnityEngine.Vector3 velocity106 = rigidbody.velocity;
+            float y1 = velocity106.y = _;
+            UnityEngine.Vector3 _0 = rigidbody.velocity = velocity106;
+        }
+        yield return new UnityEngine.WaitForSeconds(lifespan);
+        UnityEngine.Object.Destroy(gameObject);
+    }
+    
+    public virtual void Blowup()
+    {
+        UnityEngine.Object.Destroy(gameObject);
+        UnityEngine.Object.Instantiate(soundFX, transform.position, UnityEngine.Quaternion.identity);
+        UnityEngine.Physics.IgnoreLayerCollision(10, 8, true);
+        UnityEngine.Physics.IgnoreLayerCollision(8, 8, true);
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,95 @@
+using System;
+
+[Serializable]
+public class AttackFireball_secondinstance : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.Transform explosivePrefab;
+    public UnityEngine.Transform leftinstance;
+    public UnityEngine.Transform left2instance;
+    public UnityEngine.Transform center;
+    public UnityEngine.Transform rightinstance;
+    public UnityEngine.Transform right2instance;
+    public UnityEngine.Transform bottomleft;
+    public UnityEngine.Transform bottomright;
+    public int direction = 1;
+    public float bounce = 3;
+    public float speed = 3;
+    public float damage = 50;
+    public float lifespan = 2.5f;
+    private UnityEngine.Transform Linstance;
+    private UnityEngine.Transform L2instance;
+    private UnityEngine.Transform Center;
+    private UnityEngine.Transform Rinstance;
+    private UnityEngine.Transform R2instance;
+    private UnityEngine.Transform Lbottom;
+    private UnityEngine.Transform Rbottom;
+    
+    public virtual void OnCollisionStay(UnityEngine.Collision collisionInfo)
+    {
+        if (collisionInfo.transform.tag != "Projectile")
+        {
+            int i2 = 0;
+            UnityEngine.ContactPoint[] ts = collisionInfo.contacts;
+            for (int tsLength = ts.Length; i2 < tsLength; i2++)
+            {
+                if (!(transform.position.y - ts[i2].point.y >= .8f))
+                {
+                    {
+                        float _ = bounce;
+                        UnityEngine.Vector3 velocity111 = rigidbody.velocity;
+                        float y2 = velocity111.y = _;
+                        UnityEngine.Vector3 _9 = rigidbody.velocity = velocity111;
+                    }
+                    UnityEngine.Object.Destroy(gameObject);
+                    UnityEngine.Object.Instantiate(explosivePrefab, transform.position, UnityEngine.Quaternion.identity);
+                    Linstance = UnityEngine.Object.Instantiate(leftinstance, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+                    L2instance = UnityEngine.Object.Instantiate(left2instance, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+                    Center = UnityEngine.Object.Instantiate(center, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+                    Rinstance = UnityEngine.Object.Instantiate(rightinstance, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+                    R2instance = UnityEngine.Object.Instantiate(right2instance, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+                    Lbottom = UnityEngine.Object.Instantiate(bottomleft, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+                    Rbottom = UnityEngine.Object.Instantiate(bottomright, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+                    UnityEngine.Physics.IgnoreLayerCollision(8, 8, true);
+                }
+                if (!(transform.position.x - ts[i2].point.x >= -.3f))
+                {
+                    direction = -1;
+                    UnityEngine.Object.Destroy(gameObject);
+                    UnityEngine.Object.Instantiate(explosivePrefab, transform.position, UnityEngine.Quaternion.identity);
+                }
+                if (!(transform.position.x - ts[i2].point.x <= .3f))
+                {
+                    direction = 1;
+                    UnityEngine.Object.Destroy(gameObject);
+                    UnityEngine.Object.Instantiate(explosivePrefab, transform.position, UnityEngine.Quaternion.identity);
+                }
+            }
+        }
+        if (collisionInfo.transform.tag == "Enemy")
+        {
+            collisionInfo.transform.SendMessage("apply_damage", damage);
+            UnityEngine.Object.Destroy(gameObject);
+            UnityEngine.Object.Instantiate(explosivePrefab, transform.position, UnityEngine.Quaternion.identity);
+        }
+    }
+    
+    public virtual void Update()
+    {
+        float _ = speed * direction;
+        UnityEngine.Vector3 velocity112 = rigidbody.velocity;
+        float x = velocity112.x = _;
+        UnityEngine.Vector3 _0 = rigidbody.velocity = velocity112;
+    }
+    
+    public virtual System.Collections.IEnumerator Start()
+    {
+        tag = "Projectile";
+        if (transform.eulerAngles.y == 0 || transform.eulerAngles.y == 90) direction = 1; else direction = -1;
+        yield return new UnityEngine.WaitForSeconds(lifespan);
+        UnityEngine.Object.Destroy(gameObject);
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,24 @@
+/*
+ * Prints this object's world rotation to the console every frame.
+ */
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Quaternion : MonoBehaviour
+{
+	public Quaternion ()
+	{
+	}
+
+	public void Update ()
+	{
+		MonoBehaviour.print (this.transform.rotation);
+	}
+	
+	public void Main ()
+	{
+	}
+	
+	public Quaternion rot;
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using System;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class jumpad_hurt : MonoBehaviour
+{
+	public virtual void OnCollisionEnter(Collision collisionInfo)
+	{
+		if (((Component)collisionInfo.transform).tag == "Enemy")
+		{
+			((Component)collisionInfo.transform).SendMessage("apply_damage", 20);
+		}
+	}
+}

@@ -1,0 +1,58 @@
+using UnityEngine;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class kills_goal : MonoBehaviour
+{
+	public int kills_target;
+	public Transform other;
+	public float wait_till_fadeout;
+	public float wait_till_lvl_change;
+	public bool triggered;
+
+	public kills_goal()
+	{
+		this.kills_target = 40;
+		this.wait_till_fadeout = 3f;
+		this.wait_till_lvl_change = 4f;
+	}
+
+	public virtual void Update()
+	{
+		((Component)this).guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Kills:  ", Stuff.bodycount), "/"), this.kills_target);
+		if (Stuff.bodycount >= this.kills_target && !this.triggered)
+		{
+			this.triggered = true;
+			Stuff.level_goal = true;
+			UnityEngine.Object.Destroy(GameObject.Find("/Walls/fall"));
+			this.StartCoroutine_Auto(this.Goal());
+		}
+	}
+
+	public virtual IEnumerator Goal()
+	{
+		PlayerMovement playerMovement = (PlayerMovement)((PlayerMovement)((Component)this.other).GetComponent(typeof(PlayerMovement)));
+		PlayerCamera playercamera = (PlayerCamera)((PlayerCamera)((Component)this.other).GetComponent(typeof(PlayerCamera)));
+		playerMovement.player_can_move = false;
+		Time.timeScale = 0.2f;
+		yield return new WaitForSeconds(0.8f);
+		Time.timeScale = 1f;
+		playerMovement.play_animation(playerMovement.animation_goal);
+		playercamera.extra_position = new Vector2(0f, 0f);
+		playercamera.z_distance = 3f;
+		playercamera.max_speed = 20f;
+		yield return new WaitForSeconds(this.wait_till_fadeout);
+		HelperFadeout helperFadeout = (HelperFadeout)((HelperFadeout)((Component)Camera.main).GetComponent(typeof(HelperFadeout)));
+		if (helperFadeout)
+		{
+			this.StartCoroutine_Auto(helperFadeout.circle_fade("out"));
+		}
+		yield return new WaitForSeconds(this.wait_till_lvl_change - this.wait_till_fadeout);
+		Application.LoadLevel("LevelStats");
+	}
+}

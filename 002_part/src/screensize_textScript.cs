@@ -1,0 +1,32 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class screensize_textScript : MonoBehaviour
+{
+	public Font smallFont;
+	
+	public Font bigFont;
+	
+	public screensize_textScript() {}
+	
+	public virtual void Awake()
+	{
+		if (UnityEngine.Screen.width < 600)
+		{
+			((Component)this).gameObject.guiText.font = smallFont;
+		}
+		if (UnityEngine.Screen.width > 1600 && bigFont != null)
+		{
+			((Component)this).gameObject.guiText.font = bigFont;
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class screensize_textScript_tablet : MonoBehaviour
+{
+	public Font smallFont;
+	
+	public Font tabletFont;
+	
+	public Font hdFont;
+	
+	public screensize_textScript_tablet() {}
+	
+	public virtual void Awake()
+	{
+		if (UnityEngine.Screen.width < 600)
+		{
+			((Component)this).gameObject.guiText.font = smallFont;
+		}
+		if (UnityEngine.Screen.width >= 1000 && UnityEngine.Screen.width < 1700)
+		{
+			((Component)this).gameObject.guiText.font = tabletFont;
+		}
+		if (UnityEngine.Screen.width >= 1700)
+		{
+			if (hdFont != null)
+			{
+				((Component)this).gameObject.guiText.font = hdFont;
+			}
+			else
+			{
+				((Component)this).gameObject.guiText.font = tabletFont;
+			}
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

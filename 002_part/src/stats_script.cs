@@ -1,0 +1,29 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class stats_script : MonoBehaviour
+{
+	public Texture btnTexture1;
+	
+	public Texture btnTexture2;
+	
+	public Texture btnTexture3;
+	
+	public stats_script() {}
+	
+	public virtual void OnGUI()
+	{
+		GUI.BeginGroup(new Rect(535, (float)((UnityEngine.Screen.height - 410) / 2), 230, 360));
+		GUI.Box(new Rect(0, 0, 230, 100), "Magnum Bullet");
+		GUI.EndGroup();
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

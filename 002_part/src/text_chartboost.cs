@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class text_chartboost : MonoBehaviour
+{
+	public text_chartboost() {}
+	
+	public virtual void Update()
+	{
+		((Component)this).guiText.text = RuntimeServices.op_Addition("Chartboost:   ", Stuff.chartboost_string);
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

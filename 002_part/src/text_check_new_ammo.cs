@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class text_check_new_ammo : MonoBehaviour
+{
+	public text_check_new_ammo() {}
+	
+	public virtual void Update()
+	{
+		((Component)this).guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, Stuff.new_weapon_ammo[0]), ", "), Stuff.new_weapon_ammo[1]), ", "), Stuff.new_weapon_ammo[2]);
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

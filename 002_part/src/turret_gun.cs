@@ -1,0 +1,67 @@
+using UnityEngine;
+
+[System.Serializable]
+public class turret_gun : MonoBehaviour
+{
+	public Transform target;
+	
+	public Transform bulletPrefab;
+	public Transform muzzleflash;
+	
+	public float speed = 1000f;
+	
+	public object faireFeu;
+	
+	public int cadence = 4;
+	public AudioClip gunshot;
+		
+	public float time_wait = 0.8f;
+	private float time_wait_count ;
+	
+	public void Start()
+	{
+		audio.clip = gunshot; 
+
+		if (!object.Equals(target, "KillerBean"))
+		{
+			var hunted  = GameObject.Find("KillerBean");
+			target = hunted.transform;
+		}	
+	}
+	
+	public void Update () 
+	{
+		var rot  = Quaternion.LookRotation(target.position - transform.position, Vector3.up);
+		transform.rotation = Quaternion.Slerp (transform.rotation, rot, Time.deltaTime * 3);
+
+		var chrono = Mathf.RoundToInt(Time.time);
+		var instant = chrono % cadence;
+		TurretShoot(chrono) ;
+	}
+	
+	public void TurretShoot(object chrono)
+	{		
+		if (time_wait_count <= 0)
+		{
+			if (Stuff.volume_on)
+			{audio.Play () ;}
+			
+			var shootfrom = transform.Find("shoot_from");
+			Transform instanceP = Instantiate(muzzleflash, shootfrom.position, transform.rotation) as Transform ;
+			
+			Transform instance = Instantiate(bulletPrefab, shootfrom.position, transform.rotation) as Transform ;
+			instance.rigidbody.AddForce(transform.forward * speed);
+			
+			Physics.IgnoreLayerCollision(9,13,true);
+			Physics.IgnoreLayerCollision(9,9,true);
+			
+			faireFeu = chrono;
+			time_wait_count = time_wait ;
+		}
+		
+		else
+		{			
+			time_wait_count = Mathf.Max(0,time_wait_count-Time.deltaTime);
+		}
+	}
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class uniqueID : MonoBehaviour
+{
+	public uniqueID() {}
+	
+	public virtual void Awake()
+	{
+		GameObject.Find("UDID").guiText.text = RuntimeServices.op_Addition("UDID = ", Stuff.deviceID);
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class version_script : MonoBehaviour
+{
+	public version_script() {}
+	
+	public virtual void Start()
+	{
+		((Component)this).guiText.text = RuntimeServices.op_Addition("v", Stuff.version_current);
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class weaponstore_descrip_Earn : MonoBehaviour
+{
+	public bool text_displayed;
+	
+	public string network_on;
+	
+	public Font smallFont;
+	
+	public Font biggerFont;
+	
+	public Font hdFont;
+	
+	public weaponstore_descrip_Earn() {}
+	
+	public virtual void Awake()
+	{
+		network_on = RuntimeServices.op_Addition(string.Empty, Application.internetReachability);
+	}
+	
+	public virtual void Update()
+	{
+		if (network_on != "NotReachable" && !text_displayed && UnityEngine.Screen.width >= 1200 && UnityEngine.Screen.width < 1700)
+		{
+			((Component)this).guiText.font = biggerFont;
+			((Component)this).guiText.text = "Earn virtual Gold Coins \nby completing free offers.";
+			text_displayed = true;
+		}
+		else
+		{
+			if (network_on != "NotReachable" && !text_displayed && UnityEngine.Screen.width >= 1700)
+			{
+				((Component)this).guiText.font = hdFont;
+				((Component)this).guiText.text = "Earn virtual Gold Coins \nby completing free offers.";
+				text_displayed = true;
+			}
+			else
+			{
+				if (network_on != "NotReachable" && !text_displayed && UnityEngine.Screen.width >= 600 && UnityEngine.Screen.width < 1200)
+				{
+					((Component)this).guiText.text = "Earn virtual Gold Coins \nby completing free offers.";
+					text_displayed = true;
+				}
+				else
+				{
+					if (network_on != "NotReachable" && !text_displayed && UnityEngine.Screen.width < 600)
+					{
+						((Component)this).guiText.font = smallFont;
+						((Component)this).guiText.text = "Earn virtual Gold\nCoins by completing\nfree offers.";
+						text_displayed = true;
+					}
+				}
+			}
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}
