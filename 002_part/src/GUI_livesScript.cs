@@ -1,5 +1,5 @@
 /*
- * Writes the maximum lives count from stats into this object's text once, when it wakes.
+ * Writes the maximum lives count, Stuff.max_lives, into this object's text once, when it wakes.
  */
 using UnityEngine;
 
@@ -8,7 +8,7 @@ public class GUI_livesScript : MonoBehaviour {
     public GUI_livesScript() {
     }
     virtual public void Awake() {
-        guiText.text = string.Empty + stats.MAXLIVES;
+        guiText.text = string.Empty + Stuff.max_lives;
     }
 
     virtual public void Main() {

@@ -143,8 +143,8 @@ public class PlayerMovement : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Returns only (1,0), (-1,0) or (0,0), so analog magnitude is never passed on, and right wins
-	/// when both sides are pressed. The on-screen arrows are read only when mobile input is on, the
+	/// Returns x and y each as 1, -1 or 0, so analog magnitude is never passed on, and right (or up)
+	/// wins when both are pressed. The on-screen arrows are read only when mobile input is on, the
 	/// game is unpaused, and neither the keypad nor MOGA is active; every other case goes through
 	/// the first branch.
 	/// </summary>
@@ -202,6 +202,13 @@ public class PlayerMovement : MonoBehaviour
 			result2 = new Vector2 (-1f, 0f);
 		} else {
 			result2 = new Vector2 (0f, 0f);
+		}
+		// y: up or down arrow, the axis named y_axis_name or the controller's d-pad, up winning; the
+		// MOGA Pro stick returns above leave it 0.
+		if (Moga_Input.GetKey (KeyCode.UpArrow) || Moga_Input.GetAxis (this.y_axis_name) > 0.1f || (this.mogaManagerScript != null && Moga_Input.GetKey (this.mogaManagerScript.p1ButtonDPadUp))) {
+			result2.y = 1f;
+		} else if (Moga_Input.GetKey (KeyCode.DownArrow) || Moga_Input.GetAxis (this.y_axis_name) < -0.1f || (this.mogaManagerScript != null && Moga_Input.GetKey (this.mogaManagerScript.p1ButtonDPadDown))) {
+			result2.y = -1f;
 		}
 		return result2;
 	}

@@ -5,9 +5,9 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class Quaternion : MonoBehaviour
+public class QuaternionDebug : MonoBehaviour
 {
-	public Quaternion ()
+	public QuaternionDebug ()
 	{
 	}
 
