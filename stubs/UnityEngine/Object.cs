@@ -65,7 +65,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool isPrefab, kept, inScene;
+		internal bool isPrefab, kept;
 		bool activeSelfValue = true;
 		Transform transformValue;
 
@@ -110,6 +110,9 @@ namespace UnityEngine
 				foreach (Type t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
 					if (t != null && GetComponent(t) == null) AddComponent(t);
 			Component c = AttachNew(type);
+			// as a scene's serialized component has them: empty arrays where public ones are unset
+			foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
+				if (f.FieldType.IsArray && f.GetValue(c) == null) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
 			Engine.ComponentAdded(c);
 			return c;
 		}
@@ -212,7 +215,7 @@ namespace UnityEngine
 				for (int i = 0; i < src.Length; i++) copy.SetValue(CopyValue(src.GetValue(i), map), i);
 				return copy;
 			}
-			if (!value.GetType().IsSerializable) return value;
+			if (!value.GetType().IsDefined(typeof(SerializableAttribute), false)) return value;
 			object clone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(value, null);
 			map[value] = clone;
 			foreach (FieldInfo f in value.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
