@@ -1,5 +1,5 @@
 /*
- * After time seconds, stops emission on the first listed emitter, waits maxTime, then destroys
+ * After time seconds, stops emission on every listed emitter, waits maxTime, then destroys
  * this object, which ends the coroutine.
  */
 using UnityEngine;
@@ -17,13 +17,12 @@ public class DestroyRubble : MonoBehaviour
 	{
 		
 		yield return new WaitForSeconds(time);
-		// An empty array skips the loop and leaves the object alive.
 		for(i = 0; i < particleEmitters.Length; i++)
 		{
 			particleEmitters[i].emit = false;
-			yield return new WaitForSeconds(maxTime);
-			Destroy(gameObject);
 		}
+		yield return new WaitForSeconds(maxTime);
+		Destroy(gameObject);
 	}
 	
 	public virtual void Main()

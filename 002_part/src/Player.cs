@@ -48,7 +48,7 @@ public class Player : MonoBehaviour
 		} else if(HEALTH>10) {
 			GUI.guiTexture.texture=h20;
 			
-		} else if(HEALTH>5) {
+		} else if(HEALTH>0) {
 			GUI.guiTexture.texture=h10;
 		} else if(HEALTH<=0) {
 			GUI.guiTexture.texture=h00;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -9,12 +10,17 @@ using Xunit;
 public abstract class GameTest
 {
 	protected readonly StringWriter log = new StringWriter();
+	// Stuff's first values, kept to put back before each test (a type initializer runs once only).
+	static readonly FieldInfo[] stuffFields = typeof(Stuff).GetFields(BindingFlags.Public | BindingFlags.Static);
+	static readonly object[] stuffStart = Array.ConvertAll(stuffFields, f => Copy(f.GetValue(null)));
+
+	static object Copy(object v) { Array a = v as Array; return a != null ? a.Clone() : v; }
 
 	protected GameTest()
 	{
 		Engine.Reset();
 		Engine.log = log;
-		typeof(Stuff).TypeInitializer.Invoke(null, null);
+		for (int i = 0; i < stuffFields.Length; i++) stuffFields[i].SetValue(null, Copy(stuffStart[i]));
 	}
 
 	protected static T Add<T>(string name) where T : Component { return new GameObject(name).AddComponent<T>(); }
