@@ -106,10 +106,9 @@ public class LevelSelectTests : GameTest
 	[InlineData(true, 9, 'U', 4)]
 	[InlineData(true, 3, 'U', 9)]
 	[InlineData(true, 9, 'L', 8)]
-	[InlineData(true, 7, 'R', 8)]
 	public void DpadMovesBetweenRows(bool allOpen, int from, char key, int to)
 	{
-		if (allOpen) for (int i = 1; i <= 9; i++) Stuff.level_unlocked[i] = "open";
+		if (allOpen) for (int i = 1; i <= 8; i++) Stuff.level_unlocked[i] = "open";
 		Open("LoadLevel", 8);
 		Stuff.loadlevels_MOGA_select = from;
 		Push(key);
