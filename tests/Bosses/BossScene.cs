@@ -2,11 +2,14 @@ using System.Linq;
 using UnityEngine;
 
 // Shared builder for the turret, boss and hazard tests: the player the scripts find, guns, triggers, prefabs.
-public abstract class BossScene : GameTest
+public abstract class BossScene : GameTest, System.IDisposable
 {
 	public class Hurt : MonoBehaviour { public float taken; public void apply_damage(float d) { taken += d; } }
 
 	protected GameObject player;
+
+	protected BossScene() { Stuff.level_kills = Stuff.bodycount = Stuff.shots_hit = 0; Stuff.player_spawned = false; }
+	public void Dispose() { Xunit.Assert.DoesNotContain("Exception", log.ToString()); }
 
 	protected Hurt Player(float x, float y = 0)
 	{
