@@ -8,7 +8,6 @@ public abstract class BossScene : GameTest, System.IDisposable
 
 	protected GameObject player;
 
-	protected BossScene() { Stuff.level_kills = Stuff.bodycount = Stuff.shots_hit = 0; Stuff.player_spawned = false; }
 	public void Dispose() { Xunit.Assert.DoesNotContain("Exception", log.ToString()); }
 
 	protected Hurt Player(float x, float y = 0)
