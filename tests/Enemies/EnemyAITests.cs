@@ -8,7 +8,6 @@ public class EnemyAITests : GameTest
 	[Fact]
 	public void WaitsWalksSeesRunsAttacksThenDiesAndGoes()
 	{
-		Stuff.level_kills = Stuff.bodycount = Stuff.shots_hit = 0;
 		Floor();
 		var player = Player(8);
 		var ai = Enemy(0);
@@ -86,7 +85,6 @@ public class EnemyAITests : GameTest
 	[Fact]
 	public void HitsTurnAnIdleEnemyAndAreIgnoredWhileRecovering()
 	{
-		Stuff.shots_hit = 0;
 		Floor();
 		var ai = Enemy(0);
 		Engine.Frame();
