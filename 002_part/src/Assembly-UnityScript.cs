@@ -531,6 +531,7 @@ public class EnemySpawnerScript_level06 : UnityEngine.MonoBehaviour {
 				enemy_spawned = (UnityEngine.Object.Instantiate(MajorFirepower, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.GameObject);
 				(enemy_spawned.GetComponent(typeof(AImovement)) as AImovement).from_spawner = true;
 				UnityEngine.Physics.IgnoreLayerCollision(12, 2, true);
+				level06 = false;
 			} else {
 				enemy_select = (int)UnityEngine.Random.Range(0, (enemy.Length - 0.5F));
 			}
