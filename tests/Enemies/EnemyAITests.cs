@@ -65,6 +65,17 @@ public class EnemyAITests : GameTest
 		Assert.Equal(sniper, ai.transform.position.y < 0);
 	}
 
+	[Fact]
+	public void WalkingPausesByChance()
+	{
+		Floor();
+		var ai = Enemy(0);
+		ai.random_stop_chance = 50;
+		Engine.Run(1.1f);
+		Assert.Equal(aiStates.Idle, ai.current_mode);
+		Assert.Equal(ai.return_ani_ID("Idle"), ai.current_animation());
+	}
+
 	[Theory]
 	[InlineData(false, aiStates.Idle)]
 	[InlineData(true, aiStates.Sniper)]
