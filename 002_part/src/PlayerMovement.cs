@@ -240,14 +240,14 @@ public class PlayerMovement : MonoBehaviour
 			case playerStates.Running:
 			case playerStates.Boosting: {
 					if (this.return_real_axis ().x != 0f) {
-						// Facing follows the sign of the input, and shoot_direction is kept equal
-						// to it.
-						PlayerMovement.movement_direction = (int)Mathf.Sign (this.return_real_axis ().x);
-						PlayerMovement.shoot_direction = PlayerMovement.movement_direction;
+						// Input against movement_direction starts a skid; facing then follows the
+						// sign of the input, and shoot_direction is kept equal to it.
 						if (Mathf.Sign (this.return_real_axis ().x) != PlayerMovement.movement_direction) {
 							this.current_mode = playerStates.Stopping;
 							this.play_animation (this.animation_stop);
 						}
+						PlayerMovement.movement_direction = (int)Mathf.Sign (this.return_real_axis ().x);
+						PlayerMovement.shoot_direction = PlayerMovement.movement_direction;
 
 						if (this.current_mode != playerStates.Jumping && 
 									  this.current_mode != playerStates.Falling) {
@@ -276,8 +276,8 @@ public class PlayerMovement : MonoBehaviour
 			// Stopping brakes at stopping_lose_move_speed: 15 with a 0.02 s step removes 0.3 per
 			// step, so a speed of 4 reaches 0 in about 14 steps. Holding the movement direction
 			// keeps braking, and any other sign ends the stop and flips movement_direction. The
-			// velocity is written opposite to movement_direction, so speed 4 while moving right
-			// gives an x velocity of -4.
+			// velocity is written opposite to movement_direction, so speed 4 after turning from
+			// right to left gives an x velocity of 4: the skid goes on the old way.
 			if (this.current_mode == playerStates.Stopping) {
 				if (Mathf.Sign (this.return_real_axis ().x) == PlayerMovement.movement_direction && this.player_can_move) {
 					this.current_speed = Mathf.Max (0f, this.current_speed - this.stopping_lose_move_speed * Time.deltaTime);
