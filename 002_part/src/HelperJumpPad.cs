@@ -19,10 +19,10 @@ void OnCollisionEnter (Collision collisionInfo) {
 		if (only_from_top){
 		not_on_top = true;
 		for (int i = 0; i < collisionInfo.contacts.Length; i++) {
-			// The launch is skipped only when every contact normal has y exactly 1 or below -0.9.
-			// Any single contact with a normal y from -0.9 up to just under 1 allows it.
+			// A landing from above shows a normal pointing down (y below -0.9); any such contact
+			// allows the launch, as in BouncePad.
 			if (collisionInfo.contacts[i].normal.y - 1 != 0)
-			if (collisionInfo.contacts[i].normal.y >= -0.9f) not_on_top = false;
+			if (collisionInfo.contacts[i].normal.y < -0.9f) not_on_top = false;
 		}
 		if (not_on_top) return;
 	}
