@@ -29,6 +29,7 @@ public class AttackFireball_shrapnel_left : MonoBehaviour
 					rigidbody.velocity = new Vector3 ( rigidbody.velocity.x , bounce , rigidbody.velocity.z ) ;
 					
 					Destroy ( gameObject ) ;
+					Instantiate ( leftinstance , transform.position , Quaternion.identity ) ;
 				}
 				
 				if (!((transform.position.x - contacts[i].point.x) >= -0.3f))

@@ -7,8 +7,8 @@ public class ClimbingTests : GameTest
 	readonly TriggerClimbing ladder;
 	public ClimbingTests()
 	{
-		player = Level.Player();
-		GameObject zone = Level.Box("ladder", new Vector3(0.3f, 3, 0), new Vector3(1, 6, 2));
+		player = PlayerLevel.Player();
+		GameObject zone = PlayerLevel.Box("ladder", new Vector3(0.3f, 3, 0), new Vector3(1, 6, 2));
 		zone.collider.isTrigger = true;
 		ladder = zone.AddComponent<TriggerClimbing>();
 	}

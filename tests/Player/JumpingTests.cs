@@ -4,7 +4,7 @@ using Xunit;
 public class JumpingTests : GameTest
 {
 	readonly GameObject player;
-	public JumpingTests() { player = Level.Player(); }
+	public JumpingTests() { player = PlayerLevel.Player(); }
 	PlayerMovement Move { get { return player.GetComponent<PlayerMovement>(); } }
 	PlayerJumping Jump { get { return player.GetComponent<PlayerJumping>(); } }
 
@@ -46,13 +46,13 @@ public class JumpingTests : GameTest
 	[InlineData("Enemy", 2, true)]
 	public void JumpPadThrowsWhatLandsOnItFromAbove(string tag, float height, bool thrown)
 	{
-		GameObject pad = Level.Box("pad", new Vector3(5, 0.5f, 0), new Vector3(2, 1, 2));
+		GameObject pad = PlayerLevel.Box("pad", new Vector3(5, 0.5f, 0), new Vector3(2, 1, 2));
 		pad.AddComponent<AudioSource>();
 		pad.AddComponent<HelperJumpPad>();
 		GameObject body = player;
 		if (tag == "Enemy")
 		{
-			body = Level.Box("enemy", Vector3.zero, Vector3.one, "Enemy");
+			body = PlayerLevel.Box("enemy", Vector3.zero, Vector3.one, "Enemy");
 			body.AddComponent<Rigidbody>();
 		}
 		body.transform.position = new Vector3(height > 1 ? 5 : 3, height + 0.5f, 0);
@@ -65,8 +65,8 @@ public class JumpingTests : GameTest
 	[Fact]
 	public void BouncePadThrowsThePlayerAfterItsWait()
 	{
-		Level.Text("Timer_object").gameObject.AddComponent<Timer>();
-		GameObject pad = Level.Box("pad", new Vector3(0, 0.5f, 0), new Vector3(2, 1, 2));
+		PlayerLevel.Text("Timer_object").gameObject.AddComponent<Timer>();
+		GameObject pad = PlayerLevel.Box("pad", new Vector3(0, 0.5f, 0), new Vector3(2, 1, 2));
 		pad.AddComponent<AudioSource>();
 		pad.AddComponent<Renderer>();
 		pad.AddComponent<BouncePad>();

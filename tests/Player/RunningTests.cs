@@ -4,7 +4,7 @@ using Xunit;
 public class RunningTests : GameTest
 {
 	readonly GameObject player;
-	public RunningTests() { player = Level.Player(); }
+	public RunningTests() { player = PlayerLevel.Player(); }
 	PlayerMovement Move { get { return player.GetComponent<PlayerMovement>(); } }
 
 	void RunRight()
@@ -56,9 +56,9 @@ public class RunningTests : GameTest
 	public void HeldTouchOnTheRightArrowWalksRight()
 	{
 		Move.use_mobile_input = true;
-		Move.rightarrow = Level.Button<button_simple>("arrow_right", 100);
-		Move.leftarrow = Level.Button<button_simple>("arrow_left", 0);
-		Input.BeginTouch(Level.At(Move.rightarrow));
+		Move.rightarrow = PlayerLevel.Button<button_simple>("arrow_right", 100);
+		Move.leftarrow = PlayerLevel.Button<button_simple>("arrow_left", 0);
+		Input.BeginTouch(PlayerLevel.At(Move.rightarrow));
 		Input.PressKey(KeyCode.LeftArrow);
 		Engine.Run(0.5f);
 		Assert.InRange(player.rigidbody.velocity.x, 5, 6);
@@ -67,7 +67,7 @@ public class RunningTests : GameTest
 	[Fact]
 	public void AWallOnTheSideOfTravelStopsTheSpeed()
 	{
-		Level.Box("wall", new Vector3(2, 1, 0), new Vector3(1, 4, 2));
+		PlayerLevel.Box("wall", new Vector3(2, 1, 0), new Vector3(1, 4, 2));
 		RunRight();
 		Assert.InRange(Move.current_speed, 0, 1);
 		Assert.InRange(player.transform.position.x, 0.9f, 1.0f);

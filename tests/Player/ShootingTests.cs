@@ -8,11 +8,11 @@ public class ShootingTests : GameTest
 	readonly PlayerAttack_mobile attack;
 	public ShootingTests()
 	{
-		player = Level.Player();
+		player = PlayerLevel.Player();
 		attack = player.AddComponent<PlayerAttack_mobile>();
-		attack.attack_button = Level.Button<button_simple_once>("fire", 0);
-		attack.weaponselect_button = Level.Button<Joystick>("back", 100);
-		attack.weaponselect_button_forward = Level.Button<Joystick>("forward", 200);
+		attack.attack_button = PlayerLevel.Button<button_simple_once>("fire", 0);
+		attack.weaponselect_button = PlayerLevel.Button<Joystick>("back", 100);
+		attack.weaponselect_button_forward = PlayerLevel.Button<Joystick>("forward", 200);
 		Add<GUITexture>("GUI_SelectedWeapon");
 		attack.weaponLoaded = new Transform[13];
 		attack.muzzleLoaded = new Transform[13];
@@ -30,7 +30,7 @@ public class ShootingTests : GameTest
 
 	void Tap(Component button)
 	{
-		Input.Tap(Level.At(button));
+		Input.Tap(PlayerLevel.At(button));
 		Engine.Frames(2);
 	}
 
@@ -115,7 +115,7 @@ public class ShootingTests : GameTest
 		Tap(attack.attack_button);
 		Stuff.new_weapon_ammo[0] = 3;
 		GameObject crate = new GameObject("crate");
-		GameObject item = Level.Box("item", Vector3.up, Vector3.one);
+		GameObject item = PlayerLevel.Box("item", Vector3.up, Vector3.one);
 		item.collider.isTrigger = true;
 		item.transform.parent = crate.transform;
 		TriggerPickupItem pickup = item.AddComponent<TriggerPickupItem>();

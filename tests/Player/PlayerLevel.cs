@@ -1,8 +1,10 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 // A small level for the player's jobs: a floor, the player as the scripts find it, and the GUI they write to.
-static class Level
+static class PlayerLevel
 {
 	static readonly string[] anims = { "Idle", "Walk", "Run", "Slide", "RunSlide", "Stop", "Jump", "Fall", "Hit", "Goal", "Climbing", "ClimbingIdle" };
 
@@ -51,4 +53,26 @@ static class Level
 		p.AddComponent<PlayerClimbing>();
 		return p;
 	}
+
+	// A shot of the given script, in the air; its Transform fields point at prefabs named after them.
+	public static GameObject Shot(Type script, Vector3 at, float turn = 0)
+	{
+		GameObject g = Box(script.Name, at, Vector3.one);
+		g.transform.eulerAngles = new Vector3(0, turn, 0);
+		g.AddComponent<Rigidbody>().useGravity = false;
+		g.AddComponent<AudioSource>().clip = new AudioClip("boom", 0.5f);
+		g.AddComponent<Renderer>();
+		g.AddComponent<Animation>();
+		Component s = g.AddComponent(script);
+		foreach (FieldInfo f in Pieces(script))
+		{
+			GameObject p = Engine.Prefab(f.Name);
+			p.AddComponent<Rigidbody>();
+			f.SetValue(s, p.transform);
+		}
+		return g;
+	}
+
+	static FieldInfo[] Pieces(Type script) { return script.GetFields().Where(f => f.FieldType == typeof(Transform)).ToArray(); }
+	public static bool Spawned(Type script) { return Pieces(script).Length > 0 && Pieces(script).All(f => GameObject.Find(f.Name + "(Clone)")); }
 }
