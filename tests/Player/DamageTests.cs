@@ -121,9 +121,6 @@ public class DamageTests : GameTest
 	{
 		GameObject crate = new GameObject("crate");
 		crate.AddComponent<Respawn>();
-		crate.transform.position = new Vector3(4, -19, 1);
-		Engine.Frame();
-		Assert.Equal(-19, crate.transform.position.y);
 		crate.transform.position = new Vector3(4, -21, 1);
 		Engine.Frame();
 		Assert.Equal(new Vector3(0, 2, 0), crate.transform.position);

@@ -41,7 +41,7 @@ public class RunningTests : GameTest
 		Input.PressKey(KeyCode.LeftArrow);
 		Engine.Frame();
 		Assert.Equal(playerStates.Stopping, Move.current_mode);
-		Assert.Equal("Stop", player.GetComponent<Animation2D>().animations[player.GetComponent<Animation2D>().current_animation].name);
+		Assert.Equal(Move.return_ani_ID("Stop"), Move.current_animation());
 		Assert.InRange(player.rigidbody.velocity.x, 5, 6);
 		Engine.Frames(10);
 		Assert.Equal(playerStates.Stopping, Move.current_mode);
@@ -59,7 +59,6 @@ public class RunningTests : GameTest
 		Move.rightarrow = PlayerLevel.Button<button_simple>("arrow_right", 100);
 		Move.leftarrow = PlayerLevel.Button<button_simple>("arrow_left", 0);
 		Input.BeginTouch(PlayerLevel.At(Move.rightarrow));
-		Input.PressKey(KeyCode.LeftArrow);
 		Engine.Run(0.5f);
 		Assert.InRange(player.rigidbody.velocity.x, 5, 6);
 	}

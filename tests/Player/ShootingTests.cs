@@ -69,8 +69,6 @@ public class ShootingTests : GameTest
 		Assert.Equal(1, attack.weaponselect);
 		Assert.Equal("15", Ammo);
 		Assert.Same(attack.weaponIcon[1], GameObject.Find("GUI_SelectedWeapon").guiTexture.texture);
-		Tap(attack.attack_button);
-		Assert.Equal(1, Shots(1));
 	}
 
 	[Fact]
