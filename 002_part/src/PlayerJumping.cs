@@ -13,7 +13,7 @@ public class PlayerJumping : MonoBehaviour
 {
 	public PlayerMovement playerMovement;
 	public int jumped;//jumps made since the player last stood on the ground
-	public float jump_speed = 8;//upward velocity of a jump
+	public float jump_force = 400;//upward force of a jump, acting for one physics step: 8 units a second on a body of mass 1
 	public float jump_push = 4;//sideways velocity added per unit of jump_now's direction
 	public string jump_button_name = "Jump";
 	public button_simple_once jump_button;//the on-screen button, placed by get_jump_position
@@ -34,15 +34,17 @@ public class PlayerJumping : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Jumps at once: upward velocity jump_speed plus a sideways push of direction times
-	/// jump_push, e.g. -1 jumps up and to the left and 0 straight up.
+	/// Jumps: a sideways push of direction times jump_push at once, and jump_force upward in the
+	/// next physics step, so a caller that stops the vertical speed after it (PlayerClimbing) still
+	/// jumps; e.g. -1 jumps up and to the left and 0 straight up.
 	/// </summary>
 	public virtual void jump_now(int direction) {
 		jumped++;
 		Vector3 velocity = rigidbody.velocity;
 		velocity.x += direction * jump_push;
-		velocity.y = jump_speed;
+		velocity.y = 0;
 		rigidbody.velocity = velocity;
+		rigidbody.AddForce(0, jump_force, 0);
 		playerMovement.current_mode = playerStates.Jumping;
 		playerMovement.play_animation(animation_jump);
 	}

@@ -46,6 +46,8 @@ public class ClimbingTests : GameTest
 		Assert.True(player.rigidbody.useGravity);
 		Assert.Equal(player.GetComponent<PlayerJumping>().jump_push, player.rigidbody.velocity.x);
 		Assert.False(player.GetComponent<PlayerClimbing>().can_climb);
+		Engine.Frame();
+		Assert.True(player.rigidbody.velocity.y > 5);
 	}
 
 	[Fact]
