@@ -252,12 +252,13 @@ public static class Program
 		foreach (string text in GUIText.Visible()) Console.WriteLine("   text " + text);
 		foreach (GUI.Control control in GUI.drawn) Console.WriteLine("   " + control);
 		foreach (UIButton button in UIButton.all) Console.WriteLine("   sprite button at " + button.center);
+		foreach (AudioSource sound in Engine.Components<AudioSource>().Where(a => a.isPlaying)) Console.WriteLine("   " + sound.name + " plays " + sound.clip.name);
 		Errors();
 	}
 
 	static void Errors()
 	{
-		if (Environment.GetEnvironmentVariable("EXAMPLE_DEBUG") != null) Console.WriteLine(engineLog); else foreach (string line in engineLog.ToString().Split('\n').Where(l => l.StartsWith("Error") || l.StartsWith("Exception")).Distinct()) Console.WriteLine("   ! " + line);
+		foreach (string line in engineLog.ToString().Split('\n').Where(l => l.StartsWith("Error") || l.StartsWith("Exception")).Distinct()) Console.WriteLine("   ! " + line);
 		engineLog.GetStringBuilder().Clear();
 	}
 }
