@@ -107,46 +107,6 @@ namespace UnityEngine
 		public static float Min (float a, float b) { return a < b ? a : b; }
 		public static int Min (int a, int b) { return a < b ? a : b; }
 
-		public static float Max (params float[] values)
-		{
-			if (values.Length == 0)
-				return 0;
-			float m = values [0];
-			foreach (float v in values)
-				m = Max (m, v);
-			return m;
-		}
-
-		public static int Max (params int[] values)
-		{
-			if (values.Length == 0)
-				return 0;
-			int m = values [0];
-			foreach (int v in values)
-				m = Max (m, v);
-			return m;
-		}
-
-		public static float Min (params float[] values)
-		{
-			if (values.Length == 0)
-				return 0;
-			float m = values [0];
-			foreach (float v in values)
-				m = Min (m, v);
-			return m;
-		}
-
-		public static int Min (params int[] values)
-		{
-			if (values.Length == 0)
-				return 0;
-			int m = values [0];
-			foreach (int v in values)
-				m = Min (m, v);
-			return m;
-		}
-
 		public static float Sign (float f) { return f >= 0 ? 1 : -1; }
 		public static float Sin (float f) { return (float)System.Math.Sin (f); }
 		public static float Cos (float f) { return (float)System.Math.Cos (f); }
