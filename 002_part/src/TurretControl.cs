@@ -1,8 +1,8 @@
 /*
  * Turns a turret toward its target and fires bullets while the target is within range and in line
  * of sight. Update calls CanAttackTarget every frame, and that check switches between Attack,
- * which starts a repeating TurretShoot, and Idle, which cancels it. mode is static, so every
- * turret shares one value.
+ * which starts a repeating TurretShoot, and Idle, which cancels it. Each turret keeps its own
+ * mode.
  */
 using UnityEngine;
 
@@ -16,7 +16,7 @@ public class TurretControl : MonoBehaviour
 	public Transform bulletPrefab;
 	public float speed= 1000;
 
-	static public string mode="idle";
+	public string mode = "idle";
 
 
 

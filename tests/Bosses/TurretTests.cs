@@ -38,7 +38,6 @@ public class TurretTests : BossScene
 	[Fact]
 	public void TurretControlShootsInRangeWithAClearLineOnly()
 	{
-		TurretControl.mode = "idle";
 		Player(5);
 		var turret = Make<TurretControl>("turret", 0);
 		turret.bulletPrefab = Prefab("b");
@@ -46,6 +45,7 @@ public class TurretTests : BossScene
 		Assert.Equal(0, Count("b"));
 		Engine.Run(1.02f);
 		Assert.Equal(3, Count("b"));
+		Assert.Equal("attack", turret.mode);
 		Assert.True(turret.transform.forward.x > 0.9f);
 		MovePlayer(20);
 		Engine.Run(1);
@@ -58,6 +58,21 @@ public class TurretTests : BossScene
 		Object.Destroy(wall.gameObject);
 		Engine.Run(2.1f);
 		Assert.Equal(4, Count("b"));
+	}
+
+	[Fact]
+	public void TwoTurretControlsKeepTheirOwnModes()
+	{
+		Player(6);
+		var near = Make<TurretControl>("near", 0);
+		near.bulletPrefab = Prefab("a");
+		Make<TurretControl>("far", 46).bulletPrefab = Prefab("b");
+		Engine.Run(3.02f);
+		Assert.Equal(new[] { 3, 0 }, new[] { Count("a"), Count("b") });
+		new GameObject("crate").AddComponent<BoxCollider>().transform.position = new Vector3(3, 0, 0);
+		Engine.Run(2);
+		Assert.Equal(new[] { 3, 0 }, new[] { Count("a"), Count("b") });
+		Assert.Equal("idle", near.mode);
 	}
 
 	homing_rocket_script Rocket(float lifespan)
