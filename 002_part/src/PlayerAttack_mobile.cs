@@ -420,13 +420,6 @@ public class PlayerAttack_mobile : MonoBehaviour
 									{
 										Stuff.new_weapon_ammo[0] = Stuff.new_weapon_ammo[0] - 1;
 									}
-									if (Stuff.new_weapon_ammo[0] <= 0)
-									{
-										muzzle_fire = (Transform)UnityEngine.Object.Instantiate(muzzleInstance, new Vector3(playerMovement.player_graphic_pointer.transform.position.x + (spawn_distance * PlayerMovement.shoot_direction), playerMovement.player_graphic_pointer.transform.position.y + 0.45f, playerMovement.player_graphic_pointer.transform.position.z - 0.2f), rot);
-										attack_pointer = (Transform)UnityEngine.Object.Instantiate(weaponInstance, new Vector3(playerMovement.player_graphic_pointer.transform.position.x + (spawn_distance * PlayerMovement.shoot_direction), playerMovement.player_graphic_pointer.transform.position.y + 0.45f, playerMovement.player_graphic_pointer.transform.position.z), rot);
-										Physics.IgnoreLayerCollision(8, 8, true);
-										check_old_ammo();
-									}
 									if (Stuff.new_bonus_items[1] != "unerror")
 									{
 										((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = RuntimeServices.op_Addition(string.Empty, Stuff.new_weapon_ammo[weaponselect - 10]);
@@ -449,13 +442,6 @@ public class PlayerAttack_mobile : MonoBehaviour
 											weaponInstance = weaponLoaded[weaponselect];
 											muzzleInstance = muzzleLoaded[weaponselect];
 											((GUITexture)GameObject.Find("GUI_SelectedWeapon").guiTexture).texture = weaponIcon[weaponselect];
-										}
-										else
-										{
-											muzzle_fire = (Transform)UnityEngine.Object.Instantiate(muzzleInstance, new Vector3(playerMovement.player_graphic_pointer.transform.position.x + (spawn_distance * PlayerMovement.shoot_direction), playerMovement.player_graphic_pointer.transform.position.y + 0.45f, playerMovement.player_graphic_pointer.transform.position.z - 0.2f), rot);
-											attack_pointer = (Transform)UnityEngine.Object.Instantiate(weaponInstance, new Vector3(playerMovement.player_graphic_pointer.transform.position.x + (spawn_distance * PlayerMovement.shoot_direction), playerMovement.player_graphic_pointer.transform.position.y + 0.45f, playerMovement.player_graphic_pointer.transform.position.z), rot);
-											Physics.IgnoreLayerCollision(8, 8, true);
-											check_old_ammo();
 										}
 									}
 									// Indexing with weaponselect - 10 after a drop shows the newly
@@ -492,13 +478,6 @@ public class PlayerAttack_mobile : MonoBehaviour
 												weaponInstance = weaponLoaded[weaponselect];
 												muzzleInstance = muzzleLoaded[weaponselect];
 												((GUITexture)GameObject.Find("GUI_SelectedWeapon").guiTexture).texture = weaponIcon[weaponselect];
-											}
-											else
-											{
-												muzzle_fire = (Transform)UnityEngine.Object.Instantiate(muzzleInstance, new Vector3(playerMovement.player_graphic_pointer.transform.position.x + (spawn_distance * PlayerMovement.shoot_direction), playerMovement.player_graphic_pointer.transform.position.y + 0.45f, playerMovement.player_graphic_pointer.transform.position.z - 0.2f), rot);
-												attack_pointer = (Transform)UnityEngine.Object.Instantiate(weaponInstance, new Vector3(playerMovement.player_graphic_pointer.transform.position.x + (spawn_distance * PlayerMovement.shoot_direction), playerMovement.player_graphic_pointer.transform.position.y + 0.45f, playerMovement.player_graphic_pointer.transform.position.z), rot);
-												Physics.IgnoreLayerCollision(8, 8, true);
-												check_old_ammo();
 											}
 										}
 									}
@@ -554,6 +533,12 @@ public class PlayerAttack_mobile : MonoBehaviour
 							{
 								((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = RuntimeServices.op_Addition(string.Empty, Stuff.weapon_ammo[weaponselect]);
 							}
+						}
+						// A new slot that fired its last round, with no lower new slot left to take
+						// over, hands over to the old slots once its shot has spawned.
+						if (weaponselect >= 10 && (Stuff.new_weapon_id[weaponselect - 10] == "locked" || Stuff.new_weapon_ammo[weaponselect - 10] <= 0))
+						{
+							check_old_ammo();
 						}
 					}
 				}

@@ -17,6 +17,7 @@ public class ShootingTests : GameTest
 		attack.weaponLoaded = new Transform[13];
 		attack.muzzleLoaded = new Transform[13];
 		attack.weaponIcon = new Texture2D[13];
+		attack.weaponSound = new AudioClip[13];
 		for (int i = 0; i < 13; i++)
 		{
 			GameObject shot = Engine.Prefab("shot" + i);
@@ -69,6 +70,30 @@ public class ShootingTests : GameTest
 		Assert.Equal(1, attack.weaponselect);
 		Assert.Equal("15", Ammo);
 		Assert.Same(attack.weaponIcon[1], GameObject.Find("GUI_SelectedWeapon").guiTexture.texture);
+	}
+
+	[Fact]
+	public void TheLastRoundOfANewSlotFiresOnceAndHandsOver()
+	{
+		Stuff.weapon_id[1] = "armed";
+		foreach (int slot in new[] { 10, 12 })
+		{
+			Stuff.new_weapon_id[slot - 10] = "armed";
+			Stuff.new_weapon_ammo[slot - 10] = 2;
+			Tap(attack.weaponselect_button);
+			if (slot == 12) Tap(attack.weaponselect_button);
+			Assert.Equal(slot, attack.weaponselect);
+			Tap(attack.attack_button);
+			Tap(attack.attack_button);
+			Assert.Equal(2, Shots(slot));
+			Assert.All(Engine.SceneObjects().Where(g => g.name == "shot" + slot + "(Clone)"), g => Assert.Same(player, g.GetComponent<HelperProjectile>().owner));
+			Assert.Equal(1, attack.weaponselect);
+			Assert.Equal("15", Ammo);
+			Assert.Same(attack.weaponIcon[1], GameObject.Find("GUI_SelectedWeapon").guiTexture.texture);
+		}
+		Assert.Equal(4, Stuff.shots_fired);
+		Assert.Equal(0, Shots(1));
+		Assert.Equal(15, Stuff.weapon_ammo[1]);
 	}
 
 	[Fact]
