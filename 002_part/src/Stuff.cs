@@ -9,7 +9,7 @@ public static class Stuff
 	public static string myweapon = "";
 	public static string lastlevel = "";
 	public static string MOGA_instruction_backscene = "";
-	public static string deviceID = "";
+	public static string deviceID = SystemInfo.deviceUniqueIdentifier;
 	public static string version_current = "";
 	public static string version_www = "";
 	public static string star_link = "";
@@ -63,7 +63,7 @@ public static class Stuff
 	// Story levels 1 to 8; the controller's level menu reads up to index 10.
 	public static string[] level_unlocked = {"locked", "open", "locked", "locked", "locked", "locked", "locked", "locked", "locked", "locked", "locked"};
 	// Mega levels: 0 locked, 5 open, 1 to 4 stars.
-	public static int[] level_B = {0, 0, 0, 0, 0, 5, 0, 0, 0, 0, 0};
+	public static int[] level_B = {0, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0};
 	// Slot 0 is the basic gun.
 	public static string[] weapon_id = {"armed", "locked", "locked", "locked", "locked", "locked", "locked", "locked", "locked", "locked"};
 	// Slot 0 is never spent; slots 1 to 9 hold weaponStat's clip sizes.

@@ -396,6 +396,13 @@ namespace UnityEngine
 		public static int height = 480;
 	}
 
+	public static class SystemInfo
+	{
+		// This machine's own id, the same from run to run: a hash of its machine id, or of its name where it has none.
+		public static readonly string deviceUniqueIdentifier = BitConverter.ToString(System.Security.Cryptography.SHA1.HashData(System.Text.Encoding.UTF8.GetBytes(
+			File.Exists("/etc/machine-id") ? File.ReadAllText("/etc/machine-id").Trim() : Environment.MachineName))).Replace("-", "").ToLowerInvariant();
+	}
+
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();

@@ -25,10 +25,9 @@ public class LevelSelectTests : GameTest
 		});
 		Engine.LoadScene(scene);
 		Engine.Frame();
-		string open = scene == "LoadLevel" ? "1" : "5";
 		string shown = string.Join(",", Enumerable.Range(1, 8).Select(i =>
 			(GameObject.Find("button_loadlevel_" + i).guiTexture.texture == u.level_on ? "on" : "-") + GameObject.Find("stars" + i).guiTexture.texture.name));
-		Assert.Equal(string.Join(",", Enumerable.Range(1, 8).Select(i => i == 2 ? "on3" : i.ToString() == open ? "on5" : "-5")), shown);
+		Assert.Equal(string.Join(",", Enumerable.Range(1, 8).Select(i => i == 2 ? "on3" : i == 1 ? "on5" : "-5")), shown);
 	}
 
 	[Theory]
@@ -39,7 +38,7 @@ public class LevelSelectTests : GameTest
 	{
 		Stuff.MOGA_connected = controller;
 		Engine.LoadScene(scene);
-		var a = Add<GUITexture>("a"); a.gameObject.AddComponent<button_flash>().levelInteger = scene == "LoadLevel" ? 1 : 5;
+		var a = Add<GUITexture>("a"); a.gameObject.AddComponent<button_flash>().levelInteger = 1;
 		var b = Add<GUITexture>("b"); b.gameObject.AddComponent<button_flash>().levelInteger = 2;
 		Engine.Frames(3);
 		float r = a.color.r;

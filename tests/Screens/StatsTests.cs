@@ -52,7 +52,6 @@ public class StatsTests : ScreenTest
 	[Fact]
 	public void InfoTextsFillIn()
 	{
-		Stuff.deviceID = "d1";
 		Stuff.version_current = "1.2";
 		Stuff.version_www = "1.3";
 		Stuff.star_link = "link";
@@ -69,7 +68,7 @@ public class StatsTests : ScreenTest
 		Add<stats_script>("stats");
 		Engine.Frame();
 		var shown = GUIText.Visible();
-		Assert.Equal(new[] { "UDID: UDID = d1", "version: v1.2", "www: 1.3", "link: link", "chartboost: Chartboost:   cb", "ammo: 3, 4, 5" }, shown.Take(6));
+		Assert.Equal(new[] { "UDID: UDID = " + SystemInfo.deviceUniqueIdentifier, "version: v1.2", "www: 1.3", "link: link", "chartboost: Chartboost:   cb", "ammo: 3, 4, 5" }, shown.Take(6));
 		Assert.StartsWith("info: If your weapons are missing", shown[6]);
 		Assert.Equal("count: 0", shown[7]);
 		Assert.Equal("Magnum Bullet", GUI.drawn.Single(c => c.kind == "Box").text);
