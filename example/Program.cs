@@ -75,6 +75,8 @@ public static class Program
 				Console.WriteLine("  the goal is reached");
 				Input.ReleaseKey(KeyCode.RightArrow);
 			}
+			GUI.Control cover = GUI.drawn.FirstOrDefault(c => c.kind == "DrawTexture");
+			if (cover != null && frame % 10 == 0) Console.WriteLine("  the screen darkens: black cover at alpha " + cover.color.a.ToString("0.00"));
 		}
 		Console.WriteLine("-> scene " + Application.loadedLevelName + " loads");
 		Errors();
@@ -118,7 +120,7 @@ public static class Program
 		GameObject camera = new GameObject("Main Camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
-		camera.AddComponent<HelperFadeout>();
+		camera.AddComponent<HelperFadeout>().cover_texture = Blank("fade_cover");
 		camera.transform.position = new Vector3(0, 2, -10);
 
 		GameObject player = new GameObject("KillerBean");

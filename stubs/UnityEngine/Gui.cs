@@ -42,7 +42,7 @@ namespace UnityEngine
 
 	public static class GUI
 	{
-		public class Control { public string kind, text; public Rect rect; public override string ToString() { return kind + " \"" + text + "\" " + rect; } }
+		public class Control { public string kind, text; public Rect rect; public Color color; public override string ToString() { return kind + " \"" + text + "\" " + rect; } }
 
 		static GUISkin skinValue, defaultSkin = new GUISkin();
 		static readonly Stack<Vector2> groups = new Stack<Vector2>();
@@ -57,7 +57,7 @@ namespace UnityEngine
 		// a host's click, at a GUI point (pixels, y down), acts on the next OnGUI pass
 		public static void Click(float x, float y) { pendingClick = new Vector2(x, y); }
 
-		internal static void BeginPass() { click = pendingClick; pendingClick = null; drawing = new List<Control>(); groups.Clear(); }
+		internal static void BeginPass() { click = pendingClick; pendingClick = null; drawing = new List<Control>(); groups.Clear(); color = Color.white; }
 		internal static void EndPass() { drawn = drawing; click = null; }
 		internal static void Reset() { skinValue = null; defaultSkin = new GUISkin(); pendingClick = click = null; drawn = new List<Control>(); drawing = new List<Control>(); color = Color.white; }
 
@@ -65,7 +65,7 @@ namespace UnityEngine
 		{
 			Vector2 offset = groups.Count > 0 ? groups.Peek() : Vector2.zero;
 			Rect placed = new Rect(rect.x + offset.x, rect.y + offset.y, rect.width, rect.height);
-			drawing.Add(new Control { kind = kind, text = text, rect = placed });
+			drawing.Add(new Control { kind = kind, text = text, rect = placed, color = color });
 			return placed;
 		}
 
@@ -80,6 +80,7 @@ namespace UnityEngine
 
 		public static void Label(Rect position, string text) { Place("Label", position, text); }
 		public static void Box(Rect position, string text) { Place("Box", position, text); }
+		public static void DrawTexture(Rect position, Texture image) { Place("DrawTexture", position, Name(image)); }
 		public static bool Button(Rect position, string text) { return Clicked(Place("Button", position, text)); }
 		public static bool Button(Rect position, Texture image) { return Clicked(Place("Button", position, Name(image))); }
 		public static bool Toggle(Rect position, bool value, string text) { return Clicked(Place("Toggle", position, text)) ? !value : value; }

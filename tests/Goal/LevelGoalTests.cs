@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -37,6 +38,8 @@ public class LevelGoalTests : GameTest
 		Assert.Equal(0f, fade.alpha);
 		Engine.Run(1f);
 		Assert.InRange(fade.alpha, 0.5f, 0.95f);
+		var cover = GUI.drawn.Single(c => c.kind == "DrawTexture");
+		Assert.Equal(new object[] { new Rect(0, 0, Screen.width, Screen.height), new Color(0, 0, 0, fade.alpha) }, new object[] { cover.rect, cover.color });
 		Assert.Equal("", Application.loadedLevelName);
 		Engine.Run(0.2f);
 		Assert.Equal("LevelStats", Application.loadedLevelName);
