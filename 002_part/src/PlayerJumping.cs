@@ -2,9 +2,9 @@
  * Makes the player jump and follows the jump through PlayerMovement's current_mode. The jump input
  * (the button named jump_button_name, or a press of the on-screen jump_button) jumps from the
  * ground, and again in the air while jumped is below Stuff.bought_multijump. Going down in the air
- * makes the mode Falling, and landing makes it Idle and clears jumped. Nothing happens while
- * paused, at the level goal, with no health left or while climbing; PlayerClimbing jumps off with
- * jump_now itself.
+ * makes the mode Falling, and landing, once the player stands on the ground, makes it Idle and
+ * clears jumped. Nothing happens while paused, at the level goal, with no health left, while
+ * climbing or in the frame of a jump; PlayerClimbing jumps off with jump_now itself.
  */
 using UnityEngine;
 
@@ -20,6 +20,7 @@ public class PlayerJumping : MonoBehaviour
 	public string animation_jump = "Jump";
 	public string animation_fall = "Fall";
 	RaycastHit raycast_down;
+	int jump_frame = -1;//the frame of the last jump_now, whichever script called it
 
 	public virtual void Awake() {
 		playerMovement = GetComponent(typeof(PlayerMovement)) as PlayerMovement;
@@ -40,6 +41,7 @@ public class PlayerJumping : MonoBehaviour
 	/// </summary>
 	public virtual void jump_now(int direction) {
 		jumped++;
+		jump_frame = Time.frameCount;
 		Vector3 velocity = rigidbody.velocity;
 		velocity.x += direction * jump_push;
 		velocity.y = 0;
@@ -50,7 +52,7 @@ public class PlayerJumping : MonoBehaviour
 	}
 
 	public virtual void Update() {
-		if (Stuff.paused || Stuff.level_goal || Stuff.health <= 0 || playerMovement.current_mode == playerStates.Climbing) return;
+		if (Stuff.paused || Stuff.level_goal || Stuff.health <= 0 || playerMovement.current_mode == playerStates.Climbing || jump_frame == Time.frameCount) return;
 		bool in_air = not_on_ground();
 		if (Input.GetButtonDown(jump_button_name) || (jump_button && jump_button.pushed)) {
 			if (!in_air) jumped = 0;
@@ -66,7 +68,8 @@ public class PlayerJumping : MonoBehaviour
 				playerMovement.play_animation(animation_fall);
 			}
 		}
-		else if (rigidbody.velocity.y <= 0) {
+		// Standing: the ground has stopped the fall, which the ray sees up to 0.1 before it does.
+		else if (rigidbody.velocity.y == 0) {
 			if (playerMovement.current_mode == playerStates.Jumping || playerMovement.current_mode == playerStates.Falling) {
 				playerMovement.current_mode = playerStates.Idle;
 				playerMovement.play_animation(playerMovement.animation_idle);

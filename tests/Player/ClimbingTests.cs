@@ -35,9 +35,16 @@ public class ClimbingTests : GameTest
 		Assert.InRange(player.transform.position.y, 6, 6.2f);
 	}
 
-	[Fact]
-	public void JumpJumpsOffTheLadder()
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void JumpJumpsOffTheLadderOnceInEitherScriptOrder(bool jumpingFirst)
 	{
+		if (!jumpingFirst)
+		{
+			Object.DestroyImmediate(player.GetComponent<PlayerJumping>());
+			player.AddComponent<PlayerJumping>();
+		}
 		Climb(0.3f);
 		Input.ReleaseKey(KeyCode.UpArrow);
 		Input.PressButton("Jump");
@@ -47,7 +54,8 @@ public class ClimbingTests : GameTest
 		Assert.Equal(player.GetComponent<PlayerJumping>().jump_push, player.rigidbody.velocity.x);
 		Assert.False(player.GetComponent<PlayerClimbing>().can_climb);
 		Engine.Frame();
-		Assert.True(player.rigidbody.velocity.y > 5);
+		Assert.Equal(1, player.GetComponent<PlayerJumping>().jumped);
+		Assert.Equal(7.8f, player.rigidbody.velocity.y, 1);
 	}
 
 	[Fact]

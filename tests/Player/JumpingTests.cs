@@ -63,6 +63,20 @@ public class JumpingTests : GameTest
 	}
 
 	[Fact]
+	public void AJumpOntoAJumpPadLeavesNoAirJump()
+	{
+		GameObject pad = PlayerLevel.Box("pad", new Vector3(7, 0.5f, 0), new Vector3(8, 1, 2));
+		pad.AddComponent<AudioSource>();
+		pad.AddComponent<HelperJumpPad>();
+		Input.PressKey(KeyCode.RightArrow);
+		Engine.Run(0.2f);
+		Input.PressButton("Jump");
+		for (int i = 0; i < 100 && player.rigidbody.velocity.y < 10; i++) Engine.Frame();
+		Assert.Equal(2, Jump.jumped);
+		Assert.InRange(player.transform.position.x, 3, 11);
+	}
+
+	[Fact]
 	public void BouncePadThrowsThePlayerAfterItsWait()
 	{
 		PlayerLevel.Text("Timer_object").gameObject.AddComponent<Timer>();
