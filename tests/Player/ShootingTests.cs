@@ -36,7 +36,8 @@ public class ShootingTests : GameTest
 	}
 
 	string Ammo { get { return GameObject.Find("GUI_WeaponAmmo").guiText.text; } }
-	int Shots(int slot) { return Engine.SceneObjects().Count(g => g.name == "shot" + slot + "(Clone)"); }
+	GameObject[] Clones(int slot) { return Engine.SceneObjects().Where(g => g.name == "shot" + slot + "(Clone)").ToArray(); }
+	int Shots(int slot) { return Clones(slot).Length; }
 
 	[Theory]
 	[InlineData("armed", 2, 19, "19")]
@@ -86,7 +87,7 @@ public class ShootingTests : GameTest
 			Tap(attack.attack_button);
 			Tap(attack.attack_button);
 			Assert.Equal(2, Shots(slot));
-			Assert.All(Engine.SceneObjects().Where(g => g.name == "shot" + slot + "(Clone)"), g => Assert.Same(player, g.GetComponent<HelperProjectile>().owner));
+			Assert.All(Clones(slot), g => Assert.Same(player, g.GetComponent<HelperProjectile>().owner));
 			Assert.Equal(1, attack.weaponselect);
 			Assert.Equal("15", Ammo);
 			Assert.Same(attack.weaponIcon[1], GameObject.Find("GUI_SelectedWeapon").guiTexture.texture);
