@@ -29,6 +29,7 @@ public class AttackFireball_firebomb : UnityEngine.MonoBehaviour
     private UnityEngine.Transform leftC;
     private UnityEngine.Transform leftD;
     private UnityEngine.Transform leftE;
+    private bool exploded;
     
     public virtual void OnCollisionStay(UnityEngine.Collision collisionInfo)
     {
@@ -38,8 +39,9 @@ public class AttackFireball_firebomb : UnityEngine.MonoBehaviour
             UnityEngine.ContactPoint[] ts = collisionInfo.contacts;
             for (int tsLength = ts.Length; i3 < tsLength; i3++)
             {
-                if (!(transform.position.y - ts[i3].point.y >= .8f))
+                if (!(transform.position.y - ts[i3].point.y >= .8f) && !exploded)
                 {
+                    exploded = true;
                     {
                         float _ = bounce;
                         UnityEngine.Vector3 velocity99 = rigidbody.velocity;
@@ -66,6 +68,8 @@ public class AttackFireball_firebomb : UnityEngine.MonoBehaviour
         {
             collisionInfo.transform.SendMessage("apply_damage", damage);
             UnityEngine.Object.Destroy(gameObject);
+            if (exploded) return;
+            exploded = true;
             UnityEngine.Object.Instantiate(explosivePrefab, transform.position, UnityEngine.Quaternion.identity);
             rightA = UnityEngine.Object.Instantiate(right1, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
             rightB = UnityEngine.Object.Instantiate(right2, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;

@@ -9,6 +9,7 @@ public class AttackFireball_grenade_soundtest : UnityEngine.MonoBehaviour
     public float speed = 3;
     public float damage = 50;
     public float lifespan = 2.5f;
+    private bool exploded;
     
     public virtual void OnCollisionStay(UnityEngine.Collision collisionInfo)
     {
@@ -54,6 +55,8 @@ public class AttackFireball_grenade_soundtest : UnityEngine.MonoBehaviour
     
     public virtual void Blowup()
     {
+        if (exploded) return;
+        exploded = true;
         UnityEngine.Object.Destroy(gameObject);
         UnityEngine.Object.Instantiate(soundFX, transform.position, UnityEngine.Quaternion.identity);
         UnityEngine.Physics.IgnoreLayerCollision(10, 8, true);

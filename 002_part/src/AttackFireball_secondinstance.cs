@@ -23,6 +23,7 @@ public class AttackFireball_secondinstance : UnityEngine.MonoBehaviour
     private UnityEngine.Transform R2instance;
     private UnityEngine.Transform Lbottom;
     private UnityEngine.Transform Rbottom;
+    private bool exploded;
     
     public virtual void OnCollisionStay(UnityEngine.Collision collisionInfo)
     {
@@ -32,8 +33,9 @@ public class AttackFireball_secondinstance : UnityEngine.MonoBehaviour
             UnityEngine.ContactPoint[] ts = collisionInfo.contacts;
             for (int tsLength = ts.Length; i2 < tsLength; i2++)
             {
-                if (!(transform.position.y - ts[i2].point.y >= .8f))
+                if (!(transform.position.y - ts[i2].point.y >= .8f) && !exploded)
                 {
+                    exploded = true;
                     {
                         float _ = bounce;
                         UnityEngine.Vector3 velocity111 = rigidbody.velocity;
@@ -51,14 +53,16 @@ public class AttackFireball_secondinstance : UnityEngine.MonoBehaviour
                     Rbottom = UnityEngine.Object.Instantiate(bottomright, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
                     UnityEngine.Physics.IgnoreLayerCollision(8, 8, true);
                 }
-                if (!(transform.position.x - ts[i2].point.x >= -.3f))
+                if (!(transform.position.x - ts[i2].point.x >= -.3f) && !exploded)
                 {
+                    exploded = true;
                     direction = -1;
                     UnityEngine.Object.Destroy(gameObject);
                     UnityEngine.Object.Instantiate(explosivePrefab, transform.position, UnityEngine.Quaternion.identity);
                 }
-                if (!(transform.position.x - ts[i2].point.x <= .3f))
+                if (!(transform.position.x - ts[i2].point.x <= .3f) && !exploded)
                 {
+                    exploded = true;
                     direction = 1;
                     UnityEngine.Object.Destroy(gameObject);
                     UnityEngine.Object.Instantiate(explosivePrefab, transform.position, UnityEngine.Quaternion.identity);
@@ -69,6 +73,8 @@ public class AttackFireball_secondinstance : UnityEngine.MonoBehaviour
         {
             collisionInfo.transform.SendMessage("apply_damage", damage);
             UnityEngine.Object.Destroy(gameObject);
+            if (exploded) return;
+            exploded = true;
             UnityEngine.Object.Instantiate(explosivePrefab, transform.position, UnityEngine.Quaternion.identity);
         }
     }

@@ -53,7 +53,7 @@ public class AttackFireball_secondinstance_enemy_rocket : MonoBehaviour
 			Physics.IgnoreLayerCollision ( 9 , 9 ) ;
 		}
 		
-		if ( collisionInfo.transform.tag != "Enemy" )
+		else if ( collisionInfo.transform.tag != "Enemy" )
 		{
 			collisionInfo.transform.SendMessage ( "apply_damage" , damage ) ;
 			

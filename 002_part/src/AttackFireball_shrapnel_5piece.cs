@@ -17,6 +17,8 @@ public class AttackFireball_shrapnel_5piece : MonoBehaviour
 	
 	public string target  = "Enemy";
 	
+	private bool exploded;
+	
 	public virtual void  OnCollisionStay ( Collision collisionInfo  )
 	{
 		if ( collisionInfo.transform.tag != "Projectile" )
@@ -25,9 +27,10 @@ public class AttackFireball_shrapnel_5piece : MonoBehaviour
 			
 			for ( var i = 0; i < contacts.Length; i++ )
 			{
-				if (!((transform.position.y - contacts[i].point.y) >= 0.8f))
+				if (!((transform.position.y - contacts[i].point.y) >= 0.8f) && !exploded)
 				
 				{
+					exploded = true;
 					rigidbody.velocity = new Vector3 ( rigidbody.velocity.x , bounce , rigidbody.velocity.z ) ;
 					
 					Destroy ( gameObject ) ;
@@ -35,15 +38,17 @@ public class AttackFireball_shrapnel_5piece : MonoBehaviour
 					Instantiate ( burst , transform.position , Quaternion.identity ) ;
 				}
 				
-				if (!((transform.position.x - contacts[i].point.x) >= -0.3f))
+				if (!((transform.position.x - contacts[i].point.x) >= -0.3f) && !exploded)
 				{
+					exploded = true;
 					Destroy ( gameObject ) ;
 					
 					Instantiate ( burst , transform.position , Quaternion.identity ) ;
 				}
 				
-				if (!((transform.position.x - contacts[i].point.x) <= 0.3f))
+				if (!((transform.position.x - contacts[i].point.x) <= 0.3f) && !exploded)
 				{
+					exploded = true;
 					Destroy ( gameObject ) ;
 					
 					Instantiate ( burst , transform.position , Quaternion.identity ) ;
@@ -56,6 +61,8 @@ public class AttackFireball_shrapnel_5piece : MonoBehaviour
 			collisionInfo.transform.SendMessage ( "apply_damage" , damage ) ;
 			Destroy ( gameObject ) ;
 			
+			if ( exploded ) return;
+			exploded = true;
 			Instantiate ( burst , transform.position , Quaternion.identity ) ;
 		}
 	}

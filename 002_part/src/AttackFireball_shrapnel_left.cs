@@ -15,6 +15,8 @@ public class AttackFireball_shrapnel_left : MonoBehaviour
 	
 	public float lifespan  = 2.5f;
 	
+	private bool exploded;
+	
 	public virtual void  OnCollisionStay ( Collision collisionInfo  )
 	{
 		if ( collisionInfo.transform.tag != "Projectile" )
@@ -23,24 +25,27 @@ public class AttackFireball_shrapnel_left : MonoBehaviour
 			
 			for ( var i = 0; i < contacts.Length; i++ )
 			{
-				if (!((transform.position.y - contacts[i].point.y) >= 0.8f))
+				if (!((transform.position.y - contacts[i].point.y) >= 0.8f) && !exploded)
 				
 				{
+					exploded = true;
 					rigidbody.velocity = new Vector3 ( rigidbody.velocity.x , bounce , rigidbody.velocity.z ) ;
 					
 					Destroy ( gameObject ) ;
 					Instantiate ( leftinstance , transform.position , Quaternion.identity ) ;
 				}
 				
-				if (!((transform.position.x - contacts[i].point.x) >= -0.3f))
+				if (!((transform.position.x - contacts[i].point.x) >= -0.3f) && !exploded)
 				{
+					exploded = true;
 					Destroy ( gameObject ) ;
 					
 					Instantiate ( leftinstance , transform.position , Quaternion.identity ) ;
 				}
 				
-				if (!((transform.position.x - contacts[i].point.x) <= 0.3f))
+				if (!((transform.position.x - contacts[i].point.x) <= 0.3f) && !exploded)
 				{
+					exploded = true;
 					Destroy ( gameObject ) ;
 					
 					Instantiate ( leftinstance , transform.position , Quaternion.identity ) ;
@@ -54,6 +59,8 @@ public class AttackFireball_shrapnel_left : MonoBehaviour
 			
 			Destroy ( gameObject ) ;
 			
+			if ( exploded ) return;
+			exploded = true;
 			Instantiate ( leftinstance , transform.position , Quaternion.identity ) ;
 		}
 	}

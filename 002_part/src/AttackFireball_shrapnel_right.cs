@@ -15,6 +15,7 @@ public float bounce = 3;
 public float speed = 3;
 public float damage = 50;
 public float lifespan = 2.5f;
+private bool exploded;
 
 void OnCollisionStay (Collision collisionInfo) {
 	if (collisionInfo.transform.tag != "Projectile"){
@@ -22,8 +23,9 @@ void OnCollisionStay (Collision collisionInfo) {
 			// This runs unless the contact lies at least 0.8 below the centre, so a contact only
 			// 0.5 below passes. It then sets y velocity to bounce and swaps the object for a
 			// clone.
-			if (!(transform.position.y - collisionInfo.contacts[i].point.y >= 0.8f))
+			if (!(transform.position.y - collisionInfo.contacts[i].point.y >= 0.8f) && !exploded)
 			{
+				exploded = true;
 				float y = bounce;
 				Vector3 velocity = rigidbody.velocity;
 				velocity.y = y;
@@ -33,13 +35,15 @@ void OnCollisionStay (Collision collisionInfo) {
 			}
 			// This fires when the contact is more than 0.3 right of the centre. The next test is
 			// the mirror case, more than 0.3 to the left.
-			if (!(transform.position.x - collisionInfo.contacts[i].point.x >= -0.3f))
+			if (!(transform.position.x - collisionInfo.contacts[i].point.x >= -0.3f) && !exploded)
 			{
+				exploded = true;
 						Destroy(transform.gameObject);
 	     Instantiate(rightinstance, transform.position, Quaternion.identity);		
 			}
-			if (!(transform.position.x - collisionInfo.contacts[i].point.x <= 0.3f))
+			if (!(transform.position.x - collisionInfo.contacts[i].point.x <= 0.3f) && !exploded)
 			{
+				exploded = true;
 						Destroy(transform.gameObject);
 	     Instantiate(rightinstance, transform.position, Quaternion.identity);
 			}
@@ -48,6 +52,8 @@ void OnCollisionStay (Collision collisionInfo) {
 if (collisionInfo.transform.tag == "Enemy"){
 	collisionInfo.transform.SendMessage("apply_damage",damage);	
 	Destroy(transform.gameObject);
+	if (exploded) return;
+	exploded = true;
 	Instantiate(rightinstance, transform.position, Quaternion.identity);
 	}
 

@@ -16,13 +16,11 @@ public float lifespan = 0.1f;
 public int direction = 1;
 
 void OnCollisionStay (Collision collisionInfo) {
-	if (collisionInfo.transform.tag != "Projectile"){
+	if (collisionInfo.transform.tag != "Projectile" && collisionInfo.transform.tag != "Enemy"){
 	     Destroy(transform.gameObject);
 	     Instantiate(burst, transform.position, Quaternion.identity);
 		
 	}
-	// An Enemy also satisfies the earlier check, so a hit enemy gets apply_damage with damage and
-	// two bursts are spawned.
 	if (collisionInfo.transform.tag == "Enemy"){
 	collisionInfo.transform.SendMessage("apply_damage",damage);	
 	Destroy(transform.gameObject);

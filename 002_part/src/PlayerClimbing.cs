@@ -85,8 +85,8 @@ public class PlayerClimbing : MonoBehaviour
 
     /// <summary>
     /// Sweeps a capsule as tall as the collider, with half its radius, 10 units along
-    /// transform.right. Mask -1 still hits the objects moved to layer 2, and any hit tagged
-    /// climbgotrough sets cant_unclimb.
+    /// transform.right. Mask -1 still hits the objects moved to layer 2, and a climbgotrough hit
+    /// at distance 0, which the capsule overlaps at the start, sets cant_unclimb.
     /// </summary>
     public virtual void inside_object()
     {
@@ -103,7 +103,7 @@ public class PlayerClimbing : MonoBehaviour
         {
             hito = hits[i];
 
-            if (hito.transform.tag == "climbgotrough")
+            if (hito.transform.tag == "climbgotrough" && hito.distance == 0)
                 found = true;
         }
         if(found)

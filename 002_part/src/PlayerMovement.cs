@@ -411,7 +411,7 @@ public class PlayerMovement : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Treats contacts more than 0.2 to either side of the player's local centre as walls, and
+	/// Treats contacts more than 0.2 to either side of the player's centre along x as walls, and
 	/// ignores contacts near the middle, such as those directly below. Each wall contact nudges the
 	/// player 0.005 away and restores the vertical velocity from before the collision. Walls are
 	/// only detected when a CapsuleCollider is attached.
@@ -429,7 +429,7 @@ public class PlayerMovement : MonoBehaviour
 				ContactPoint contactPoint = contacts [i];
 				Debug.DrawRay (contactPoint.point, contactPoint.normal * 10f, Color.white);
 				if (this.GetComponent<CapsuleCollider>()) {
-					if (this.transform.InverseTransformPoint (contactPoint.point).x < -0.2f) {
+					if (contactPoint.point.x - this.transform.position.x < -0.2f) {
 						this.wall_left = true;
 						float pushed_x = this.transform.position.x + 0.005f;
 						Vector3 vector = this.transform.position;
@@ -441,7 +441,7 @@ public class PlayerMovement : MonoBehaviour
 						this.rigidbody.velocity = vector2;
 					}
 					
-					if (this.transform.InverseTransformPoint (contactPoint.point).x > 0.2f) {
+					if (contactPoint.point.x - this.transform.position.x > 0.2f) {
 						this.wall_right = true;
 						float pushed_x2 = this.transform.position.x - 0.005f;
 						Vector3 vector3 = this.transform.position;
@@ -470,7 +470,7 @@ public class PlayerMovement : MonoBehaviour
 			ContactPoint contactPoint = contacts [i];
 			Debug.DrawRay (contactPoint.point, contactPoint.normal * 10f, Color.white);
 			if (this.GetComponent<CapsuleCollider>()) {
-				if (this.transform.InverseTransformPoint (contactPoint.point).x < -0.2f) {
+				if (contactPoint.point.x - this.transform.position.x < -0.2f) {
 					this.wall_left = true;
 					float pushed_x = this.transform.position.x + 0.005f;
 					Vector3 vector = this.transform.position;
@@ -478,7 +478,7 @@ public class PlayerMovement : MonoBehaviour
 					this.transform.position = vector;
 				}
 					
-				if (this.transform.InverseTransformPoint (contactPoint.point).x > 0.2f) {
+				if (contactPoint.point.x - this.transform.position.x > 0.2f) {
 					this.wall_right = true;
 					float pushed_x2 = this.transform.position.x - 0.005f;
 					Vector3 vector2 = this.transform.position;

@@ -46,8 +46,9 @@ public void Update () {
 public IEnumerator TurretShoot(object chrono){
 
 	yield return new WaitForSeconds(0.15f);
-	if (Stuff.volume_on) audio.Play();
 	if (!object.Equals(chrono, faireFeu) && !Stuff.paused) {
+	faireFeu = chrono;
+	if (Stuff.volume_on) audio.Play();
 	yield return new WaitForSeconds(0.1f);
     Transform startposition = transform.Find("shoot_from");
    
@@ -58,7 +59,6 @@ public IEnumerator TurretShoot(object chrono){
 	Physics.IgnoreLayerCollision (9, 9, true);
 
 	bullet.rigidbody.AddForce(transform.forward*speed);
-	faireFeu = chrono;
 	}
 }
 }

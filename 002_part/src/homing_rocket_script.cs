@@ -92,9 +92,8 @@ public class homing_rocket_script : MonoBehaviour
 	
 	public virtual void OnCollisionStay(Collision collisionInfo)
 	{
-		// OnCollisionStay runs every physics step while contact lasts. The two tag checks are
-		// independent: a Player contact runs only the second block, an Enemy contact only the
-		// first, and any other tag runs both.
+		// OnCollisionStay runs every physics step while contact lasts. Any contact but the Player
+		// runs only the first block; the Player runs the second, the only one that hurts.
 		if(collisionInfo.transform.tag != "Player")
 		{
 			Destroy(gameObject);
@@ -122,7 +121,7 @@ public class homing_rocket_script : MonoBehaviour
 			}
 			Physics.IgnoreLayerCollision(9, 9, true);
 		}
-		if(collisionInfo.transform.tag != "Enemy")
+		else if(collisionInfo.transform.tag != "Enemy")
 		{
 			// SendMessage calls apply_damage on every script of the hit object and by default logs
 			// an error if none has it.

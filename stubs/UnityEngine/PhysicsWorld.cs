@@ -176,16 +176,16 @@ namespace UnityEngine
 			return Raycast(start, end - start, out hitInfo, (end - start).magnitude);
 		}
 
-		// Sweeps the box around the capsule.
+		// Sweeps the box around the capsule; a collider it overlaps at the start is hit at distance 0, at point zero.
 		public static RaycastHit[] CapsuleCastAll(Vector3 point1, Vector3 point2, float radius, Vector3 direction, float distance, int layerMask)
 		{
 			Vector3 d = point2 - point1;
 			Vector3 half = new Vector3(Mathf.Abs(d.x), Mathf.Abs(d.y), Mathf.Abs(d.z)) * 0.5f + Vector3.one * radius;
-			return Cast((point1 + point2) * 0.5f, half, direction, distance, layerMask).ToArray();
+			return Cast((point1 + point2) * 0.5f, half, direction, distance, layerMask, true).ToArray();
 		}
 
-		// Slab test of a box of half size `half` moving from origin against every collider box; boxes it starts in are not hit.
-		static List<RaycastHit> Cast(Vector3 origin, Vector3 half, Vector3 direction, float distance, int layerMask)
+		// Slab test of a box of half size `half` moving from origin against every collider box; boxes it starts in are hit only when `overlaps` is set.
+		static List<RaycastHit> Cast(Vector3 origin, Vector3 half, Vector3 direction, float distance, int layerMask, bool overlaps = false)
 		{
 			var hits = new List<RaycastHit>();
 			if (direction.magnitude < 1e-5f) return hits;
@@ -206,10 +206,10 @@ namespace UnityEngine
 					if (t1 > enter) { enter = t1; axis = i; }
 					if (t2 < exit) exit = t2;
 				}
-				if (axis < 0 || enter > exit) continue;
+				if (axis < 0 && !overlaps || enter > exit) continue;
 				RaycastHit hit = new RaycastHit();
-				hit.point = Max(cc - ce, Min(cc + ce, origin + dir * enter));
-				hit.normal = Axis(axis) * (Get(dir, axis) > 0 ? -1 : 1);
+				hit.point = axis < 0 ? Vector3.zero : Max(cc - ce, Min(cc + ce, origin + dir * enter));
+				hit.normal = axis < 0 ? -dir : Axis(axis) * (Get(dir, axis) > 0 ? -1 : 1);
 				hit.distance = enter;
 				hit.collider = c;
 				hits.Add(hit);

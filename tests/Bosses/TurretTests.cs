@@ -101,8 +101,8 @@ public class TurretTests : BossScene
 	[Theory]
 	[InlineData("Player", 50)]
 	[InlineData("Enemy", 0)]
-	[InlineData("Untagged", 50)]
-	public void HomingRocketBurstsOnContactHurtingAllButEnemies(string tag, float damage)
+	[InlineData("Untagged", 0)]
+	public void HomingRocketBurstsOnceOnContactHurtingOnlyThePlayer(string tag, float damage)
 	{
 		Player(30);
 		var r = Rocket(10);
@@ -113,6 +113,6 @@ public class TurretTests : BossScene
 		Engine.Run(0.5f);
 		Assert.False(r);
 		Assert.Equal(damage, thing.taken);
-		Assert.True(Count("boom") > 0);
+		Assert.Equal(new[] { 1, 7 }, new[] { Count("boom"), Count("piece") });
 	}
 }

@@ -42,7 +42,7 @@ public class EnemyWeaponTests : GameTest
 	{
 		Attacker(typeof(enemy_machinegun));
 		var counts = Enumerable.Range(0, 5).Select(s => { Engine.Run(s == 0 ? 0.5f : 1); return Count("bullet"); }).ToArray();
-		Assert.Equal("0,5,10,10,15", string.Join(",", counts));
+		Assert.Equal("0,1,2,2,3", string.Join(",", counts));
 	}
 
 	[Fact]
@@ -73,9 +73,10 @@ public class EnemyWeaponTests : GameTest
 
 	[Theory]
 	[InlineData(typeof(AttackFireball_secondinstance_enemy), "Untagged", 160, true)]
-	[InlineData(typeof(AttackFireball_secondinstance_enemy_rocket), "Untagged", 160, true)]
+	[InlineData(typeof(AttackFireball_secondinstance_enemy_rocket), "Player", 160, true)]
+	[InlineData(typeof(AttackFireball_secondinstance_enemy_rocket), "Untagged", 200, true)]
 	[InlineData(typeof(AttackFireball_secondinstance_enemy), "Enemy", 200, false)]
-	public void EnemyBulletsHurtWhatIsNotAnEnemyAndBurst(Type type, string tag, float health, bool burst)
+	public void EnemyBulletsBurstOnceHurtingWhatTheyMayHit(Type type, string tag, float health, bool burst)
 	{
 		var target = Box("launcher", new Vector3(2, 0, 0), Vector3.one);
 		target.tag = tag;
@@ -89,7 +90,7 @@ public class EnemyWeaponTests : GameTest
 		foreach (var f in type.GetFields()) if (f.FieldType == typeof(Transform)) f.SetValue(script, piece);
 		Engine.Run(0.5f);
 		Assert.Equal(health, hurt.AI_health);
-		Assert.Equal(burst, Count("piece") > 0);
+		Assert.Equal(burst ? 8 : 0, Count("piece"));
 		Assert.Equal(burst, !bullet);
 		Engine.Run(2);
 		Assert.False(bullet);

@@ -58,6 +58,19 @@ public class ClimbingTests : GameTest
 		Assert.Equal(7.8f, player.rigidbody.velocity.y, 1);
 	}
 
+	[Theory]
+	[InlineData(4, false)]
+	[InlineData(0.3f, true)]
+	public void OnlyAPassThroughPlatformThePlayerIsInsideHoldsItOnTheLadder(float x, bool held)
+	{
+		PlayerLevel.Box("platform", new Vector3(x, 2.5f, 0), new Vector3(3, 0.5f, 2), "climbgotrough");
+		Climb(0.3f);
+		Input.ReleaseKey(KeyCode.UpArrow);
+		Input.PressKey(KeyCode.RightArrow);
+		Engine.Frames(2);
+		Assert.Equal(held, Move.current_mode == playerStates.Climbing);
+	}
+
 	[Fact]
 	public void LeavingTheZoneEndsTheClimb()
 	{

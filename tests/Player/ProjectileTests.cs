@@ -36,6 +36,17 @@ public class ProjectileTests : GameTest
 		Assert.Equal(bursts, PlayerLevel.Spawned(script));
 	}
 
+	[Fact]
+	public void FirebombOnTheFloorBesideAnEnemyBurstsOnce()
+	{
+		Target enemy = Enemy(0.95f);
+		PlayerLevel.Box("floor", new Vector3(0, -0.95f, 0), new Vector3(40, 1, 2));
+		PlayerLevel.Shot(typeof(AttackFireball_firebomb), Vector3.zero);
+		Engine.Frames(3);
+		Assert.Equal(100, enemy.hit);
+		Assert.True(PlayerLevel.Spawned(typeof(AttackFireball_firebomb)));
+	}
+
 	[Theory]
 	[InlineData(typeof(AttackFireball_particle), 0, 3, 3.1f)]
 	[InlineData(typeof(AttackFireball_particle), 270, -3, 3.1f)]

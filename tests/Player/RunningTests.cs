@@ -63,9 +63,12 @@ public class RunningTests : GameTest
 		Assert.InRange(player.rigidbody.velocity.x, 5, 6);
 	}
 
-	[Fact]
-	public void AWallOnTheSideOfTravelStopsTheSpeed()
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void AWallOnTheSideOfTravelStopsTheSpeed(bool turnsItself)
 	{
+		if (turnsItself) Move.player_graphic_pointer = null;
 		PlayerLevel.Box("wall", new Vector3(2, 1, 0), new Vector3(1, 4, 2));
 		RunRight();
 		Assert.InRange(Move.current_speed, 0, 1);

@@ -77,12 +77,12 @@ public class ShootingTests : GameTest
 	public void TheLastRoundOfANewSlotFiresOnceAndHandsOver()
 	{
 		Stuff.weapon_id[1] = "armed";
-		foreach (int slot in new[] { 10, 12 })
+		foreach (int slot in new[] { 10, 11, 12 })
 		{
 			Stuff.new_weapon_id[slot - 10] = "armed";
 			Stuff.new_weapon_ammo[slot - 10] = 2;
 			Tap(attack.weaponselect_button);
-			if (slot == 12) Tap(attack.weaponselect_button);
+			if (slot > 10) Tap(attack.weaponselect_button);
 			Assert.Equal(slot, attack.weaponselect);
 			Tap(attack.attack_button);
 			Tap(attack.attack_button);
@@ -92,7 +92,7 @@ public class ShootingTests : GameTest
 			Assert.Equal("15", Ammo);
 			Assert.Same(attack.weaponIcon[1], GameObject.Find("GUI_SelectedWeapon").guiTexture.texture);
 		}
-		Assert.Equal(4, Stuff.shots_fired);
+		Assert.Equal(6, Stuff.shots_fired);
 		Assert.Equal(0, Shots(1));
 		Assert.Equal(15, Stuff.weapon_ammo[1]);
 	}
