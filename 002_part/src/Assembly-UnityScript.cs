@@ -42,6 +42,7 @@ public class MOGA_connection_check : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void CheckMOGA() {
+		if (mogaManagerScript == null) return;
 		if (mogaManagerScript.isControllerConnected()) {
 			Stuff.MOGA_connected = true;
 			notice_given = false;
@@ -276,13 +277,13 @@ public class BouncePad : UnityEngine.MonoBehaviour {
 					yield break;
 				}
 				PlayerJumping jump_component = (collisionInfo.transform.GetComponent(typeof(PlayerJumping)) as PlayerJumping);
-				jump_component.playerMovement.current_mode = playerStates.Jumping;
 				if (((jump_component.jumped == 0) 
 							&& (jump_component.playerMovement.current_mode != playerStates.Falling))) {
 					jump_component.jumped = (jump_component.jumped + 1);
 				} else {
 					jump_component.jumped = 2;
 				}
+				jump_component.playerMovement.current_mode = playerStates.Jumping;
 				audio.Play();
 				float _temp2 = power;
 				UnityEngine.Vector3 _temp3 = collisionInfo.transform.rigidbody.velocity;

@@ -31,7 +31,7 @@ public class AttackFireball_secondinstance_enemy : MonoBehaviour
 		
 		if ( collisionInfo.transform.tag != "Enemy" )
 		{
-			collisionInfo.transform.SendMessage ( "apply_damage" , damage ) ;
+			collisionInfo.transform.SendMessage ( "apply_damage" , damage , SendMessageOptions.DontRequireReceiver ) ;
 			
 			Destroy ( gameObject ) ;
 			

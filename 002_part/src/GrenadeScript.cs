@@ -7,7 +7,7 @@ using UnityEngine;
 [System.Serializable]
 public class GrenadeScript : MonoBehaviour
 { 
-    public float creationTime = Time.time;
+    public float creationTime;
     public Transform explosionPrefab;
     public float lifeTime = 0.5f;
 

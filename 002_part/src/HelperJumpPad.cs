@@ -34,11 +34,11 @@ void OnCollisionEnter (Collision collisionInfo) {
 	}
 	else{
 	PlayerJumping script = collisionInfo.transform.GetComponent(typeof(PlayerJumping)) as PlayerJumping;
-	script.playerMovement.current_mode = playerStates.Jumping;
-	// jumped goes from 0 to 1, and any other value is set straight to 2. The mode was set to
-	// Jumping just before this test.
+	// jumped goes from 0 to 1 unless the player is falling, and any other value is set straight
+	// to 2.
 	if (script.jumped == 0 && script.playerMovement.current_mode != playerStates.Falling)
 	script.jumped+=1; else script.jumped = 2;
+	script.playerMovement.current_mode = playerStates.Jumping;
 	float y2 = power;
 	Vector3 velocity2 = collisionInfo.transform.rigidbody.velocity;
 	velocity2.y = y2;

@@ -295,8 +295,11 @@ public class PlayerAttack_mobile : MonoBehaviour
 		{
 			if (!Stuff.paused)
 			{
-				audio.clip = weaponSelectSound;
-				audio.Play();
+				if (Stuff.volume_on)
+				{
+					audio.clip = weaponSelectSound;
+					audio.Play();
+				}
 				weapontoggle = true;
 				while (true)
 				{

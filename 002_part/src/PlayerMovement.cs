@@ -418,8 +418,8 @@ public class PlayerMovement : MonoBehaviour
 	/// </summary>
 	public void OnCollisionEnter (Collision collisionInfo)
 	{
-		bool check_walls = this.current_mode != playerStates.Jumping || this.current_mode != playerStates.Falling || this.current_mode != playerStates.Hit || this.current_mode != playerStates.Gliding ||
-					this.current_mode != playerStates.WallSlide || this.current_mode != playerStates.WallSlide;
+		bool check_walls = this.current_mode != playerStates.Jumping && this.current_mode != playerStates.Falling && this.current_mode != playerStates.Hit && this.current_mode != playerStates.Gliding &&
+					this.current_mode != playerStates.WallSlide && this.current_mode != playerStates.WallSlide;
 		if (check_walls) {
 			// The flags are rebuilt from this collision's contacts only.
 			this.wall_left = false;

@@ -14,7 +14,7 @@ public AudioClip gunshot;//passt
 
 public void Start(){
 	audio.clip = gunshot; 
-	if (!object.Equals(target, "KillerBean")) {
+	if (target == null) {
 	GameObject player = GameObject.Find("KillerBean");
 	target=player.transform;
 	}

@@ -16,7 +16,7 @@ private float time_wait_count;
 private AImovement badbean;
 public void Start(){
 	audio.clip = gunshot; 
-	if (!object.Equals(target, "KillerBean")) {
+	if (target == null) {
 	GameObject player = GameObject.Find("KillerBean");
 	target=player.transform;
 	}

@@ -25,7 +25,7 @@ public class helicopter_rocket_L : MonoBehaviour
 	public virtual void Start()
 	{
 		this.audio.clip = this.gunshot;
-		if (!RuntimeServices.EqualityOperator(this.target, "KillerBean"))
+		if (this.target == null)
 		{
 			GameObject killerBean = GameObject.Find("KillerBean");
 			this.target = killerBean.transform;
@@ -94,7 +94,7 @@ public class helicopter_rocket_R : MonoBehaviour
 	public virtual void Start()
 	{
 		this.audio.clip = this.gunshot;
-		if (!RuntimeServices.EqualityOperator(this.target, "KillerBean"))
+		if (this.target == null)
 		{
 			GameObject killerBean = GameObject.Find("KillerBean");
 			this.target = killerBean.transform;

@@ -17,7 +17,7 @@ private helicopter_canShoot parent;
 
 public void Start (){
 	audio.clip=gunshot; 
-	if (!object.Equals(target, "KillerBean")) {
+	if (target == null) {
 			GameObject player = GameObject.Find("KillerBean");
 			target=player.transform;
 	}

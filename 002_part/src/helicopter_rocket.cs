@@ -17,7 +17,7 @@ private helicopter_canShoot parent;
 
 public void Start (){
 	audio.clip=gunshot; 
-	if (!object.Equals(target, "KillerBean")) {
+	if (target == null) {
 		GameObject player = GameObject.Find("KillerBean");
 		target=player.transform;
 	}
@@ -40,7 +40,7 @@ public IEnumerator TurretShoot (object chrono){
 
 	yield return new WaitForSeconds (yield_wait);
 	if (time_wait_count<=0) { 
-		audio.Play();
+		if (Stuff.volume_on) audio.Play();
 	Transform startposition= transform.Find("shoot_from");
 	
 	Transform bullet= (Transform) Instantiate(bulletPrefab, startposition.position, transform.rotation);

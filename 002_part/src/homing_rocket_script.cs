@@ -42,7 +42,7 @@ public class homing_rocket_script : MonoBehaviour
 	
 	public virtual IEnumerator Start()
 	{
-		if(!object.Equals(target, "KillerBean"))
+		if(target == null)
 		{
 			// If no object has this name, Find returns null and reading transform throws, leaving
 			// the rocket without a target.

@@ -29,7 +29,7 @@ can_shoot = false;
 
  public void  Start (){
 audio.clip = gunshot;
-if (!object.Equals(target, "KillerBean")) {
+if (target == null) {
 var tempTarget = GameObject.Find("KillerBean");
 target= tempTarget.transform;
 }

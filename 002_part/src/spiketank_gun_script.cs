@@ -42,7 +42,7 @@ public class spiketank_gun_script : MonoBehaviour
 	{
 		audio.clip = gunshot; 
 
-		if (!object.Equals(target, "KillerBean"))
+		if (target == null)
 		{
 			var hunted  = GameObject.Find("KillerBean");
 			target = hunted.transform;

@@ -23,7 +23,7 @@ public class survival_grenade : MonoBehaviour
 	{
 		audio.clip = gunshot; 
 
-		if (!object.Equals(target, "KillerBean"))
+		if (target == null)
 		{
 			var targeted  = GameObject.Find("KillerBean");
 			target = targeted.transform;

@@ -22,7 +22,7 @@ public class turret_gun : MonoBehaviour
 	{
 		audio.clip = gunshot; 
 
-		if (!object.Equals(target, "KillerBean"))
+		if (target == null)
 		{
 			var hunted  = GameObject.Find("KillerBean");
 			target = hunted.transform;

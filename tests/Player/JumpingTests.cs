@@ -59,7 +59,7 @@ public class JumpingTests : GameTest
 		Input.PressKey(KeyCode.RightArrow);
 		Engine.Run(1);
 		Assert.Equal(thrown, body.transform.position.y > 5);
-		if (tag == "Player") Assert.Equal(thrown ? 1 : 0, Jump.jumped);
+		if (tag == "Player") Assert.Equal(thrown ? 2 : 0, Jump.jumped);
 	}
 
 	[Fact]
