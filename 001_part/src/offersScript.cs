@@ -17,7 +17,7 @@ public class offersScript : MonoBehaviour {
     {
       Touch touch = Input.GetTouch(i);
       // ### Do something with the touch ###
-      if( gui.HitTest( touch.position ) == true )
+      if( gui.HitTest( touch.position ) == true && touch.phase == TouchPhase.Began )
       {
         TapjoyAndroid.showOffers();
       }
