@@ -75,5 +75,5 @@ static class PlayerLevel
 
 	static FieldInfo[] Pieces(Type script) { return script.GetFields().Where(f => f.FieldType == typeof(Transform)).ToArray(); }
 	// Each piece of the script has spawned, and only once.
-	public static bool Spawned(Type script) { return Pieces(script).Length > 0 && Pieces(script).All(f => Engine.SceneObjects().Count(o => o.name == f.Name + "(Clone)") == 1); }
+	public static bool Spawned(Type script) { return Pieces(script).Length > 0 && Pieces(script).All(f => EnemyKit.Count(f.Name) == 1); }
 }
