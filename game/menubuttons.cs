@@ -63,32 +63,32 @@ public class menubuttons : MonoBehaviour {
 		
 		//UI Object
 		UIButton PlayButton = UIButton.create("button_play.png","button_play.png",0,0);
-		PlayButton.positionFromBottomLeft((float) 0, (float) 0);
+		PlayButton.positionFromBottomLeft(0, 0);
 		PlayButton.centerize();
 		PlayButton.onTouchDown += onTouchUpInside_PlayButton;
 		
 		UIButton StoreButton = UIButton.create("button_store.png","button_store.png",0,0);
-		StoreButton.positionFromBottomLeft((float) 0, (float) 0.165);
+		StoreButton.positionFromBottomLeft(0, 0.165f);
 		StoreButton.centerize();
 		StoreButton.onTouchDown += onTouchUpInside_StoreButton;
 		
 		UIButton StatsButton = UIButton.create("button_stats.png","button_stats.png",0,0);
-		StatsButton.positionFromBottomLeft((float) 0, (float) 0.33);
+		StatsButton.positionFromBottomLeft(0, 0.33f);
 		StatsButton.centerize();
 		StatsButton.onTouchDown += onTouchUpInside_StatsButton;
 		
 		UIButton OptionsButton = UIButton.create("button_options.png","button_options.png",0,0);
-		OptionsButton.positionFromBottomLeft((float) 0, (float) 0.495);
+		OptionsButton.positionFromBottomLeft(0, 0.495f);
 		OptionsButton.centerize();
 		OptionsButton.onTouchDown += onTouchUpInside_Options;
 		
 		UIButton MoreGamesButton = UIButton.create("button_moregames.png","button_moregames.png",0,0);
-		MoreGamesButton.positionFromTopRight((float) 0, (float) 0.01);
+		MoreGamesButton.positionFromTopRight(0, 0.01f);
 		MoreGamesButton.centerize();
 		MoreGamesButton.onTouchDown += onTouchUpInside_moregames;
 		
 		UIButton SaveExitButton = UIButton.create("button_save-exit.png","button_save-exit.png",0,0);
-		SaveExitButton.positionFromBottomRight((float) 0, (float) 0);
+		SaveExitButton.positionFromBottomRight(0, 0);
 		SaveExitButton.centerize();
 		SaveExitButton.onTouchDown += onTouchUpInside_SaveExit;
 		
@@ -106,32 +106,32 @@ public class menubuttons : MonoBehaviour {
 			
 		//UI Object
 		UIButton PlayButton = UIButton.create("button_play.png","button_play.png",0,0);
-		PlayButton.positionFromBottomLeft((float) 0.02, (float) 0.02);
+		PlayButton.positionFromBottomLeft(0.02f, 0.02f);
 		PlayButton.centerize();
 		PlayButton.onTouchDown += onTouchUpInside_PlayButton;
 		
 		UIButton StoreButton = UIButton.create("button_store.png","button_store.png",0,0);
-		StoreButton.positionFromBottomLeft((float) 0.02, (float) 0.195);
+		StoreButton.positionFromBottomLeft(0.02f, 0.195f);
 		StoreButton.centerize();
 		StoreButton.onTouchDown += onTouchUpInside_StoreButton;
 		
 		UIButton StatsButton = UIButton.create("button_stats.png","button_stats.png",0,0);
-		StatsButton.positionFromBottomLeft((float) 0.02, (float) 0.375);
+		StatsButton.positionFromBottomLeft(0.02f, 0.375f);
 		StatsButton.centerize();
 		StatsButton.onTouchDown += onTouchUpInside_StatsButton;
 		
 		UIButton OptionsButton = UIButton.create("button_options.png","button_options.png",0,0);
-		OptionsButton.positionFromBottomLeft((float) 0.02, (float) 0.555);
+		OptionsButton.positionFromBottomLeft(0.02f, 0.555f);
 		OptionsButton.centerize();
 		OptionsButton.onTouchDown += onTouchUpInside_Options;
 		
 		UIButton MoreGamesButton = UIButton.create("button_moregames.png","button_moregames.png",0,0);
-		MoreGamesButton.positionFromBottomLeft((float) 0.02, (float) 0.74);
+		MoreGamesButton.positionFromBottomLeft(0.02f, 0.74f);
 		MoreGamesButton.centerize();
 		MoreGamesButton.onTouchDown += onTouchUpInside_moregames;
 		
 		UIButton SaveExitButton = UIButton.create("button_save-exit.png","button_save-exit.png",0,0);
-		SaveExitButton.positionFromBottomRight((float) 0.02, (float) 0.02);
+		SaveExitButton.positionFromBottomRight(0.02f, 0.02f);
 		SaveExitButton.centerize();
 		SaveExitButton.onTouchDown += onTouchUpInside_SaveExit;
 		
