@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class jumptext_script : MonoBehaviour
@@ -22,16 +19,16 @@ public class jumptext_script : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		yield return new WaitForSeconds(this.lifespan);
-		UnityEngine.Object.Destroy(((Component)this).gameObject);
+		UnityEngine.Object.Destroy(this.gameObject);
 	}
 
 	public virtual void Update()
 	{
 		if (Stuff.paused)
 		{
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(this.gameObject);
 		}
-		((Component)this).transform.Translate(Vector3.up * Time.deltaTime * this.speed);
-		((Component)this).transform.localScale = ((Component)this).transform.localScale + new Vector3(this.scale_speed, this.scale_speed, this.scale_speed);
+		this.transform.Translate(Vector3.up * Time.deltaTime * this.speed);
+		this.transform.localScale = this.transform.localScale + new Vector3(this.scale_speed, this.scale_speed, this.scale_speed);
 	}
 }

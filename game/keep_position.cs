@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class keep_position : MonoBehaviour
@@ -15,32 +12,32 @@ public class keep_position : MonoBehaviour
 	{
 		if (Stuff.paused && !this.saved)
 		{
-			this.last_position = ((Component)this).transform.position;
+			this.last_position = this.transform.position;
 			this.saved = true;
 		}
 		if (!Stuff.paused && this.saved)
 		{
 			this.StartCoroutine_Auto(this.fixposition());
 		}
-		if (((Component)this).transform.position.y >= -150f)
+		if (this.transform.position.y >= -150f)
 		{
 			return;
 		}
-		((Component)this).transform.position = new Vector3(0f, 0f, 0f);
-		((Component)this).rigidbody.velocity = Vector3.zero;
-		((Component)this).transform.position = this.last_position;
+		this.transform.position = new Vector3(0f, 0f, 0f);
+		this.rigidbody.velocity = Vector3.zero;
+		this.transform.position = this.last_position;
 	}
 
 	public virtual IEnumerator fixposition()
 	{
 		yield return new WaitForSeconds(0.01f);
-		((Component)this).transform.position = this.last_position;
-		((Component)this).rigidbody.velocity = Vector3.zero;
-		((Component)this).transform.position = this.last_position;
-		((Component)this).rigidbody.velocity = Vector3.zero;
-		((Component)this).transform.position = this.last_position;
-		((Component)this).rigidbody.velocity = Vector3.zero;
-		((Component)this).transform.position = new Vector3(this.last_position.x, this.last_position.y, 0f);
+		this.transform.position = this.last_position;
+		this.rigidbody.velocity = Vector3.zero;
+		this.transform.position = this.last_position;
+		this.rigidbody.velocity = Vector3.zero;
+		this.transform.position = this.last_position;
+		this.rigidbody.velocity = Vector3.zero;
+		this.transform.position = new Vector3(this.last_position.x, this.last_position.y, 0f);
 		this.saved = false;
 	}
 }
