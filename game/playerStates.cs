@@ -1,8 +1,6 @@
 /*
  * The player's movement states, kept in PlayerMovement.current_mode.
  */
-using UnityEngine;
-
 public enum playerStates
 {
 	Idle,
