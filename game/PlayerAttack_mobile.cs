@@ -8,7 +8,6 @@
  * backward to another slot.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -176,7 +175,7 @@ public class PlayerAttack_mobile : MonoBehaviour
 		{
 			// The bool test skips tagged objects that have no HelperProjectile before their owner
 			// is read.
-			if (((bool)((HelperProjectile)projectiles[i].GetComponent(typeof(HelperProjectile)))) && ((HelperProjectile)projectiles[i].GetComponent(typeof(HelperProjectile))).owner == this.gameObject)
+			if (projectiles[i].GetComponent(typeof(HelperProjectile)) && ((HelperProjectile)projectiles[i].GetComponent(typeof(HelperProjectile))).owner == this.gameObject)
 			{
 				count++;
 			}
@@ -255,16 +254,16 @@ public class PlayerAttack_mobile : MonoBehaviour
 						break;
 					}
 				}
-				((GUITexture)GameObject.Find("GUI_SelectedWeapon").guiTexture).texture = weaponIcon[weaponselect];
+				GameObject.Find("GUI_SelectedWeapon").guiTexture.texture = weaponIcon[weaponselect];
 				// Ammo text is blank for slot 0 or when Stuff.new_bonus_items[1] is "unerror";
 				// otherwise it shows the chosen slot's remaining ammo.
 				if (weaponselect == 0 || Stuff.new_bonus_items[1] == "unerror")
 				{
-					((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = string.Empty;
+					GameObject.Find("GUI_WeaponAmmo").guiText.text = string.Empty;
 				}
 				else if (weaponselect > 0 && weaponselect < 10)
 				{
-					((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = RuntimeServices.op_Addition(string.Empty, Stuff.weapon_ammo[weaponselect]);
+					GameObject.Find("GUI_WeaponAmmo").guiText.text = string.Empty + Stuff.weapon_ammo[weaponselect];
 				}
 				else if (weaponselect >= 10 && weaponselect < 15)
 				{
@@ -272,17 +271,17 @@ public class PlayerAttack_mobile : MonoBehaviour
 					{
 						case 10:
 						{
-							((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = RuntimeServices.op_Addition(string.Empty, Stuff.new_weapon_ammo[0]);
+							GameObject.Find("GUI_WeaponAmmo").guiText.text = string.Empty + Stuff.new_weapon_ammo[0];
 							break;
 						}
 						case 11:
 						{
-							((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = RuntimeServices.op_Addition(string.Empty, Stuff.new_weapon_ammo[1]);
+							GameObject.Find("GUI_WeaponAmmo").guiText.text = string.Empty + Stuff.new_weapon_ammo[1];
 							break;
 						}
 						case 12:
 						{
-							((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = RuntimeServices.op_Addition(string.Empty, Stuff.new_weapon_ammo[2]);
+							GameObject.Find("GUI_WeaponAmmo").guiText.text = string.Empty + Stuff.new_weapon_ammo[2];
 							break;
 						}
 					}
@@ -360,14 +359,14 @@ public class PlayerAttack_mobile : MonoBehaviour
 						break;
 					}
 				}
-				((GUITexture)GameObject.Find("GUI_SelectedWeapon").guiTexture).texture = weaponIcon[weaponselect];
+				GameObject.Find("GUI_SelectedWeapon").guiTexture.texture = weaponIcon[weaponselect];
 				if (weaponselect == 0 || Stuff.new_bonus_items[1] == "unerror")
 				{
-					((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = string.Empty;
+					GameObject.Find("GUI_WeaponAmmo").guiText.text = string.Empty;
 				}
 				else if (weaponselect > 0 && weaponselect < 10)
 				{
-					((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = RuntimeServices.op_Addition(string.Empty, Stuff.weapon_ammo[weaponselect]);
+					GameObject.Find("GUI_WeaponAmmo").guiText.text = string.Empty + Stuff.weapon_ammo[weaponselect];
 				}
 				else if (weaponselect >= 10 && weaponselect <= Stuff.max_weapon_id)
 				{
@@ -375,17 +374,17 @@ public class PlayerAttack_mobile : MonoBehaviour
 					{
 						case 10:
 						{
-							((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = RuntimeServices.op_Addition(string.Empty, Stuff.new_weapon_ammo[0]);
+							GameObject.Find("GUI_WeaponAmmo").guiText.text = string.Empty + Stuff.new_weapon_ammo[0];
 							break;
 						}
 						case 11:
 						{
-							((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = RuntimeServices.op_Addition(string.Empty, Stuff.new_weapon_ammo[1]);
+							GameObject.Find("GUI_WeaponAmmo").guiText.text = string.Empty + Stuff.new_weapon_ammo[1];
 							break;
 						}
 						case 12:
 						{
-							((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = RuntimeServices.op_Addition(string.Empty, Stuff.new_weapon_ammo[2]);
+							GameObject.Find("GUI_WeaponAmmo").guiText.text = string.Empty + Stuff.new_weapon_ammo[2];
 							break;
 						}
 					}
@@ -425,7 +424,7 @@ public class PlayerAttack_mobile : MonoBehaviour
 									}
 									if (Stuff.new_bonus_items[1] != "unerror")
 									{
-										((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = RuntimeServices.op_Addition(string.Empty, Stuff.new_weapon_ammo[weaponselect - 10]);
+										GameObject.Find("GUI_WeaponAmmo").guiText.text = string.Empty + Stuff.new_weapon_ammo[weaponselect - 10];
 									}
 									break;
 								}
@@ -444,7 +443,7 @@ public class PlayerAttack_mobile : MonoBehaviour
 										{
 											weaponInstance = weaponLoaded[weaponselect];
 											muzzleInstance = muzzleLoaded[weaponselect];
-											((GUITexture)GameObject.Find("GUI_SelectedWeapon").guiTexture).texture = weaponIcon[weaponselect];
+											GameObject.Find("GUI_SelectedWeapon").guiTexture.texture = weaponIcon[weaponselect];
 										}
 									}
 									// Indexing with weaponselect - 10 after a drop shows the newly
@@ -452,7 +451,7 @@ public class PlayerAttack_mobile : MonoBehaviour
 									// from 11 to 10.
 									if (Stuff.new_bonus_items[1] != "unerror")
 									{
-										((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = RuntimeServices.op_Addition(string.Empty, Stuff.new_weapon_ammo[weaponselect - 10]);
+										GameObject.Find("GUI_WeaponAmmo").guiText.text = string.Empty + Stuff.new_weapon_ammo[weaponselect - 10];
 									}
 									break;
 								}
@@ -471,7 +470,7 @@ public class PlayerAttack_mobile : MonoBehaviour
 										{
 											weaponInstance = weaponLoaded[weaponselect];
 											muzzleInstance = muzzleLoaded[weaponselect];
-											((GUITexture)GameObject.Find("GUI_SelectedWeapon").guiTexture).texture = weaponIcon[weaponselect];
+											GameObject.Find("GUI_SelectedWeapon").guiTexture.texture = weaponIcon[weaponselect];
 										}
 										else
 										{
@@ -480,13 +479,13 @@ public class PlayerAttack_mobile : MonoBehaviour
 											{
 												weaponInstance = weaponLoaded[weaponselect];
 												muzzleInstance = muzzleLoaded[weaponselect];
-												((GUITexture)GameObject.Find("GUI_SelectedWeapon").guiTexture).texture = weaponIcon[weaponselect];
+												GameObject.Find("GUI_SelectedWeapon").guiTexture.texture = weaponIcon[weaponselect];
 											}
 										}
 									}
 									if (Stuff.new_bonus_items[1] != "unerror")
 									{
-										((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = RuntimeServices.op_Addition(string.Empty, Stuff.new_weapon_ammo[weaponselect - 10]);
+										GameObject.Find("GUI_WeaponAmmo").guiText.text = string.Empty + Stuff.new_weapon_ammo[weaponselect - 10];
 									}
 									break;
 								}
@@ -499,7 +498,7 @@ public class PlayerAttack_mobile : MonoBehaviour
 						attack_pointer = (Transform)UnityEngine.Object.Instantiate(weaponInstance, new Vector3(playerMovement.player_graphic_pointer.transform.position.x + (spawn_distance * PlayerMovement.shoot_direction), playerMovement.player_graphic_pointer.transform.position.y + 0.45f, playerMovement.player_graphic_pointer.transform.position.z), rot);
 						// Setting the owner lets check_for_shots_in_scene count this projectile
 						// toward the cap.
-						if (((bool)((HelperProjectile)attack_pointer.GetComponent(typeof(HelperProjectile)))))
+						if (attack_pointer.GetComponent(typeof(HelperProjectile)))
 						{
 							((HelperProjectile)attack_pointer.GetComponent(typeof(HelperProjectile))).owner = this.gameObject;
 						}
@@ -513,7 +512,7 @@ public class PlayerAttack_mobile : MonoBehaviour
 						Stuff.shots_fired++;
 						if (weaponselect == 0 || Stuff.new_bonus_items[1] == "unerror")
 						{
-							((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = string.Empty;
+							GameObject.Find("GUI_WeaponAmmo").guiText.text = string.Empty;
 						}
 						// Slots 1–9 spend ammo only after the shot has spawned. Reaching 0 calls
 						// check_old_ammo before the refresh, so the text then shows the newly
@@ -530,11 +529,11 @@ public class PlayerAttack_mobile : MonoBehaviour
 							}
 							if (weaponselect == 0 || Stuff.new_bonus_items[1] == "unerror")
 							{
-								((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = string.Empty;
+								GameObject.Find("GUI_WeaponAmmo").guiText.text = string.Empty;
 							}
 							else
 							{
-								((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = RuntimeServices.op_Addition(string.Empty, Stuff.weapon_ammo[weaponselect]);
+								GameObject.Find("GUI_WeaponAmmo").guiText.text = string.Empty + Stuff.weapon_ammo[weaponselect];
 							}
 						}
 						// A new slot that fired its last round, with no lower new slot left to take
@@ -579,12 +578,12 @@ public class PlayerAttack_mobile : MonoBehaviour
 		// Uses the same blank-text rule as cycling: slot 0, or the "unerror" bonus.
 		if (weaponselect == 0 || Stuff.new_bonus_items[1] == "unerror")
 		{
-			((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = string.Empty;
+			GameObject.Find("GUI_WeaponAmmo").guiText.text = string.Empty;
 		}
 		else
 		{
-			((GUIText)GameObject.Find("GUI_WeaponAmmo").guiText).text = RuntimeServices.op_Addition(string.Empty, Stuff.weapon_ammo[weaponselect]);
+			GameObject.Find("GUI_WeaponAmmo").guiText.text = string.Empty + Stuff.weapon_ammo[weaponselect];
 		}
-		((GUITexture)GameObject.Find("GUI_SelectedWeapon").guiTexture).texture = weaponIcon[weaponselect];
+		GameObject.Find("GUI_SelectedWeapon").guiTexture.texture = weaponIcon[weaponselect];
 	}
 }
