@@ -150,8 +150,8 @@ public class PlayerMovement : MonoBehaviour
 	/// </summary>
 	public Vector2 return_real_axis ()
 	{
-		Vector2 result = default(Vector2);
-		Vector2 result2;
+		Vector2 zero = default(Vector2);
+		Vector2 axis;
 
 		if (!this.use_mobile_input || Stuff.paused || Stuff.XperiaKeyPad || Stuff.MOGA_connected) {
 			if (!Stuff.paused && Stuff.MOGA_connected) {
@@ -159,58 +159,58 @@ public class PlayerMovement : MonoBehaviour
 					// The MOGA Pro's sticks are checked before the d-pad with a 0.1 dead zone; for
 					// example, a stick at 0.3 returns (1,0) at once.
 					if (Moga_Input.GetAxis ("Horizontal") > 0.1f || Moga_Input.GetAxis ("LookHorizontal") > 0.1f) {
-						result2 = new Vector2 (1f, 0f);
-						return result2;
+						axis = new Vector2 (1f, 0f);
+						return axis;
 					}
 
 					if (Moga_Input.GetAxis ("Horizontal") < -0.1f || Moga_Input.GetAxis ("LookHorizontal") < -0.1f) {
-						result2 = new Vector2 (-1f, 0f);
-						return result2;
+						axis = new Vector2 (-1f, 0f);
+						return axis;
 					}
 				}
 
 				if (Moga_Input.GetKey (this.dpad_right)) {
-					result2 = new Vector2 (1f, 0f);
+					axis = new Vector2 (1f, 0f);
 				} else if (Moga_Input.GetKey (this.dpad_left)) {
-					result2 = new Vector2 (-1f, 0f);
+					axis = new Vector2 (-1f, 0f);
 				} else {
-					result2 = new Vector2 (0f, 0f);
+					axis = new Vector2 (0f, 0f);
 				}
 			} else if (!(!Stuff.paused && Stuff.XperiaKeyPad)) {
 				// Reached when paused or when no keypad is in use. With mobile input on, this
 				// returns the zero vector, so a paused touch game reads no movement; otherwise the
 				// keyboard arrows are still read.
 				if (this.use_mobile_input) {
-					result2 = result;
+					axis = zero;
 				} else if (Moga_Input.GetKey (KeyCode.RightArrow)) {
-					result2 = new Vector2 (1f, 0f);
+					axis = new Vector2 (1f, 0f);
 				} else if (Moga_Input.GetKey (KeyCode.LeftArrow)) {
-					result2 = new Vector2 (-1f, 0f);
+					axis = new Vector2 (-1f, 0f);
 				} else {
-					result2 = new Vector2 (0f, 0f);
+					axis = new Vector2 (0f, 0f);
 				}
 			} else if (Moga_Input.GetKey (KeyCode.RightArrow)) {
-				result2 = new Vector2 (1f, 0f);
+				axis = new Vector2 (1f, 0f);
 			} else if (Moga_Input.GetKey (KeyCode.LeftArrow)) {
-				result2 = new Vector2 (-1f, 0f);
+				axis = new Vector2 (-1f, 0f);
 			} else {
-				result2 = new Vector2 (0f, 0f);
+				axis = new Vector2 (0f, 0f);
 			}
 		} else if (this.rightarrow.pushed) {
-			result2 = new Vector2 (1f, 0f);
+			axis = new Vector2 (1f, 0f);
 		} else if (this.leftarrow.pushed) {
-			result2 = new Vector2 (-1f, 0f);
+			axis = new Vector2 (-1f, 0f);
 		} else {
-			result2 = new Vector2 (0f, 0f);
+			axis = new Vector2 (0f, 0f);
 		}
 		// y: up or down arrow, the axis named y_axis_name or the controller's d-pad, up winning; the
 		// MOGA Pro stick returns above leave it 0.
 		if (Moga_Input.GetKey (KeyCode.UpArrow) || Moga_Input.GetAxis (this.y_axis_name) > 0.1f || (this.mogaManagerScript != null && Moga_Input.GetKey (this.mogaManagerScript.p1ButtonDPadUp))) {
-			result2.y = 1f;
+			axis.y = 1f;
 		} else if (Moga_Input.GetKey (KeyCode.DownArrow) || Moga_Input.GetAxis (this.y_axis_name) < -0.1f || (this.mogaManagerScript != null && Moga_Input.GetKey (this.mogaManagerScript.p1ButtonDPadDown))) {
-			result2.y = -1f;
+			axis.y = -1f;
 		}
-		return result2;
+		return axis;
 	}
 
 	public void FixedUpdate ()
@@ -252,10 +252,10 @@ public class PlayerMovement : MonoBehaviour
 						if (this.current_mode != playerStates.Jumping && 
 									  this.current_mode != playerStates.Falling) {
 							// Turns the graphic to y = 90 for right and y = -90 for left.
-							int num = 90 * PlayerMovement.movement_direction;
-							Vector3 vector = this.player_graphic_pointer.eulerAngles;
-							vector.y = num;
-							this.player_graphic_pointer.eulerAngles = vector;
+							int facing_angle = 90 * PlayerMovement.movement_direction;
+							Vector3 graphic_angles = this.player_graphic_pointer.eulerAngles;
+							graphic_angles.y = facing_angle;
+							this.player_graphic_pointer.eulerAngles = graphic_angles;
 						}
 					}
 
@@ -294,9 +294,9 @@ public class PlayerMovement : MonoBehaviour
 				}
 
 				float stopping_velocity = this.current_speed * PlayerMovement.movement_direction * -1f;
-				Vector3 vector2 = this.rigidbody.velocity;
-				vector2.x = stopping_velocity;
-				this.rigidbody.velocity = vector2;
+				Vector3 velocity = this.rigidbody.velocity;
+				velocity.x = stopping_velocity;
+				this.rigidbody.velocity = velocity;
 			} else {
 				// A slide caps max_speed at the current speed, so it can only lose speed, and it
 				// ends once the speed is below 0.1.
@@ -377,9 +377,9 @@ public class PlayerMovement : MonoBehaviour
 					}
 
 					float moving_velocity = this.current_speed * PlayerMovement.movement_direction;
-					Vector3 vector3 = this.rigidbody.velocity;
-					vector3.x = moving_velocity;
-					this.rigidbody.velocity = vector3;
+					Vector3 velocity = this.rigidbody.velocity;
+					velocity.x = moving_velocity;
+					this.rigidbody.velocity = velocity;
 				}
 
 				// These checks run in this order so that a player promoted from Walking at exactly
@@ -432,25 +432,25 @@ public class PlayerMovement : MonoBehaviour
 					if (contactPoint.point.x - this.transform.position.x < -0.2f) {
 						this.wall_left = true;
 						float pushed_x = this.transform.position.x + 0.005f;
-						Vector3 vector = this.transform.position;
-						vector.x = pushed_x;
-						this.transform.position = vector;
+						Vector3 position = this.transform.position;
+						position.x = pushed_x;
+						this.transform.position = position;
 						float kept_y = this.last_velocity.y;
-						Vector3 vector2 = this.rigidbody.velocity;
-						vector2.y = kept_y;
-						this.rigidbody.velocity = vector2;
+						Vector3 velocity = this.rigidbody.velocity;
+						velocity.y = kept_y;
+						this.rigidbody.velocity = velocity;
 					}
 					
 					if (contactPoint.point.x - this.transform.position.x > 0.2f) {
 						this.wall_right = true;
-						float pushed_x2 = this.transform.position.x - 0.005f;
-						Vector3 vector3 = this.transform.position;
-						vector3.x = pushed_x2;
-						this.transform.position = vector3;
-						float kept_y2 = this.last_velocity.y;
-						Vector3 vector4 = this.rigidbody.velocity;
-						vector4.y = kept_y2;
-						this.rigidbody.velocity = vector4;
+						float pushed_x = this.transform.position.x - 0.005f;
+						Vector3 position = this.transform.position;
+						position.x = pushed_x;
+						this.transform.position = position;
+						float kept_y = this.last_velocity.y;
+						Vector3 velocity = this.rigidbody.velocity;
+						velocity.y = kept_y;
+						this.rigidbody.velocity = velocity;
 					}
 				}
 			}
@@ -473,17 +473,17 @@ public class PlayerMovement : MonoBehaviour
 				if (contactPoint.point.x - this.transform.position.x < -0.2f) {
 					this.wall_left = true;
 					float pushed_x = this.transform.position.x + 0.005f;
-					Vector3 vector = this.transform.position;
-					vector.x = pushed_x;
-					this.transform.position = vector;
+					Vector3 position = this.transform.position;
+					position.x = pushed_x;
+					this.transform.position = position;
 				}
 					
 				if (contactPoint.point.x - this.transform.position.x > 0.2f) {
 					this.wall_right = true;
-					float pushed_x2 = this.transform.position.x - 0.005f;
-					Vector3 vector2 = this.transform.position;
-					vector2.x = pushed_x2;
-					this.transform.position = vector2;
+					float pushed_x = this.transform.position.x - 0.005f;
+					Vector3 position = this.transform.position;
+					position.x = pushed_x;
+					this.transform.position = position;
 				}
 			}
 		}
