@@ -63,7 +63,7 @@ public class PlayerClimbing : MonoBehaviour
     /// 2 (Ignore Raycast). False restores collisions and always puts them back on layer 0, whatever
     /// layer they had before.
     /// </summary>
-    public virtual void change_colission(bool @bool)
+    public virtual void change_colission(bool ignore)
     {
         GameObject[] climbgotrough = GameObject.FindGameObjectsWithTag("climbgotrough");
         
@@ -71,8 +71,8 @@ public class PlayerClimbing : MonoBehaviour
         for (int i = 0; i < climbgotrough.Length; i++)
         {
             climb = climbgotrough[i];
-            Physics.IgnoreCollision(collider, climb.collider, @bool);
-            if (@bool)
+            Physics.IgnoreCollision(collider, climb.collider, ignore);
+            if (ignore)
                 climb.layer = 2;
             else
                 climb.layer = 0;                
@@ -98,12 +98,12 @@ public class PlayerClimbing : MonoBehaviour
 
         Debug.DrawLine(p1, p2, Color.green);
         bool found = false;
-        RaycastHit hito;
+        RaycastHit hit;
         for (int i = 0; i < hits.Length; i++)
         {
-            hito = hits[i];
+            hit = hits[i];
 
-            if (hito.transform.tag == "climbgotrough" && hito.distance == 0)
+            if (hit.transform.tag == "climbgotrough" && hit.distance == 0)
                 found = true;
         }
         if(found)
@@ -176,10 +176,8 @@ public class PlayerClimbing : MonoBehaviour
 
             if (locked_x)
             {
-                int locked_speed = 0;
-                
                 Vector3 locked_velocity = rigidbody.velocity;
-                locked_velocity.x = locked_speed;
+                locked_velocity.x = 0;
                 rigidbody.velocity = locked_velocity;
                 
                 float object_x = climb_object.position.x;
@@ -197,10 +195,8 @@ public class PlayerClimbing : MonoBehaviour
                     rigidbody.useGravity = true;
                     change_colission(false);
                     
-                    int stop_speed = 0;
-                    
                     Vector3 stop_velocity = rigidbody.velocity;
-                    stop_velocity.y = stop_speed;
+                    stop_velocity.y = 0;
                     rigidbody.velocity = stop_velocity;
                     climb_cooldown = 0.5f;
                 }
@@ -225,10 +221,8 @@ public class PlayerClimbing : MonoBehaviour
                 change_colission(false);
 
                 
-                int stop_speed = 0;
-                
                 Vector3 stop_velocity = rigidbody.velocity;
-                stop_velocity.y = stop_speed;
+                stop_velocity.y = 0;
                 rigidbody.velocity = stop_velocity;
                 climb_cooldown = 0.5f;
             }
@@ -245,10 +239,8 @@ public class PlayerClimbing : MonoBehaviour
 
                 
                 
-                int stop_speed = 0;
-                
                 Vector3 stop_velocity = rigidbody.velocity;
-                stop_velocity.y = stop_speed;
+                stop_velocity.y = 0;
                 rigidbody.velocity = stop_velocity;
                 climb_cooldown = 0.5f;
             }
@@ -277,10 +269,8 @@ public class PlayerClimbing : MonoBehaviour
                     change_colission(false);
 
                     
-                    int stop_speed = 0;
-                    
                     Vector3 stop_velocity = rigidbody.velocity;
-                    stop_velocity.y = stop_speed;
+                    stop_velocity.y = 0;
                     rigidbody.velocity = stop_velocity;
                 }
             }
@@ -302,10 +292,8 @@ public class PlayerClimbing : MonoBehaviour
                 rigidbody.useGravity = true;
                 change_colission(false);
 
-                int stop_speed = 0;
-
                 Vector3 stop_velocity = rigidbody.velocity;
-                stop_velocity.y = stop_speed;
+                stop_velocity.y = 0;
                 rigidbody.velocity = stop_velocity;
                 can_climb = false;
                 return;
