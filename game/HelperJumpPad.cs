@@ -27,24 +27,22 @@ void OnCollisionEnter (Collision collisionInfo) {
 		if (not_on_top) return;
 	}
 	if (collisionInfo.transform.tag == "Enemy"){
-		float y = power;
 		Vector3 velocity = collisionInfo.rigidbody.velocity;
-		velocity.y = y;
+		velocity.y = power;
 		collisionInfo.rigidbody.velocity = velocity;
 	}
 	else{
-	PlayerJumping script = collisionInfo.transform.GetComponent(typeof(PlayerJumping)) as PlayerJumping;
+	PlayerJumping playerJumping = collisionInfo.transform.GetComponent(typeof(PlayerJumping)) as PlayerJumping;
 	// jumped goes from 0 to 1 unless the player is falling, and any other value is set straight
 	// to 2.
-	if (script.jumped == 0 && script.playerMovement.current_mode != playerStates.Falling)
-	script.jumped+=1; else script.jumped = 2;
-	script.playerMovement.current_mode = playerStates.Jumping;
-	float y2 = power;
-	Vector3 velocity2 = collisionInfo.transform.rigidbody.velocity;
-	velocity2.y = y2;
-	collisionInfo.transform.rigidbody.velocity = velocity2;
+	if (playerJumping.jumped == 0 && playerJumping.playerMovement.current_mode != playerStates.Falling)
+	playerJumping.jumped+=1; else playerJumping.jumped = 2;
+	playerJumping.playerMovement.current_mode = playerStates.Jumping;
+	Vector3 velocity = collisionInfo.transform.rigidbody.velocity;
+	velocity.y = power;
+	collisionInfo.transform.rigidbody.velocity = velocity;
 
-	script.playerMovement.play_animation(script.animation_jump);
+	playerJumping.playerMovement.play_animation(playerJumping.animation_jump);
 	}
 }
 }
