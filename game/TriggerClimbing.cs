@@ -18,11 +18,11 @@ public class TriggerClimbing : MonoBehaviour
 		// Sent again on every step the player stays inside, which also clears unclimb, so
 		// re-entering cancels a pending release.
 		if (other.transform.tag == "Player" && other.GetComponent<PlayerClimbing>()) {
-			PlayerClimbing component = other.GetComponent<PlayerClimbing>();
-			component.can_climb = true;
-			component.climb_object = this.transform;
-			component.locked_x = this.locked_x;
-			component.unclimb = false;
+			PlayerClimbing playerClimbing = other.GetComponent<PlayerClimbing>();
+			playerClimbing.can_climb = true;
+			playerClimbing.climb_object = this.transform;
+			playerClimbing.locked_x = this.locked_x;
+			playerClimbing.unclimb = false;
 		}
 	}
 	
