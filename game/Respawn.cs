@@ -13,19 +13,16 @@ public class Respawn : MonoBehaviour
 	void Update() {
 		
 		if(transform.position.y<-20) {
-			int y = 2;
 			Vector3 v = transform.position;
-			v.y = y;
+			v.y = 2;
 			transform.position = v;
 			
-			int x = 0;
 			Vector3 v1 = transform.position;
-			v1.x = x;
+			v1.x = 0;
 			transform.position = v1;
 			
-			int z = 0;
 			Vector3 v2 = transform.position;
-			v2.z = z;
+			v2.z = 0;
 			transform.position = v2;
 			
 		}
