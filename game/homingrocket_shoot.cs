@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class homingrocket_shoot : MonoBehaviour
@@ -21,7 +19,7 @@ public class homingrocket_shoot : MonoBehaviour
 		if (!(this.time_wait_count > 0f))
 		{
 			this.audio.Play();
-			Transform bullet = (Transform)UnityEngine.Object.Instantiate(this.bulletPrefab, ((Component)this).transform.position, ((Component)this).transform.rotation);
+			Transform bullet = (Transform)UnityEngine.Object.Instantiate(this.bulletPrefab, this.transform.position, this.transform.rotation);
 			this.time_wait_count = this.time_wait;
 		}
 		else
