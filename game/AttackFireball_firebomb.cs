@@ -43,10 +43,9 @@ public class AttackFireball_firebomb : UnityEngine.MonoBehaviour
                 {
                     exploded = true;
                     {
-                        float _ = bounce;
-                        UnityEngine.Vector3 velocity99 = rigidbody.velocity;
-                        float y98 = velocity99.y = _;
-                        UnityEngine.Vector3 _9 = rigidbody.velocity = velocity99;
+                        UnityEngine.Vector3 velocity = rigidbody.velocity;
+                        velocity.y = bounce;
+                        rigidbody.velocity = velocity;
                     }
                     UnityEngine.Object.Destroy(gameObject);
                     UnityEngine.Object.Instantiate(explosivePrefab, transform.position, UnityEngine.Quaternion.identity);
@@ -87,10 +86,9 @@ public class AttackFireball_firebomb : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        float _ = speed * direction;
-        UnityEngine.Vector3 velocity100 = rigidbody.velocity;
-        float x = velocity100.x = _;
-        UnityEngine.Vector3 _0 = rigidbody.velocity = velocity100;
+        UnityEngine.Vector3 velocity = rigidbody.velocity;
+        velocity.x = speed * direction;
+        rigidbody.velocity = velocity;
     }
     
     public virtual System.Collections.IEnumerator Start()

@@ -44,10 +44,9 @@ public class AttackFireball_grenade : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        float _ = rigidbody.velocity.y - .5f;
-        UnityEngine.Vector3 velocity101 = rigidbody.velocity;
-        float y = velocity101.y = _;
-        UnityEngine.Vector3 _0 = rigidbody.velocity = velocity101;
+        UnityEngine.Vector3 velocity = rigidbody.velocity;
+        velocity.y = rigidbody.velocity.y - .5f;
+        rigidbody.velocity = velocity;
     }
     
     public virtual System.Collections.IEnumerator Start()
@@ -55,23 +54,20 @@ public class AttackFireball_grenade : UnityEngine.MonoBehaviour
         tag = "Projectile";
         if (transform.eulerAngles.y == 0 || transform.eulerAngles.y == 90) direction = 1; else direction = -1;
         {
-            int _ = 5;
-            UnityEngine.Vector3 velocity102 = rigidbody.velocity;
-            float y1 = velocity102.y = _;
-            UnityEngine.Vector3 _0 = rigidbody.velocity = velocity102;
+            UnityEngine.Vector3 velocity = rigidbody.velocity;
+            velocity.y = 5;
+            rigidbody.velocity = velocity;
         }
         {
-            float _1 = speed * direction;
-            UnityEngine.Vector3 velocity103 = rigidbody.velocity;
-            float x2 = velocity103.x = _1;
-            UnityEngine.Vector3 _0 = rigidbody.velocity = velocity103;
+            UnityEngine.Vector3 velocity = rigidbody.velocity;
+            velocity.x = speed * direction;
+            rigidbody.velocity = velocity;
         }
         yield return new UnityEngine.WaitForSeconds(lifespan);
         {
-            int _ = 5;
-            UnityEngine.Vector3 velocity104 = rigidbody.velocity;
-            float y = velocity104.y = _;
-            UnityEngine.Vector3 _0 = rigidbody.velocity = velocity104;
+            UnityEngine.Vector3 velocity = rigidbody.velocity;
+            velocity.y = 5;
+            rigidbody.velocity = velocity;
         }
         yield return new UnityEngine.WaitForSeconds(.1f);
         UnityEngine.Object.Destroy(gameObject);

@@ -29,14 +29,12 @@ public class AttackFireball_grenade_soundtest : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        float _ = speed * direction;
-        UnityEngine.Vector3 velocity105 = rigidbody.velocity;
-        float x = velocity105.x = _;
-        UnityEngine.Vector3 _9 = rigidbody.velocity = velocity105;
-        float _0 = rigidbody.velocity.y - .5f;
-        UnityEngine.Vector3 velocity10 = rigidbody.velocity;
-        float y = velocity10.y = _0;
-        UnityEngine.Vector3 _00 = rigidbody.velocity = velocity10;
+        UnityEngine.Vector3 velocity = rigidbody.velocity;
+        velocity.x = speed * direction;
+        rigidbody.velocity = velocity;
+        velocity = rigidbody.velocity;
+        velocity.y = rigidbody.velocity.y - .5f;
+        rigidbody.velocity = velocity;
     }
     
     public virtual System.Collections.IEnumerator Start()
@@ -44,10 +42,9 @@ public class AttackFireball_grenade_soundtest : UnityEngine.MonoBehaviour
         tag = "Projectile";
         if (transform.eulerAngles.y == 0 || transform.eulerAngles.y == 90) direction = 1; else direction = -1;
         {
-            int _ = 5;
-            UnityEngine.Vector3 velocity106 = rigidbody.velocity;
-            float y1 = velocity106.y = _;
-            UnityEngine.Vector3 _0 = rigidbody.velocity = velocity106;
+            UnityEngine.Vector3 velocity = rigidbody.velocity;
+            velocity.y = 5;
+            rigidbody.velocity = velocity;
         }
         yield return new UnityEngine.WaitForSeconds(lifespan);
         UnityEngine.Object.Destroy(gameObject);

@@ -21,10 +21,9 @@ public class AttackFireball_particle : UnityEngine.MonoBehaviour
                 if (!(transform.position.y - ts[i2].point.y >= .8f))
                 {
                     {
-                        float _ = bounce;
-                        UnityEngine.Vector3 velocity107 = rigidbody.velocity;
-                        float y1 = velocity107.y = _;
-                        UnityEngine.Vector3 _9 = rigidbody.velocity = velocity107;
+                        UnityEngine.Vector3 velocity = rigidbody.velocity;
+                        velocity.y = bounce;
+                        rigidbody.velocity = velocity;
                     }
                 }
                 if (!(transform.position.x - ts[i2].point.x >= -.3f)) direction = -1;
@@ -41,14 +40,12 @@ public class AttackFireball_particle : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        float _ = speed * direction;
-        UnityEngine.Vector3 velocity108 = rigidbody.velocity;
-        float x = velocity108.x = _;
-        UnityEngine.Vector3 _0 = rigidbody.velocity = velocity108;
-        float _1 = rigidbody.velocity.y - .9f;
-        UnityEngine.Vector3 velocity10 = rigidbody.velocity;
-        float y = velocity10.y = _1;
-        UnityEngine.Vector3 _00 = rigidbody.velocity = velocity10;
+        UnityEngine.Vector3 velocity = rigidbody.velocity;
+        velocity.x = speed * direction;
+        rigidbody.velocity = velocity;
+        velocity = rigidbody.velocity;
+        velocity.y = rigidbody.velocity.y - .9f;
+        rigidbody.velocity = velocity;
     }
     
     public virtual System.Collections.IEnumerator Start()
@@ -56,10 +53,9 @@ public class AttackFireball_particle : UnityEngine.MonoBehaviour
         tag = "Projectile";
         if (transform.eulerAngles.y == 0 || transform.eulerAngles.y == 90) direction = 1; else direction = -1;
         {
-            int _ = 4;
-            UnityEngine.Vector3 velocity109 = rigidbody.velocity;
-            float y1 = velocity109.y = _;
-            UnityEngine.Vector3 _9 = rigidbody.velocity = velocity109;
+            UnityEngine.Vector3 velocity = rigidbody.velocity;
+            velocity.y = 4;
+            rigidbody.velocity = velocity;
         }
         yield return new UnityEngine.WaitForSeconds(lifespan);
         UnityEngine.Object.Destroy(gameObject);

@@ -37,10 +37,9 @@ public class AttackFireball_secondinstance : UnityEngine.MonoBehaviour
                 {
                     exploded = true;
                     {
-                        float _ = bounce;
-                        UnityEngine.Vector3 velocity111 = rigidbody.velocity;
-                        float y2 = velocity111.y = _;
-                        UnityEngine.Vector3 _9 = rigidbody.velocity = velocity111;
+                        UnityEngine.Vector3 velocity = rigidbody.velocity;
+                        velocity.y = bounce;
+                        rigidbody.velocity = velocity;
                     }
                     UnityEngine.Object.Destroy(gameObject);
                     UnityEngine.Object.Instantiate(explosivePrefab, transform.position, UnityEngine.Quaternion.identity);
@@ -81,10 +80,9 @@ public class AttackFireball_secondinstance : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        float _ = speed * direction;
-        UnityEngine.Vector3 velocity112 = rigidbody.velocity;
-        float x = velocity112.x = _;
-        UnityEngine.Vector3 _0 = rigidbody.velocity = velocity112;
+        UnityEngine.Vector3 velocity = rigidbody.velocity;
+        velocity.x = speed * direction;
+        rigidbody.velocity = velocity;
     }
     
     public virtual System.Collections.IEnumerator Start()
