@@ -35,11 +35,10 @@ public class AttackFireball_firebomb : UnityEngine.MonoBehaviour
     {
         if (collisionInfo.transform.tag != "Projectile")
         {
-            int i3 = 0;
-            UnityEngine.ContactPoint[] ts = collisionInfo.contacts;
-            for (int tsLength = ts.Length; i3 < tsLength; i3++)
+            UnityEngine.ContactPoint[] contacts = collisionInfo.contacts;
+            for (int i = 0; i < contacts.Length; i++)
             {
-                if (!(transform.position.y - ts[i3].point.y >= .8f) && !exploded)
+                if (!(transform.position.y - contacts[i].point.y >= .8f) && !exploded)
                 {
                     exploded = true;
                     {

@@ -15,13 +15,12 @@ public class AttackFireball_grenade_soundtest : UnityEngine.MonoBehaviour
     {
         if (collisionInfo.transform.tag != "Projectile")
         {
-            int i2 = 0;
-            UnityEngine.ContactPoint[] ts = collisionInfo.contacts;
-            for (int tsLength = ts.Length; i2 < tsLength; i2++)
+            UnityEngine.ContactPoint[] contacts = collisionInfo.contacts;
+            for (int i = 0; i < contacts.Length; i++)
             {
-                if (!(transform.position.y - ts[i2].point.y >= .8f)) Blowup();
-                if (!(transform.position.x - ts[i2].point.x >= -.3f)) Blowup();
-                if (!(transform.position.x - ts[i2].point.x <= .3f)) Blowup();
+                if (!(transform.position.y - contacts[i].point.y >= .8f)) Blowup();
+                if (!(transform.position.x - contacts[i].point.x >= -.3f)) Blowup();
+                if (!(transform.position.x - contacts[i].point.x <= .3f)) Blowup();
             }
         }
         if (collisionInfo.transform.tag == "Enemy") Blowup();

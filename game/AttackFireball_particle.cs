@@ -14,11 +14,10 @@ public class AttackFireball_particle : UnityEngine.MonoBehaviour
     {
         if (collisionInfo.transform.tag != "Projectile")
         {
-            int i2 = 0;
-            UnityEngine.ContactPoint[] ts = collisionInfo.contacts;
-            for (int tsLength = ts.Length; i2 < tsLength; i2++)
+            UnityEngine.ContactPoint[] contacts = collisionInfo.contacts;
+            for (int i = 0; i < contacts.Length; i++)
             {
-                if (!(transform.position.y - ts[i2].point.y >= .8f))
+                if (!(transform.position.y - contacts[i].point.y >= .8f))
                 {
                     {
                         UnityEngine.Vector3 velocity = rigidbody.velocity;
@@ -26,8 +25,8 @@ public class AttackFireball_particle : UnityEngine.MonoBehaviour
                         rigidbody.velocity = velocity;
                     }
                 }
-                if (!(transform.position.x - ts[i2].point.x >= -.3f)) direction = -1;
-                if (!(transform.position.x - ts[i2].point.x <= .3f)) direction = 1;
+                if (!(transform.position.x - contacts[i].point.x >= -.3f)) direction = -1;
+                if (!(transform.position.x - contacts[i].point.x <= .3f)) direction = 1;
             }
         }
         if (collisionInfo.transform.tag == "Enemy")

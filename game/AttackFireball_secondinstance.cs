@@ -29,11 +29,10 @@ public class AttackFireball_secondinstance : UnityEngine.MonoBehaviour
     {
         if (collisionInfo.transform.tag != "Projectile")
         {
-            int i2 = 0;
-            UnityEngine.ContactPoint[] ts = collisionInfo.contacts;
-            for (int tsLength = ts.Length; i2 < tsLength; i2++)
+            UnityEngine.ContactPoint[] contacts = collisionInfo.contacts;
+            for (int i = 0; i < contacts.Length; i++)
             {
-                if (!(transform.position.y - ts[i2].point.y >= .8f) && !exploded)
+                if (!(transform.position.y - contacts[i].point.y >= .8f) && !exploded)
                 {
                     exploded = true;
                     {
@@ -52,14 +51,14 @@ public class AttackFireball_secondinstance : UnityEngine.MonoBehaviour
                     Rbottom = UnityEngine.Object.Instantiate(bottomright, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
                     UnityEngine.Physics.IgnoreLayerCollision(8, 8, true);
                 }
-                if (!(transform.position.x - ts[i2].point.x >= -.3f) && !exploded)
+                if (!(transform.position.x - contacts[i].point.x >= -.3f) && !exploded)
                 {
                     exploded = true;
                     direction = -1;
                     UnityEngine.Object.Destroy(gameObject);
                     UnityEngine.Object.Instantiate(explosivePrefab, transform.position, UnityEngine.Quaternion.identity);
                 }
-                if (!(transform.position.x - ts[i2].point.x <= .3f) && !exploded)
+                if (!(transform.position.x - contacts[i].point.x <= .3f) && !exploded)
                 {
                     exploded = true;
                     direction = 1;
