@@ -26,9 +26,8 @@ void OnCollisionStay (Collision collisionInfo) {
 			if (!(transform.position.y - collisionInfo.contacts[i].point.y >= 0.8f) && !exploded)
 			{
 				exploded = true;
-				float y = bounce;
 				Vector3 velocity = rigidbody.velocity;
-				velocity.y = y;
+				velocity.y = bounce;
 				rigidbody.velocity = velocity;
 						Destroy(transform.gameObject);
 	     Instantiate(rightinstance, transform.position, Quaternion.identity);
@@ -62,13 +61,11 @@ if (collisionInfo.transform.tag == "Enemy"){
 void Update () {
 // Both axes are overwritten each frame, so gravity never bends the path. With speed 3 the velocity
 // is x = 3 and y = 1.
-float x = speed;
 Vector3 velocity = rigidbody.velocity;
-velocity.x = x;
+velocity.x = speed;
 rigidbody.velocity = velocity;
-float y = speed/3;
 velocity = rigidbody.velocity;
-velocity.y = y;
+velocity.y = speed/3;
 rigidbody.velocity = velocity;
 }
 
