@@ -24,82 +24,68 @@ void OnCollisionStay (Collision collisionInfo) {
 
 void Update () {
 // An ID outside 1 to 7 leaves velocity untouched, so the piece moves under physics alone.
-int ID2 = ID;
 Vector3 velocity;
 // With speed 30, ID 1 moves left at 30 and up at 3.75. ID 5 is its mirror to the right.
-if (ID2 == 1){
-float x = speed* -1;
+if (ID == 1){
 velocity = rigidbody.velocity;
-velocity.x = x;
+velocity.x = speed* -1;
 rigidbody.velocity = velocity;
-float y = speed/8;
 velocity = rigidbody.velocity;
-velocity.y = y;
+velocity.y = speed/8;
 rigidbody.velocity = velocity;
 }
 
-if (ID2 == 2){
+if (ID == 2){
 // IDs 2 and 4 go up-left and up-right: speed 30 gives x = ∓20 and y = 25.
-float x2 = speed/1.5f* -1;
 velocity = rigidbody.velocity;
-velocity.x = x2;
+velocity.x = speed/1.5f* -1;
 rigidbody.velocity = velocity;
-float y2 = speed/1.2f;
 velocity = rigidbody.velocity;
-velocity.y = y2;
+velocity.y = speed/1.2f;
 rigidbody.velocity = velocity;
 }
 
-if (ID2 == 3){
+if (ID == 3){
 // ID 3 sets only y, so it rises at speed and keeps whatever x it already has.
-float y3 = speed;
 velocity = rigidbody.velocity;
-velocity.y = y3;
+velocity.y = speed;
 rigidbody.velocity = velocity;
 }
 
-if (ID2 == 4){
-float x4 = speed/1.5f;
+if (ID == 4){
 velocity = rigidbody.velocity;
-velocity.x = x4;
+velocity.x = speed/1.5f;
 rigidbody.velocity = velocity;
-float y4 = speed/1.2f;
 velocity = rigidbody.velocity;
-velocity.y = y4;
+velocity.y = speed/1.2f;
 rigidbody.velocity = velocity;
 }
 
-if (ID2 == 5){
-float x5 = speed;
+if (ID == 5){
 velocity = rigidbody.velocity;
-velocity.x = x5;
+velocity.x = speed;
 rigidbody.velocity = velocity;
-float y5 = speed/8;
 velocity = rigidbody.velocity;
-velocity.y = y5;
+velocity.y = speed/8;
 rigidbody.velocity = velocity;
 }
 
-if (ID2 == 6){
+if (ID == 6){
 // IDs 6 and 7 dive down-left and down-right: speed 30 gives x = ∓30 and y = -36.
-float x6 = speed*-1;
 velocity = rigidbody.velocity;
-velocity.x = x6;
+velocity.x = speed*-1;
 rigidbody.velocity = velocity;
-float y6 = speed*-1.2f;
 velocity = rigidbody.velocity;
-velocity.y = y6;
+velocity.y = speed*-1.2f;
 rigidbody.velocity = velocity;
 }
 
-if (ID2 == 7){
-float x7 = speed;
+if (ID == 7){
 velocity = rigidbody.velocity;
-velocity.x = x7;
+velocity.x = speed;
 rigidbody.velocity = velocity;
-float y7 = speed*-1.2f;
 velocity = rigidbody.velocity;
-velocity.y = y7;
+velocity.y = speed*-1.2f;
 rigidbody.velocity = velocity;
 }
 }
