@@ -43,27 +43,13 @@ public class survival_grenade_script : MonoBehaviour
 			collisionInfo.transform.SendMessage("apply_damage", damage);
 			Destroy(gameObject);
 			Instantiate(explosivePrefab, transform.position, Quaternion.identity);
-			{
-				Linstance = Object.Instantiate(leftinstance, transform.position, Quaternion.identity) as Transform;
-			}
-			{
-				L2instance = Object.Instantiate(left2instance, transform.position, Quaternion.identity) as Transform;
-			}
-			{
-				Center = Object.Instantiate(center, transform.position, Quaternion.identity) as Transform;
-			}
-			{
-				Rinstance = Object.Instantiate(rightinstance, transform.position, Quaternion.identity) as Transform;
-			}
-			{
-				R2instance = Object.Instantiate(right2instance, transform.position, Quaternion.identity) as Transform;
-			}
-			{
-				Lbottom = Object.Instantiate(bottomleft, transform.position, Quaternion.identity) as Transform;
-			}
-			{
-				Rbottom = Object.Instantiate(bottomright, transform.position, Quaternion.identity) as Transform;
-			}
+			Linstance = Object.Instantiate(leftinstance, transform.position, Quaternion.identity) as Transform;
+			L2instance = Object.Instantiate(left2instance, transform.position, Quaternion.identity) as Transform;
+			Center = Object.Instantiate(center, transform.position, Quaternion.identity) as Transform;
+			Rinstance = Object.Instantiate(rightinstance, transform.position, Quaternion.identity) as Transform;
+			R2instance = Object.Instantiate(right2instance, transform.position, Quaternion.identity) as Transform;
+			Lbottom = Object.Instantiate(bottomleft, transform.position, Quaternion.identity) as Transform;
+			Rbottom = Object.Instantiate(bottomright, transform.position, Quaternion.identity) as Transform;
 			// This setting is global and lasting: objects on layer 9 no longer collide with each
 			// other anywhere in the scene.
 			Physics.IgnoreLayerCollision(9, 9, true);
@@ -86,27 +72,13 @@ public class survival_grenade_script : MonoBehaviour
 		yield return new WaitForSeconds(.1f);
 		Destroy(gameObject);
 		Instantiate(explosivePrefab, transform.position, Quaternion.identity);
-		{
-			Linstance = Object.Instantiate(leftinstance, transform.position, Quaternion.identity) as Transform;
-		}
-		{
-			L2instance = Object.Instantiate(left2instance, transform.position, Quaternion.identity) as Transform;
-		}
-		{
-			Center = Object.Instantiate(center, transform.position, Quaternion.identity) as Transform;
-		}
-		{
-			Rinstance = Object.Instantiate(rightinstance, transform.position, Quaternion.identity) as Transform;
-		}
-		{
-			R2instance = Object.Instantiate(right2instance, transform.position, Quaternion.identity) as Transform;
-		}
-		{
-			Lbottom = Object.Instantiate(bottomleft, transform.position, Quaternion.identity) as Transform;
-		}
-		{
-			Rbottom = Object.Instantiate(bottomright, transform.position, Quaternion.identity) as Transform;
-		}
+		Linstance = Object.Instantiate(leftinstance, transform.position, Quaternion.identity) as Transform;
+		L2instance = Object.Instantiate(left2instance, transform.position, Quaternion.identity) as Transform;
+		Center = Object.Instantiate(center, transform.position, Quaternion.identity) as Transform;
+		Rinstance = Object.Instantiate(rightinstance, transform.position, Quaternion.identity) as Transform;
+		R2instance = Object.Instantiate(right2instance, transform.position, Quaternion.identity) as Transform;
+		Lbottom = Object.Instantiate(bottomleft, transform.position, Quaternion.identity) as Transform;
+		Rbottom = Object.Instantiate(bottomright, transform.position, Quaternion.identity) as Transform;
 		Physics.IgnoreLayerCollision(9, 9, true);
 	}
 	
