@@ -64,7 +64,7 @@ public class survival_grenade : MonoBehaviour
 			{audio.Play () ;}
 			
 			var shootfrom = transform.Find("shoot_from");
-			Transform instanceP = Instantiate(muzzleflash, shootfrom.position + new Vector3(0,0,-1), transform.rotation) as Transform ;
+			Transform muzzlefire = Instantiate(muzzleflash, shootfrom.position + new Vector3(0,0,-1), transform.rotation) as Transform ;
 			
 
 			Transform instance = Instantiate(bulletPrefab, shootfrom.position, Quaternion.identity) as Transform ;
