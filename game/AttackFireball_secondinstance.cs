@@ -29,18 +29,16 @@ public class AttackFireball_secondinstance : UnityEngine.MonoBehaviour
     {
         if (collisionInfo.transform.tag != "Projectile")
         {
-            int i2 = 0;
-            UnityEngine.ContactPoint[] ts = collisionInfo.contacts;
-            for (int tsLength = ts.Length; i2 < tsLength; i2++)
+            UnityEngine.ContactPoint[] contacts = collisionInfo.contacts;
+            for (int i = 0; i < contacts.Length; i++)
             {
-                if (!(transform.position.y - ts[i2].point.y >= .8f) && !exploded)
+                if (!(transform.position.y - contacts[i].point.y >= .8f) && !exploded)
                 {
                     exploded = true;
                     {
-                        float _ = bounce;
-                        UnityEngine.Vector3 velocity111 = rigidbody.velocity;
-                        float y2 = velocity111.y = _;
-                        UnityEngine.Vector3 _9 = rigidbody.velocity = velocity111;
+                        UnityEngine.Vector3 velocity = rigidbody.velocity;
+                        velocity.y = bounce;
+                        rigidbody.velocity = velocity;
                     }
                     UnityEngine.Object.Destroy(gameObject);
                     UnityEngine.Object.Instantiate(explosivePrefab, transform.position, UnityEngine.Quaternion.identity);
@@ -53,14 +51,14 @@ public class AttackFireball_secondinstance : UnityEngine.MonoBehaviour
                     Rbottom = UnityEngine.Object.Instantiate(bottomright, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
                     UnityEngine.Physics.IgnoreLayerCollision(8, 8, true);
                 }
-                if (!(transform.position.x - ts[i2].point.x >= -.3f) && !exploded)
+                if (!(transform.position.x - contacts[i].point.x >= -.3f) && !exploded)
                 {
                     exploded = true;
                     direction = -1;
                     UnityEngine.Object.Destroy(gameObject);
                     UnityEngine.Object.Instantiate(explosivePrefab, transform.position, UnityEngine.Quaternion.identity);
                 }
-                if (!(transform.position.x - ts[i2].point.x <= .3f) && !exploded)
+                if (!(transform.position.x - contacts[i].point.x <= .3f) && !exploded)
                 {
                     exploded = true;
                     direction = 1;
@@ -81,10 +79,9 @@ public class AttackFireball_secondinstance : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        float _ = speed * direction;
-        UnityEngine.Vector3 velocity112 = rigidbody.velocity;
-        float x = velocity112.x = _;
-        UnityEngine.Vector3 _0 = rigidbody.velocity = velocity112;
+        UnityEngine.Vector3 velocity = rigidbody.velocity;
+        velocity.x = speed * direction;
+        rigidbody.velocity = velocity;
     }
     
     public virtual System.Collections.IEnumerator Start()
