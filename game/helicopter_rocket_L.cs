@@ -1,10 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using Boo.Lang;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class helicopter_rocket_L : MonoBehaviour
@@ -30,19 +26,19 @@ public class helicopter_rocket_L : MonoBehaviour
 			GameObject killerBean = GameObject.Find("KillerBean");
 			this.target = killerBean.transform;
 		}
-		this.parent = (helicopter_canShoot)((Component)((Component)this).transform.parent).GetComponent(typeof(helicopter_canShoot));
+		this.parent = (helicopter_canShoot)this.transform.parent.GetComponent(typeof(helicopter_canShoot));
 	}
 
 	public virtual void Update()
 	{
-		Quaternion look = Quaternion.LookRotation(this.target.position - ((Component)this).transform.position, Vector3.up);
-		((Component)this).transform.rotation = Quaternion.Slerp(((Component)this).transform.rotation, look, Time.deltaTime * 4f);
+		Quaternion look = Quaternion.LookRotation(this.target.position - this.transform.position, Vector3.up);
+		this.transform.rotation = Quaternion.Slerp(this.transform.rotation, look, Time.deltaTime * 4f);
 		int time = (int)Time.time;
 		int mod = time % this.cadence;
 		if (!this.parent.rocketL_enabled)
 		{
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
-			UnityEngine.Object.Instantiate(this.blowup_Prefab, ((Component)this).transform.position, Quaternion.identity);
+			UnityEngine.Object.Destroy(this.gameObject);
+			UnityEngine.Object.Instantiate(this.blowup_Prefab, this.transform.position, Quaternion.identity);
 		}
 		if (mod != 0 && this.parent.can_shoot && this.parent.rocketL_enabled)
 		{
@@ -59,12 +55,12 @@ public class helicopter_rocket_L : MonoBehaviour
 			{
 				this.audio.Play();
 			}
-			Transform startposition = ((Component)this).transform.Find("shoot_from");
-			UnityEngine.Object.Instantiate(this.muzzleflash, startposition.position, ((Component)this).transform.rotation);
-			Transform bullet = (Transform)UnityEngine.Object.Instantiate(this.bulletPrefab, startposition.position, ((Component)this).transform.rotation);
+			Transform startposition = this.transform.Find("shoot_from");
+			UnityEngine.Object.Instantiate(this.muzzleflash, startposition.position, this.transform.rotation);
+			Transform bullet = (Transform)UnityEngine.Object.Instantiate(this.bulletPrefab, startposition.position, this.transform.rotation);
 			Physics.IgnoreLayerCollision(9, 12, true);
 			Physics.IgnoreLayerCollision(9, 9, true);
-			((Component)bullet).rigidbody.AddForce(((Component)this).transform.forward * this.speed);
+			bullet.rigidbody.AddForce(this.transform.forward * this.speed);
 			this.faireFeu = chrono;
 			this.time_wait_count = this.time_wait;
 		}

@@ -1,10 +1,5 @@
 using UnityEngine;
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using Boo.Lang;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class helicopter_volume : MonoBehaviour
@@ -17,13 +12,13 @@ public class helicopter_volume : MonoBehaviour
 	{
 		if (!Stuff.volume_on)
 		{
-			((Component)this).audio.volume = 0f;
+			this.audio.volume = 0f;
 		}
 		else
 		{
-			this.dist = Vector3.Distance(this.killerbean.position, ((Component)this).transform.position);
+			this.dist = Vector3.Distance(this.killerbean.position, this.transform.position);
 			this.raw_volume = 1f / this.dist * 10f;
-			((Component)this).audio.volume = Mathf.Clamp(this.raw_volume, 0f, 1f) * (Stuff.volume_fx / 100f);
+			this.audio.volume = Mathf.Clamp(this.raw_volume, 0f, 1f) * (Stuff.volume_fx / 100f);
 		}
 	}
 }
