@@ -141,7 +141,7 @@ public class SFX_player : UnityEngine.MonoBehaviour {
 	public UnityEngine.AudioClip sound;
 	
 	public virtual void PlaySFX(object songSelect) {
-		audio.clip = ((UnityEngine.AudioClip)(songSelect));
+		audio.clip = (UnityEngine.AudioClip)songSelect;
 		audio.Play();
 	}
 	
@@ -183,19 +183,18 @@ public class BeanLauncherScript : UnityEngine.MonoBehaviour {
 			time_wait_count = time_wait;
 			if (enemy_direction_random) {
 				random_one = (int)UnityEngine.Random.Range(0, 1.5F);
-				if ((random_one == 0)) {
-					enemy_direction = -(1);
+				if (random_one == 0) {
+					enemy_direction = -1;
 				} else {
-					if ((random_one == 1)) {
+					if (random_one == 1) {
 						enemy_direction = 1;
 					}
 				}
 			}
 			enemy_spawned = (UnityEngine.Object.Instantiate(enemy[enemy_select], transform.position, UnityEngine.Quaternion.Euler(0, 0, 0)) as UnityEngine.GameObject);
-			float _temp0 = UnityEngine.Random.Range(8f, 15f);
-			UnityEngine.Vector3 _temp1 = enemy_spawned.rigidbody.velocity;
-			_temp1.y = _temp0;
-			enemy_spawned.rigidbody.velocity = _temp1;
+			UnityEngine.Vector3 velocity = enemy_spawned.rigidbody.velocity;
+			velocity.y = UnityEngine.Random.Range(8f, 15f);
+			enemy_spawned.rigidbody.velocity = velocity;
 			StartCoroutine_Auto(push_x());
 			(enemy_spawned.GetComponent(typeof(AImovement)) as AImovement).direction = enemy_direction;
 			(enemy_spawned.GetComponent(typeof(AImovement)) as AImovement).from_spawner = true;
@@ -211,10 +210,9 @@ public class BeanLauncherScript : UnityEngine.MonoBehaviour {
 	
 	public virtual System.Collections.IEnumerator push_x() {
 		yield return new UnityEngine.WaitForSeconds(0.1f);
-		float _temp0 = UnityEngine.Random.Range(8f, 20f) * launcher_direction;
-		UnityEngine.Vector3 _temp1 = enemy_spawned.rigidbody.velocity;
-		_temp1.x = _temp0;
-		enemy_spawned.rigidbody.velocity = _temp1;
+		UnityEngine.Vector3 velocity = enemy_spawned.rigidbody.velocity;
+		velocity.x = UnityEngine.Random.Range(8f, 20f) * launcher_direction;
+		enemy_spawned.rigidbody.velocity = velocity;
 	}
 	
 	public virtual void Main() {
@@ -246,12 +244,12 @@ public class BouncePad : UnityEngine.MonoBehaviour {
 			if (only_from_top) {
 				not_on_top = true;
 				{
-					UnityEngine.ContactPoint[] _enumerator0 = collisionInfo.contacts;
-					for (int _index0 = 0; (_index0 < _enumerator0.Length); ++_index0) {
-						UnityEngine.ContactPoint contact = _enumerator0[_index0];
+					UnityEngine.ContactPoint[] contacts = collisionInfo.contacts;
+					for (int i = 0; i < contacts.Length; ++i) {
+						UnityEngine.ContactPoint contact = contacts[i];
 						{
 							if ((((contact.normal.y - 1) != 0) 
-										&& !(contact.normal.y >= -(0.9f)))) {
+										&& !(contact.normal.y >= -0.9f))) {
 								not_on_top = false;
 							}
 						}
@@ -266,12 +264,11 @@ public class BouncePad : UnityEngine.MonoBehaviour {
 			yield return new UnityEngine.WaitForSeconds(time_wait);
 			StartCoroutine_Auto(flash());
 			if (still_on) {
-				if ((collisionInfo.transform.tag == "Enemy")) {
+				if (collisionInfo.transform.tag == "Enemy") {
 					audio.Play();
-					float _temp0 = (power / 1.5f);
-					UnityEngine.Vector3 _temp1 = collisionInfo.rigidbody.velocity;
-					_temp1.y = _temp0;
-					collisionInfo.rigidbody.velocity = _temp1;
+					UnityEngine.Vector3 velocity = collisionInfo.rigidbody.velocity;
+					velocity.y = power / 1.5f;
+					collisionInfo.rigidbody.velocity = velocity;
 					renderer.material.color = UnityEngine.Color.gray;
 					activated = false;
 					yield break;
@@ -285,10 +282,9 @@ public class BouncePad : UnityEngine.MonoBehaviour {
 				}
 				jump_component.playerMovement.current_mode = playerStates.Jumping;
 				audio.Play();
-				float _temp2 = power;
-				UnityEngine.Vector3 _temp3 = collisionInfo.transform.rigidbody.velocity;
-				_temp3.y = _temp2;
-				collisionInfo.transform.rigidbody.velocity = _temp3;
+				UnityEngine.Vector3 player_velocity = collisionInfo.transform.rigidbody.velocity;
+				player_velocity.y = power;
+				collisionInfo.transform.rigidbody.velocity = player_velocity;
 				jump_component.playerMovement.play_animation(jump_component.animation_jump);
 			}
 			activated = false;
@@ -305,7 +301,7 @@ public class BouncePad : UnityEngine.MonoBehaviour {
 		if (activated) {
 			renderer.material.color = UnityEngine.Color.Lerp(colorStart, colorEnd, t);
 		}
-		if ((get_time.time_lasted < 60)) {
+		if (get_time.time_lasted < 60) {
 			time_wait = 4;
 		} else {
 			if (((get_time.time_lasted >= 60) 
@@ -320,7 +316,7 @@ public class BouncePad : UnityEngine.MonoBehaviour {
 								&& (get_time.time_lasted < 240))) {
 						time_wait = 1.5f;
 					} else {
-						if ((get_time.time_lasted >= 240)) {
+						if (get_time.time_lasted >= 240) {
 							time_wait = 1.2f;
 						}
 					}
@@ -361,20 +357,19 @@ public class DarkLauncherSpawnerScript : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void OnTriggerExit(UnityEngine.Collider other) {
-		if ((other.transform.tag == "Player")) {
+		if (other.transform.tag == "Player") {
 			can_spawn = false;
 		}
 	}
 	
 	public virtual void Update() {
-		if ((enemy_amount < enemy_amount_max)) {
-			if ((time_wait_count <= 0 && can_spawn)) {
+		if (enemy_amount < enemy_amount_max) {
+			if (time_wait_count <= 0 && can_spawn) {
 				time_wait_count = time_wait;
 				enemy_spawned = (UnityEngine.Object.Instantiate(enemy_prefab, transform.position, UnityEngine.Quaternion.Euler(0, 0, 0)) as UnityEngine.GameObject);
-				float _temp0 = UnityEngine.Random.Range(8f, 15f);
-				UnityEngine.Vector3 _temp1 = enemy_spawned.rigidbody.velocity;
-				_temp1.y = _temp0;
-				enemy_spawned.rigidbody.velocity = _temp1;
+				UnityEngine.Vector3 velocity = enemy_spawned.rigidbody.velocity;
+				velocity.y = UnityEngine.Random.Range(8f, 15f);
+				enemy_spawned.rigidbody.velocity = velocity;
 				enemy_spawned.rigidbody.AddForce(UnityEngine.Random.Range(-3000f, -2000f), 0, 0);
 				(enemy_spawned.GetComponent(typeof(AImovement)) as AImovement).from_spawner = true;
 				UnityEngine.Physics.IgnoreLayerCollision(12, 2, true);
@@ -414,13 +409,13 @@ public class EnemySpawnerScript : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void OnTriggerEnter(UnityEngine.Collider other) {
-		if ((other.transform.tag == "Player")) {
+		if (other.transform.tag == "Player") {
 			can_spawn = false;
 		}
 	}
 	
 	public virtual void OnTriggerExit(UnityEngine.Collider other) {
-		if ((other.transform.tag == "Player")) {
+		if (other.transform.tag == "Player") {
 			can_spawn = true;
 		}
 	}
@@ -433,10 +428,10 @@ public class EnemySpawnerScript : UnityEngine.MonoBehaviour {
 			time_wait_count = time_wait;
 			if (enemy_direction_random) {
 				random_one = (int)UnityEngine.Random.Range(0, 1.5F);
-				if ((random_one == 0)) {
-					enemy_direction = -(1);
+				if (random_one == 0) {
+					enemy_direction = -1;
 				} else {
-					if ((random_one == 1)) {
+					if (random_one == 1) {
 						enemy_direction = 1;
 					}
 				}
@@ -492,13 +487,13 @@ public class EnemySpawnerScript_level06 : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void OnTriggerEnter(UnityEngine.Collider other) {
-		if ((other.transform.tag == "Player")) {
+		if (other.transform.tag == "Player") {
 			can_spawn = false;
 		}
 	}
 	
 	public virtual void OnTriggerExit(UnityEngine.Collider other) {
-		if ((other.transform.tag == "Player")) {
+		if (other.transform.tag == "Player") {
 			can_spawn = true;
 		}
 	}
@@ -511,10 +506,10 @@ public class EnemySpawnerScript_level06 : UnityEngine.MonoBehaviour {
 			time_wait_count = time_wait;
 			if (enemy_direction_random) {
 				random_one = (int)UnityEngine.Random.Range(0, 1.5F);
-				if ((random_one == 0)) {
-					enemy_direction = -(1);
+				if (random_one == 0) {
+					enemy_direction = -1;
 				} else {
-					if ((random_one == 1)) {
+					if (random_one == 1) {
 						enemy_direction = 1;
 					}
 				}
@@ -569,29 +564,29 @@ public class EnemySpawnerScript_original : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void OnTriggerEnter(UnityEngine.Collider other) {
-		if ((other.transform.tag == "Player")) {
+		if (other.transform.tag == "Player") {
 			can_spawn = false;
 		}
 	}
 	
 	public virtual void OnTriggerExit(UnityEngine.Collider other) {
-		if ((other.transform.tag == "Player")) {
+		if (other.transform.tag == "Player") {
 			can_spawn = true;
 		}
 	}
 	
 	public virtual void Update() {
-		if ((last_enemy != enemy[enemy_select])) {
+		if (last_enemy != enemy[enemy_select]) {
 			if (((enemy_amount < enemy_amount_max) 
 						&& ((time_wait_count <= 0 && can_spawn) 
 						&& (enemy_goal_count < enemy_goal_limit)))) {
 				time_wait_count = time_wait;
 				if (enemy_direction_random) {
 					random_one = (int)UnityEngine.Random.Range(0, 1.5F);
-					if ((random_one == 0)) {
-						enemy_direction = -(1);
+					if (random_one == 0) {
+						enemy_direction = -1;
 					} else {
-						if ((random_one == 1)) {
+						if (random_one == 1) {
 							enemy_direction = 1;
 						}
 					}
@@ -641,29 +636,29 @@ public class EnemySpawnerScript_original_broken : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void OnTriggerEnter(UnityEngine.Collider other) {
-		if ((other.transform.tag == "Player")) {
+		if (other.transform.tag == "Player") {
 			can_spawn_copy = false;
 		}
 	}
 	
 	public virtual void OnTriggerExit(UnityEngine.Collider other) {
-		if ((other.transform.tag == "Player")) {
+		if (other.transform.tag == "Player") {
 			can_spawn_copy = true;
 		}
 	}
 	
 	public virtual void Update() {
-		if ((last_enemy != enemy[enemy_select_copy])) {
+		if (last_enemy != enemy[enemy_select_copy]) {
 			if (((enemy_amount_copy < enemy_amount_copy_max_copy) 
 						&& ((time_wait_copy_count <= 0 && can_spawn_copy) 
 						&& (enemy_goal_count_copy < enemy_goal_limit_copy)))) {
 				time_wait_copy_count = time_wait_copy;
 				if (enemy_direction_random) {
 					random_one = (int)UnityEngine.Random.Range(0, 1.5F);
-					if ((random_one == 0)) {
-						enemy_direction = -(1);
+					if (random_one == 0) {
+						enemy_direction = -1;
 					} else {
-						if ((random_one == 1)) {
+						if (random_one == 1) {
 							enemy_direction = 1;
 						}
 					}
