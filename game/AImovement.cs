@@ -126,12 +126,12 @@ public class AImovement : MonoBehaviour
     /// only for this enemy.
     /// </summary>
     public virtual void Start()     {
-        if ((Animation2D)GetComponent(typeof(Animation2D))) animation_2d_component = (Animation2D)GetComponent(typeof(Animation2D)) as Animation2D;
-        if ((Animation3D)GetComponent(typeof(Animation3D))) {
+        if (GetComponent(typeof(Animation2D))) animation_2d_component = GetComponent(typeof(Animation2D)) as Animation2D;
+        if (GetComponent(typeof(Animation3D))) {
             use_3d_animation = true;
-            animation_3d_component = (Animation3D)GetComponent(typeof(Animation3D)) as Animation3D;
+            animation_3d_component = GetComponent(typeof(Animation3D)) as Animation3D;
         }
-        coll = (CapsuleCollider)GetComponent(typeof(CapsuleCollider)) as CapsuleCollider;
+        coll = GetComponent(typeof(CapsuleCollider)) as CapsuleCollider;
         Physics.IgnoreLayerCollision(2, 13,true);
         
     }
@@ -172,7 +172,7 @@ public class AImovement : MonoBehaviour
         delay_attack_count = Mathf.Max(0, delay_attack_count - Time.deltaTime);
         // Yaw becomes 90 for direction 1 and -90 for direction -1, so the graphic faces the way
         // the enemy moves.
-        ai_graphic_pointer.eulerAngles = ai_graphic_pointer.eulerAngles = new Vector3(ai_graphic_pointer.eulerAngles.x, 90 * direction, ai_graphic_pointer.eulerAngles.z);//rotate the ai graphic pointer with our rotations
+        ai_graphic_pointer.eulerAngles = new Vector3(ai_graphic_pointer.eulerAngles.x, 90 * direction, ai_graphic_pointer.eulerAngles.z);//rotate the ai graphic pointer with our rotations
         AI_health = Mathf.Min(AI_health, AI_maxhealth); //so we don't exceed the maximum health
 
         // Hit ends when the flinch animation stops playing, not when recover_time runs out; the
@@ -293,7 +293,7 @@ public class AImovement : MonoBehaviour
 				}
             }
             if (current_mode == aiStates.Walking) {
-                rigidbody.velocity = rigidbody.velocity = new Vector3(direction * walk_speed, rigidbody.velocity.y, rigidbody.velocity.z);//make the ai walk			
+                rigidbody.velocity = new Vector3(direction * walk_speed, rigidbody.velocity.y, rigidbody.velocity.z);//make the ai walk			
 				// Rolled every frame while walking, so the chance is per frame: 0.2 / 50 gives
 				// 0.004, which at 60 frames per second averages about one pause every 4 seconds.
 				if (Random.value<((random_stop_chance/50f))){
@@ -303,12 +303,12 @@ public class AImovement : MonoBehaviour
 				}
             }
             if (current_mode == aiStates.Running) {
-				rigidbody.velocity=rigidbody.velocity = new Vector3(direction * run_speed, rigidbody.velocity.y, rigidbody.velocity.z);//make the ai walk			
+				rigidbody.velocity = new Vector3(direction * run_speed, rigidbody.velocity.y, rigidbody.velocity.z);//make the ai walk			
             }
             // Sight freezes horizontal movement until the OnSight animation ends, then switches to
             // Running; the vertical velocity is kept, so gravity still applies.
             if (current_mode == aiStates.Sight) {
-                rigidbody.velocity = rigidbody.velocity = new Vector3(0, rigidbody.velocity.y, rigidbody.velocity.z);//stop the ai while he is in the sight mode (idle, walk, run)
+                rigidbody.velocity = new Vector3(0, rigidbody.velocity.y, rigidbody.velocity.z);//stop the ai while he is in the sight mode (idle, walk, run)
 				
 				if (AniisPlaying()==false){
 					play_animation("Run");
@@ -330,7 +330,7 @@ public class AImovement : MonoBehaviour
 				// With attack distance 2, slow_down_distance 1 and slow_down_by 2, the enemy moves
 				// at half speed within 3 units; for example, a run speed of 4 becomes 2.
 				if (slow_down_near_target==true && Vector3.Distance(transform.position,attack_target.transform.position)<attack_target_at_distance+slow_down_distance)
-					rigidbody.velocity = rigidbody.velocity = new Vector3(rigidbody.velocity.x / slow_down_by,rigidbody.velocity.y,rigidbody.velocity.z);
+					rigidbody.velocity = new Vector3(rigidbody.velocity.x / slow_down_by,rigidbody.velocity.y,rigidbody.velocity.z);
 				
 				// An attack only starts within attack_target_at_distance, when the enemy is not
 				// already attacking and once delay_attack_count has reached zero.
@@ -371,13 +371,13 @@ public class AImovement : MonoBehaviour
                     sig = transform.TransformDirection(new Vector3(direction, 0.25f, 0));
                     see = 0;
                 }
-                RaycastHit hit2 = new RaycastHit();
-                if (Physics.Raycast(transform.position, sig, out hit2, sight_distance)) {//found something special
-                    Debug.DrawLine(transform.position, hit2.point, Color.red);
+                RaycastHit hit = new RaycastHit();
+                if (Physics.Raycast(transform.position, sig, out hit, sight_distance)) {//found something special
+                    Debug.DrawLine(transform.position, hit.point, Color.red);
                     // A target is only picked up when none is held, so a second sighting does not
                     // restart the OnSight animation.
-                    if (hit2.transform.tag == "Player" && !attack_target) {//if we have found the player
-                        attack_target = hit2.transform.gameObject;//set the attack_target as the player gameobject
+                    if (hit.transform.tag == "Player" && !attack_target) {//if we have found the player
+                        attack_target = hit.transform.gameObject;//set the attack_target as the player gameobject
                         if (play_animation_at_sight) {//if we want to play the sight animation
                             current_mode = aiStates.Sight;
                             play_animation("OnSight");
@@ -388,7 +388,7 @@ public class AImovement : MonoBehaviour
                         }
                     }
                     //--look down here to see what happens if we hit a wall.
-                    if (hit2.transform.tag != "Player" && hit2.transform.tag != "Projectile" && Vector3.Distance(transform.position, hit2.point) < (coll.radius + .5f)) {
+                    if (hit.transform.tag != "Player" && hit.transform.tag != "Projectile" && Vector3.Distance(transform.position, hit.point) < (coll.radius + .5f)) {
                             // A hit on anything other than the player or a projectile counts as a
                             // wall once it lies within the capsule radius plus 0.5; for a radius
                             // of 0.5, that is within 1 unit.
