@@ -22,7 +22,7 @@ public class bean_launcher_health : MonoBehaviour {
     }
 
     virtual public void Update() {
-        recover_time_count = Mathf.Max((float)0, recover_time_count - Time.deltaTime);
+        recover_time_count = Mathf.Max(0, recover_time_count - Time.deltaTime);
         // triggered stops the death effects from repeating before Destroy takes effect.
         if (!(AI_health > 0) && !(triggered)) {
             triggered = true;

@@ -21,7 +21,7 @@ public class blackhawk_health : MonoBehaviour {
     }
 
     virtual public void Update() {
-        recover_time_count = Mathf.Max((float)0, recover_time_count - Time.deltaTime);
+        recover_time_count = Mathf.Max(0, recover_time_count - Time.deltaTime);
         if (!(AI_health > 0)) {
             Destroy(GameObject.Find("helicopter"));
             Instantiate(blowup_Prefab, transform.position, Quaternion.identity);
