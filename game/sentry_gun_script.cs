@@ -51,12 +51,12 @@ if (time_wait_count <= 0) {
 if (Stuff.volume_on == true) {
 audio.Play();
 }
-var shootfrom = transform.Find("shoot_from") as Transform;
-var _muzzleFlash = (Object.Instantiate(muzzleflash, shootfrom.position, transform.rotation) as Transform);
-var _bullet = (Object.Instantiate(bulletPrefab, shootfrom.position, transform.rotation) as Transform);
+var shootfrom = transform.Find("shoot_from");
+Object.Instantiate(muzzleflash, shootfrom.position, transform.rotation);
+var bullet = (Object.Instantiate(bulletPrefab, shootfrom.position, transform.rotation) as Transform);
 Physics.IgnoreLayerCollision(9, 13, true);
 Physics.IgnoreLayerCollision(9, 9, true);
-_bullet.rigidbody.AddForce((transform.forward * speed));
+bullet.rigidbody.AddForce((transform.forward * speed));
 faireFeu= chrono;
 time_wait_count= time_wait;
 }

@@ -40,10 +40,10 @@ if (time_wait_count <= 0 && can_shoot) {
 if (Stuff.volume_on == true) {
 audio.Play();
 }
-var shootfrom = transform.Find("shoot_from") as Transform;
-var _muzzleFlash = (Object.Instantiate(muzzleflash, shootfrom.position, transform.rotation) as Transform);
-var _bullet = (Object.Instantiate(bulletPrefab, shootfrom.position, transform.rotation) as Transform);
-_bullet.rigidbody.AddForce((transform.forward * speed));
+var shootfrom = transform.Find("shoot_from");
+Object.Instantiate(muzzleflash, shootfrom.position, transform.rotation);
+var bullet = (Object.Instantiate(bulletPrefab, shootfrom.position, transform.rotation) as Transform);
+bullet.rigidbody.AddForce((transform.forward * speed));
 Physics.IgnoreLayerCollision(9, 13, true);
 Physics.IgnoreLayerCollision(9, 9, true);
 time_wait_count= time_wait;
