@@ -177,9 +177,9 @@ public class BeanLauncherScript : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void Update() {
-		if (((last_enemy != enemy[enemy_select]) 
-					&& (enemy_amount < enemy_amount_max)) 
-					&& (time_wait_count <= 0 && can_bean_launch.triggered)) {
+		if (last_enemy != enemy[enemy_select] 
+					&& enemy_amount < enemy_amount_max 
+					&& time_wait_count <= 0 && can_bean_launch.triggered) {
 			time_wait_count = time_wait;
 			if (enemy_direction_random) {
 				random_one = (int)UnityEngine.Random.Range(0, 1.5F);
@@ -239,8 +239,8 @@ public class BouncePad : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual System.Collections.IEnumerator OnCollisionEnter(UnityEngine.Collision collisionInfo) {
-		if (((collisionInfo.transform.tag == "Player") 
-					|| (collisionInfo.transform.tag == "Enemy"))) {
+		if (collisionInfo.transform.tag == "Player" 
+					|| collisionInfo.transform.tag == "Enemy") {
 			if (only_from_top) {
 				not_on_top = true;
 				{
@@ -248,8 +248,8 @@ public class BouncePad : UnityEngine.MonoBehaviour {
 					for (int i = 0; i < contacts.Length; ++i) {
 						UnityEngine.ContactPoint contact = contacts[i];
 						{
-							if ((((contact.normal.y - 1) != 0) 
-										&& !(contact.normal.y >= -0.9f))) {
+							if (contact.normal.y - 1 != 0 
+										&& !(contact.normal.y >= -0.9f)) {
 								not_on_top = false;
 							}
 						}
@@ -274,8 +274,8 @@ public class BouncePad : UnityEngine.MonoBehaviour {
 					yield break;
 				}
 				PlayerJumping jump_component = (collisionInfo.transform.GetComponent(typeof(PlayerJumping)) as PlayerJumping);
-				if (((jump_component.jumped == 0) 
-							&& (jump_component.playerMovement.current_mode != playerStates.Falling))) {
+				if (jump_component.jumped == 0 
+							&& jump_component.playerMovement.current_mode != playerStates.Falling) {
 					jump_component.jumped = (jump_component.jumped + 1);
 				} else {
 					jump_component.jumped = 2;
@@ -304,16 +304,16 @@ public class BouncePad : UnityEngine.MonoBehaviour {
 		if (get_time.time_lasted < 60) {
 			time_wait = 4;
 		} else {
-			if (((get_time.time_lasted >= 60) 
-						&& (get_time.time_lasted < 120))) {
+			if (get_time.time_lasted >= 60 
+						&& get_time.time_lasted < 120) {
 				time_wait = 3;
 			} else {
-				if (((get_time.time_lasted >= 120) 
-							&& (get_time.time_lasted < 180))) {
+				if (get_time.time_lasted >= 120 
+							&& get_time.time_lasted < 180) {
 					time_wait = 2;
 				} else {
-					if (((get_time.time_lasted >= 180) 
-								&& (get_time.time_lasted < 240))) {
+					if (get_time.time_lasted >= 180 
+								&& get_time.time_lasted < 240) {
 						time_wait = 1.5f;
 					} else {
 						if (get_time.time_lasted >= 240) {
@@ -350,8 +350,8 @@ public class DarkLauncherSpawnerScript : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void OnTriggerStay(UnityEngine.Collider other) {
-		if (((other.transform.tag == "Player") 
-					&& !can_spawn)) {
+		if (other.transform.tag == "Player" 
+					&& !can_spawn) {
 			can_spawn = true;
 		}
 	}
@@ -421,10 +421,10 @@ public class EnemySpawnerScript : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void Update() {
-		if (((last_enemy != enemy[enemy_select]) 
-					&& (enemy_amount < enemy_amount_max)) 
-					&& ((time_wait_count <= 0 && can_spawn) 
-					&& (enemy_goal_count < enemy_goal_limit))) {
+		if (last_enemy != enemy[enemy_select] 
+					&& enemy_amount < enemy_amount_max 
+					&& time_wait_count <= 0 && can_spawn 
+					&& enemy_goal_count < enemy_goal_limit) {
 			time_wait_count = time_wait;
 			if (enemy_direction_random) {
 				random_one = (int)UnityEngine.Random.Range(0, 1.5F);
@@ -444,8 +444,8 @@ public class EnemySpawnerScript : UnityEngine.MonoBehaviour {
 			enemy_amount++;
 			enemy_goal_count++;
 		} else {
-			if (((level06 && can_spawn) 
-						&& (Stuff.bodycount == 49))) {
+			if (level06 && can_spawn 
+						&& Stuff.bodycount == 49) {
 				enemy_spawned = (UnityEngine.Object.Instantiate(MajorFirepower, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.GameObject);
 				(enemy_spawned.GetComponent(typeof(AImovement)) as AImovement).from_spawner = true;
 				UnityEngine.Physics.IgnoreLayerCollision(12, 2, true);
@@ -499,10 +499,10 @@ public class EnemySpawnerScript_level06 : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void Update() {
-		if (((last_enemy != enemy[enemy_select]) 
-					&& (enemy_amount < enemy_amount_max)) 
-					&& ((time_wait_count <= 0 && can_spawn) 
-					&& (enemy_goal_count < enemy_goal_limit))) {
+		if (last_enemy != enemy[enemy_select] 
+					&& enemy_amount < enemy_amount_max 
+					&& time_wait_count <= 0 && can_spawn 
+					&& enemy_goal_count < enemy_goal_limit) {
 			time_wait_count = time_wait;
 			if (enemy_direction_random) {
 				random_one = (int)UnityEngine.Random.Range(0, 1.5F);
@@ -522,8 +522,8 @@ public class EnemySpawnerScript_level06 : UnityEngine.MonoBehaviour {
 			enemy_amount++;
 			enemy_goal_count++;
 		} else {
-			if (((level06 && can_spawn) 
-						&& (Stuff.level_kills == 49))) {
+			if (level06 && can_spawn 
+						&& Stuff.level_kills == 49) {
 				enemy_spawned = (UnityEngine.Object.Instantiate(MajorFirepower, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.GameObject);
 				(enemy_spawned.GetComponent(typeof(AImovement)) as AImovement).from_spawner = true;
 				UnityEngine.Physics.IgnoreLayerCollision(12, 2, true);
@@ -577,9 +577,9 @@ public class EnemySpawnerScript_original : UnityEngine.MonoBehaviour {
 	
 	public virtual void Update() {
 		if (last_enemy != enemy[enemy_select]) {
-			if (((enemy_amount < enemy_amount_max) 
-						&& ((time_wait_count <= 0 && can_spawn) 
-						&& (enemy_goal_count < enemy_goal_limit)))) {
+			if (enemy_amount < enemy_amount_max 
+						&& time_wait_count <= 0 && can_spawn 
+						&& enemy_goal_count < enemy_goal_limit) {
 				time_wait_count = time_wait;
 				if (enemy_direction_random) {
 					random_one = (int)UnityEngine.Random.Range(0, 1.5F);
@@ -649,9 +649,9 @@ public class EnemySpawnerScript_original_broken : UnityEngine.MonoBehaviour {
 	
 	public virtual void Update() {
 		if (last_enemy != enemy[enemy_select_copy]) {
-			if (((enemy_amount_copy < enemy_amount_copy_max_copy) 
-						&& ((time_wait_copy_count <= 0 && can_spawn_copy) 
-						&& (enemy_goal_count_copy < enemy_goal_limit_copy)))) {
+			if (enemy_amount_copy < enemy_amount_copy_max_copy 
+						&& time_wait_copy_count <= 0 && can_spawn_copy 
+						&& enemy_goal_count_copy < enemy_goal_limit_copy) {
 				time_wait_copy_count = time_wait_copy;
 				if (enemy_direction_random) {
 					random_one = (int)UnityEngine.Random.Range(0, 1.5F);
