@@ -8,7 +8,7 @@ public class checkpoint_playanim : MonoBehaviour
 	
 	public virtual void Start ()
     {
-        checkpoint = (checkpoint_arrow_activate)transform.parent.gameObject.GetComponent(typeof(checkpoint_arrow_activate)) as checkpoint_arrow_activate;
+        checkpoint = transform.parent.gameObject.GetComponent(typeof(checkpoint_arrow_activate)) as checkpoint_arrow_activate;
 	}	
     
 	public virtual void Update ()

@@ -8,9 +8,9 @@ public class jumpad_hurt : MonoBehaviour
 {
 	public virtual void OnCollisionEnter(Collision collisionInfo)
 	{
-		if (((Component)collisionInfo.transform).tag == "Enemy")
+		if (collisionInfo.transform.tag == "Enemy")
 		{
-			((Component)collisionInfo.transform).SendMessage("apply_damage", 20);
+			collisionInfo.transform.SendMessage("apply_damage", 20);
 		}
 	}
 }

@@ -11,14 +11,14 @@ public class jumpad_hurt_triggered : MonoBehaviour
 
 	public virtual void Start()
 	{
-		can_hurt_trigger = (launcher_trigger)((launcher_trigger)GameObject.Find(trigger_name).GetComponent(typeof(launcher_trigger)));
+		can_hurt_trigger = (launcher_trigger)GameObject.Find(trigger_name).GetComponent(typeof(launcher_trigger));
 	}
 
 	public virtual void OnCollisionEnter(Collision collisionInfo)
 	{
-		if (((Component)collisionInfo.transform).tag == "Enemy" && !can_hurt_trigger.triggered)
+		if (collisionInfo.transform.tag == "Enemy" && !can_hurt_trigger.triggered)
 		{
-			((Component)collisionInfo.transform).SendMessage("apply_damage", 50);
+			collisionInfo.transform.SendMessage("apply_damage", 50);
 		}
 	}
 }

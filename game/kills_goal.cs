@@ -24,7 +24,7 @@ public class kills_goal : MonoBehaviour
 
 	public virtual void Update()
 	{
-		((Component)this).guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Kills:  ", Stuff.bodycount), "/"), this.kills_target);
+		this.guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Kills:  ", Stuff.bodycount), "/"), this.kills_target);
 		if (Stuff.bodycount >= this.kills_target && !this.triggered)
 		{
 			this.triggered = true;
@@ -36,8 +36,8 @@ public class kills_goal : MonoBehaviour
 
 	public virtual IEnumerator Goal()
 	{
-		PlayerMovement playerMovement = (PlayerMovement)((PlayerMovement)((Component)this.other).GetComponent(typeof(PlayerMovement)));
-		PlayerCamera playercamera = (PlayerCamera)((PlayerCamera)((Component)this.other).GetComponent(typeof(PlayerCamera)));
+		PlayerMovement playerMovement = (PlayerMovement)this.other.GetComponent(typeof(PlayerMovement));
+		PlayerCamera playercamera = (PlayerCamera)this.other.GetComponent(typeof(PlayerCamera));
 		playerMovement.player_can_move = false;
 		Time.timeScale = 0.2f;
 		yield return new WaitForSeconds(0.8f);
@@ -47,7 +47,7 @@ public class kills_goal : MonoBehaviour
 		playercamera.z_distance = 3f;
 		playercamera.max_speed = 20f;
 		yield return new WaitForSeconds(this.wait_till_fadeout);
-		HelperFadeout helperFadeout = (HelperFadeout)((HelperFadeout)((Component)Camera.main).GetComponent(typeof(HelperFadeout)));
+		HelperFadeout helperFadeout = (HelperFadeout)Camera.main.GetComponent(typeof(HelperFadeout));
 		if (helperFadeout)
 		{
 			this.StartCoroutine_Auto(helperFadeout.circle_fade("out"));

@@ -34,8 +34,8 @@ public class kills_goal_group_script : MonoBehaviour
 
 	public virtual IEnumerator Goal()
 	{
-		PlayerMovement playerMovement = (PlayerMovement)((PlayerMovement)((Component)this.other).GetComponent(typeof(PlayerMovement)));
-		PlayerCamera playercamera = (PlayerCamera)((PlayerCamera)((Component)this.other).GetComponent(typeof(PlayerCamera)));
+		PlayerMovement playerMovement = (PlayerMovement)this.other.GetComponent(typeof(PlayerMovement));
+		PlayerCamera playercamera = (PlayerCamera)this.other.GetComponent(typeof(PlayerCamera));
 		playerMovement.player_can_move = false;
 		Time.timeScale = 0.2f;
 		yield return new WaitForSeconds(0.8f);
@@ -45,7 +45,7 @@ public class kills_goal_group_script : MonoBehaviour
 		playercamera.z_distance = -15f;
 		playercamera.max_speed = 30f;
 		yield return new WaitForSeconds(this.wait_till_fadeout);
-		HelperFadeout helperFadeout = (HelperFadeout)((HelperFadeout)((Component)Camera.main).GetComponent(typeof(HelperFadeout)));
+		HelperFadeout helperFadeout = (HelperFadeout)Camera.main.GetComponent(typeof(HelperFadeout));
 		if (helperFadeout)
 		{
 			this.StartCoroutine_Auto(helperFadeout.circle_fade("out"));
