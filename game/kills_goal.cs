@@ -24,7 +24,7 @@ public class kills_goal : MonoBehaviour
 
 	public virtual void Update()
 	{
-		this.guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Kills:  ", Stuff.bodycount), "/"), this.kills_target);
+		this.guiText.text = "Kills:  " + Stuff.bodycount + "/" + this.kills_target;
 		if (Stuff.bodycount >= this.kills_target && !this.triggered)
 		{
 			this.triggered = true;

@@ -57,7 +57,7 @@ public class kills_goal_group_script : MonoBehaviour
 		}
 		else
 		{
-			Application.LoadLevel(RuntimeServices.op_Addition("post_screen_", Stuff.lastlevel));
+			Application.LoadLevel("post_screen_" + Stuff.lastlevel);
 		}
 	}
 }
