@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class kills_goal_apache : MonoBehaviour
