@@ -26,7 +26,7 @@ public class kills_goal : MonoBehaviour
 			this.triggered = true;
 			Stuff.level_goal = true;
 			UnityEngine.Object.Destroy(GameObject.Find("/Walls/fall"));
-			this.StartCoroutine_Auto(this.Goal());
+			this.StartCoroutine(this.Goal());
 		}
 	}
 
@@ -46,7 +46,7 @@ public class kills_goal : MonoBehaviour
 		HelperFadeout helperFadeout = (HelperFadeout)Camera.main.GetComponent(typeof(HelperFadeout));
 		if (helperFadeout)
 		{
-			this.StartCoroutine_Auto(helperFadeout.circle_fade("out"));
+			this.StartCoroutine(helperFadeout.circle_fade("out"));
 		}
 		yield return new WaitForSeconds(this.wait_till_lvl_change - this.wait_till_fadeout);
 		Application.LoadLevel("LevelStats");

@@ -25,7 +25,7 @@ public class kills_goal_apache : MonoBehaviour
 			this.triggered = true;
 			Stuff.level_goal = true;
 			UnityEngine.Object.Destroy(GameObject.Find("/Walls/fall"));
-			this.StartCoroutine_Auto(this.Goal());
+			this.StartCoroutine(this.Goal());
 		}
 	}
 
@@ -45,7 +45,7 @@ public class kills_goal_apache : MonoBehaviour
 		HelperFadeout helperFadeout = (HelperFadeout)Camera.main.GetComponent(typeof(HelperFadeout));
 		if (helperFadeout)
 		{
-			this.StartCoroutine_Auto(helperFadeout.circle_fade("out"));
+			this.StartCoroutine(helperFadeout.circle_fade("out"));
 		}
 		yield return new WaitForSeconds(this.wait_till_lvl_change - this.wait_till_fadeout);
 		Application.LoadLevel("LevelStats");

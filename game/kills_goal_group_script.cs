@@ -24,7 +24,7 @@ public class kills_goal_group_script : MonoBehaviour
 		{
 			this.triggered = true;
 			Stuff.level_goal = true;
-			this.StartCoroutine_Auto(this.Goal());
+			this.StartCoroutine(this.Goal());
 		}
 	}
 
@@ -44,7 +44,7 @@ public class kills_goal_group_script : MonoBehaviour
 		HelperFadeout helperFadeout = (HelperFadeout)Camera.main.GetComponent(typeof(HelperFadeout));
 		if (helperFadeout)
 		{
-			this.StartCoroutine_Auto(helperFadeout.circle_fade("out"));
+			this.StartCoroutine(helperFadeout.circle_fade("out"));
 		}
 		yield return new WaitForSeconds(this.wait_till_lvl_change - this.wait_till_fadeout);
 		if (Stuff.lastlevel == "B_level01" || Stuff.lastlevel == "B_level02" || Stuff.lastlevel == "B_level03" || Stuff.lastlevel == "B_level04")
