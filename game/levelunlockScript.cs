@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 [System.Serializable]
 public class levelunlockScript : MonoBehaviour {
  public Texture2D level_on;
@@ -11,10 +10,10 @@ public class levelunlockScript : MonoBehaviour {
  public int i;
 
  public void  Start (){
-if ((Application.loadedLevelName as String) == "LoadLevel") {
+if (Application.loadedLevelName == "LoadLevel") {
 i= 1;
 while ( i <= 8) {
-var aname = (Stuff.level_unlocked[i] as String);
+var aname = Stuff.level_unlocked[i];
 if ((aname == "locked")) {
 GameObject.Find(("stars" + i)).guiTexture.texture= star_5;
 }
@@ -51,7 +50,7 @@ GameObject.Find(("stars" + i)).guiTexture.texture= star_5;
 i += 1;
 }
 }
-if ((Application.loadedLevelName as String) == "LoadLevel2") {
+if (Application.loadedLevelName == "LoadLevel2") {
 i= 1;
 while ( i <= 8) {
 var n = Stuff.level_B[i];
