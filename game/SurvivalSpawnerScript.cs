@@ -24,7 +24,7 @@ public class SurvivalSpawnerScript : MonoBehaviour {
     virtual public void Awake() {
         // Casting a Random.Range float truncates it, so 0 to 2.5 gives index 0, 1 or 2, with 2
         // half as likely as the others.
-        enemy_select = (int)Random.Range((float)0, 2.5f);
+        enemy_select = (int)Random.Range(0, 2.5f);
         get_time = GameObject.Find("Timer_object").GetComponent(typeof(Timer)) as Timer;
     }
 
@@ -36,7 +36,7 @@ public class SurvivalSpawnerScript : MonoBehaviour {
             if (enemy_direction_random) {
                 // 0 to 1.5 truncates to 0 about two thirds of the time, giving -1, and otherwise
                 // gives 1.
-                random_one = (int)Random.Range((float)0, 1.5f);
+                random_one = (int)Random.Range(0, 1.5f);
                 if (random_one == 0) enemy_direction = -1; else if (random_one == 1) enemy_direction = 1;
             }
             enemy_spawned = (GameObject)Object.Instantiate(enemy[enemy_select], transform.position, Quaternion.identity);
@@ -45,32 +45,32 @@ public class SurvivalSpawnerScript : MonoBehaviour {
             last_enemy = enemy[enemy_select];
             enemy_amount++;
         }else if (get_time.time_lasted < 30) {
-            enemy_select = (int)Random.Range((float)0, 2.5f);
+            enemy_select = (int)Random.Range(0, 2.5f);
             enemy_amount_max = 3;
         }else if (get_time.time_lasted >= 30 && get_time.time_lasted < 60) {
-            enemy_select = (int)Random.Range((float)0, 3.5f);
+            enemy_select = (int)Random.Range(0, 3.5f);
             enemy_amount_max = 4;
         }else if (get_time.time_lasted >= 60 && get_time.time_lasted < 120) {
-            enemy_select = (int)Random.Range((float)0, 4.5f);
+            enemy_select = (int)Random.Range(0, 4.5f);
             enemy_amount_max = 4;
         }else if (get_time.time_lasted >= 120 && get_time.time_lasted < 180) {
-            enemy_select = (int)Random.Range((float)0, 6.5f);
+            enemy_select = (int)Random.Range(0, 6.5f);
             enemy_amount_max = 4;
         }else if (get_time.time_lasted >= 180 && get_time.time_lasted < 240) {
-            enemy_select = (int)Random.Range((float)3, 7.5f);
+            enemy_select = (int)Random.Range(3, 7.5f);
             enemy_amount_max = 5;
         }else if (get_time.time_lasted >= 240 && get_time.time_lasted < 360) {
             // An upper bound of enemy.Length - 0.5 lets the last index be picked, but never
             // enemy.Length itself.
-            enemy_select = (int)Random.Range((float)4, enemy.Length - 0.5f);
+            enemy_select = (int)Random.Range(4, enemy.Length - 0.5f);
             enemy_amount_max = 5;
         }else {
             // This branch leaves the cap at whatever value was last set.
-            enemy_select = (int)Random.Range((float)5, enemy.Length - 0.5f);
+            enemy_select = (int)Random.Range(5, enemy.Length - 0.5f);
         }
         // The cooldown counts down every frame and stops at zero, so the spawn test passes again
         // once time_wait seconds have passed.
-        time_wait_count = Mathf.Max((float)0, time_wait_count - Time.deltaTime);
+        time_wait_count = Mathf.Max(0, time_wait_count - Time.deltaTime);
     }
 
     virtual public void Main() {
