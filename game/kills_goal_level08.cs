@@ -16,11 +16,11 @@ wait_till_lvl_change= 4;
 }
 
  public void  Update (){
-guiText.text  = ((((("Kills:  " + Stuff.level_kills) + "/") + kills_goal) as string) );
-if ((Stuff.level_kills >= kills_goal && ! triggered)) {
+guiText.text  = "Kills:  " + Stuff.level_kills + "/" + kills_goal;
+if (Stuff.level_kills >= kills_goal && ! triggered) {
 triggered= true;
 Stuff.level_goal= true;
-GameObject.Destroy((GameObject.Find("/Walls/fall") as Object) );
+GameObject.Destroy(GameObject.Find("/Walls/fall"));
 StartCoroutine(Goal () );
 }
 }
@@ -44,7 +44,7 @@ var helperFadeout = (Camera.main.GetComponent(typeof(HelperFadeout)) as HelperFa
 if (helperFadeout) {
 StartCoroutine(helperFadeout.circle_fade("out") );
 }
-yield return new WaitForSeconds((wait_till_lvl_change - wait_till_fadeout));
-Application.LoadLevel(("post_screen_" + Stuff.lastlevel) );
+yield return new WaitForSeconds(wait_till_lvl_change - wait_till_fadeout);
+Application.LoadLevel("post_screen_" + Stuff.lastlevel);
 }
 }
