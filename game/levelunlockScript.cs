@@ -13,32 +13,32 @@ public class levelunlockScript : MonoBehaviour {
 if (Application.loadedLevelName == "LoadLevel") {
 i= 1;
 while ( i <= 8) {
-var aname = Stuff.level_unlocked[i];
-if ((aname == "locked")) {
+var state = Stuff.level_unlocked[i];
+if (state == "locked") {
 GameObject.Find(("stars" + i)).guiTexture.texture= star_5;
 }
 else {
-if ((aname == "1star")) {
+if (state == "1star") {
 GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
 GameObject.Find(("stars" + i)).guiTexture.texture= star_1;
 }
 else {
-if ((aname == "2star")) {
+if (state == "2star") {
 GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
 GameObject.Find(("stars" + i)).guiTexture.texture= star_2;
 }
 else {
-if ((aname == "3star")) {
+if (state == "3star") {
 GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
 GameObject.Find(("stars" + i)).guiTexture.texture= star_3;
 }
 else {
-if ((aname == "4star")) {
+if (state == "4star") {
 GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
 GameObject.Find(("stars" + i)).guiTexture.texture= star_4;
 }
 else {
-if ((aname == "open")) {
+if (state == "open") {
 GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
 GameObject.Find(("stars" + i)).guiTexture.texture= star_5;
 }
@@ -53,32 +53,32 @@ i += 1;
 if (Application.loadedLevelName == "LoadLevel2") {
 i= 1;
 while ( i <= 8) {
-var n = Stuff.level_B[i];
-if ((n == 0)) {
+var state = Stuff.level_B[i];
+if (state == 0) {
 GameObject.Find(("stars" + i)).guiTexture.texture= star_5;
 }
 else {
-if ((n == 1)) {
+if (state == 1) {
 GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
 GameObject.Find(("stars" + i)).guiTexture.texture= star_1;
 }
 else {
-if ((n == 2)) {
+if (state == 2) {
 GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
 GameObject.Find(("stars" + i)).guiTexture.texture= star_2;
 }
 else {
-if ((n == 3)) {
+if (state == 3) {
 GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
 GameObject.Find(("stars" + i)).guiTexture.texture= star_3;
 }
 else {
-if ((n == 4)) {
+if (state == 4) {
 GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
 GameObject.Find(("stars" + i)).guiTexture.texture= star_4;
 }
 else {
-if ((n == 5)) {
+if (state == 5) {
 GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
 GameObject.Find(("stars" + i)).guiTexture.texture= star_5;
 }
