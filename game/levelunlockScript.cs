@@ -15,32 +15,32 @@ i= 1;
 while ( i <= 8) {
 var state = Stuff.level_unlocked[i];
 if (state == "locked") {
-GameObject.Find(("stars" + i)).guiTexture.texture= star_5;
+GameObject.Find("stars" + i).guiTexture.texture= star_5;
 }
 else {
 if (state == "1star") {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_1;
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_1;
 }
 else {
 if (state == "2star") {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_2;
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_2;
 }
 else {
 if (state == "3star") {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_3;
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_3;
 }
 else {
 if (state == "4star") {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_4;
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_4;
 }
 else {
 if (state == "open") {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_5;
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_5;
 }
 }
 }
@@ -55,32 +55,32 @@ i= 1;
 while ( i <= 8) {
 var state = Stuff.level_B[i];
 if (state == 0) {
-GameObject.Find(("stars" + i)).guiTexture.texture= star_5;
+GameObject.Find("stars" + i).guiTexture.texture= star_5;
 }
 else {
 if (state == 1) {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_1;
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_1;
 }
 else {
 if (state == 2) {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_2;
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_2;
 }
 else {
 if (state == 3) {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_3;
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_3;
 }
 else {
 if (state == 4) {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_4;
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_4;
 }
 else {
 if (state == 5) {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_5;
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_5;
 }
 }
 }
