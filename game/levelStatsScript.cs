@@ -31,12 +31,12 @@ public class levelStatsScript : MonoBehaviour
 		GameObject.Find("Text_ShotsHit").guiText.text =  "" + Stuff.shots_hit;
 		
 		int accuracy;
-		int temp;
+		int percent;
 		
 		// The added 0.1 avoids dividing by zero, so no shots gives 0%. With 45 hits from 60 shots,
 		// 45/60.1 ≈ 0.749, ×100 = 74.9, which rounds to 75.
-		temp = (int)Mathf.Round( ( Stuff.shots_hit / (Stuff.shots_fired + 0.1f) ) * 100 );
-		accuracy = Mathf.Clamp(temp, 0, 100);
+		percent = (int)Mathf.Round( ( Stuff.shots_hit / (Stuff.shots_fired + 0.1f) ) * 100 );
+		accuracy = Mathf.Clamp(percent, 0, 100);
 		GameObject.Find("Text_Accuracy").guiText.text =  "" + accuracy + "%";
 		
 		// Gold is kills scaled by accuracy: 20 kills at 75% gives 20×75/100 = 15 coins.
