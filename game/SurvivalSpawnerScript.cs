@@ -20,12 +20,12 @@ public class SurvivalSpawnerScript : MonoBehaviour {
     private int random_one = 0;
     public float time_wait = 4;
     public float time_wait_count = 0;
-    private Timer get_time;
+    private Timer timer;
     virtual public void Awake() {
         // Casting a Random.Range float truncates it, so 0 to 2.5 gives index 0, 1 or 2, with 2
         // half as likely as the others.
         enemy_select = (int)Random.Range(0, 2.5f);
-        get_time = GameObject.Find("Timer_object").GetComponent(typeof(Timer)) as Timer;
+        timer = GameObject.Find("Timer_object").GetComponent(typeof(Timer)) as Timer;
     }
 
     virtual public void Update() {
@@ -44,22 +44,22 @@ public class SurvivalSpawnerScript : MonoBehaviour {
             (enemy_spawned.GetComponent(typeof(AImovement)) as AImovement).from_spawner = true;
             last_enemy = enemy[enemy_select];
             enemy_amount++;
-        }else if (get_time.time_lasted < 30) {
+        }else if (timer.time_lasted < 30) {
             enemy_select = (int)Random.Range(0, 2.5f);
             enemy_amount_max = 3;
-        }else if (get_time.time_lasted >= 30 && get_time.time_lasted < 60) {
+        }else if (timer.time_lasted >= 30 && timer.time_lasted < 60) {
             enemy_select = (int)Random.Range(0, 3.5f);
             enemy_amount_max = 4;
-        }else if (get_time.time_lasted >= 60 && get_time.time_lasted < 120) {
+        }else if (timer.time_lasted >= 60 && timer.time_lasted < 120) {
             enemy_select = (int)Random.Range(0, 4.5f);
             enemy_amount_max = 4;
-        }else if (get_time.time_lasted >= 120 && get_time.time_lasted < 180) {
+        }else if (timer.time_lasted >= 120 && timer.time_lasted < 180) {
             enemy_select = (int)Random.Range(0, 6.5f);
             enemy_amount_max = 4;
-        }else if (get_time.time_lasted >= 180 && get_time.time_lasted < 240) {
+        }else if (timer.time_lasted >= 180 && timer.time_lasted < 240) {
             enemy_select = (int)Random.Range(3, 7.5f);
             enemy_amount_max = 5;
-        }else if (get_time.time_lasted >= 240 && get_time.time_lasted < 360) {
+        }else if (timer.time_lasted >= 240 && timer.time_lasted < 360) {
             // An upper bound of enemy.Length - 0.5 lets the last index be picked, but never
             // enemy.Length itself.
             enemy_select = (int)Random.Range(4, enemy.Length - 0.5f);
