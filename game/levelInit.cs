@@ -38,7 +38,7 @@ Stuff.gold_deposited= 0;
 Stuff.level_awarded_gold= 0;
 Time.timeScale= 1;
 if (Screen.width < 600) {
-Physics.gravity= new Vector3(0, (0 - 5.9f), 0);
+Physics.gravity= new Vector3(0, -5.9f, 0);
 }
 }
 
@@ -50,7 +50,7 @@ Physics.IgnoreLayerCollision(15, 2, true);
 Physics.IgnoreLayerCollision(15, 8, true);
 Physics.IgnoreLayerCollision(15, 9, true);
 Physics.IgnoreLayerCollision(15, 10, true);
-if (((Stuff.lastlevel == "survival01") || (Stuff.lastlevel == "survival02")) || (Stuff.lastlevel == "survival03")) {
+if (Stuff.lastlevel == "survival01" || Stuff.lastlevel == "survival02" || Stuff.lastlevel == "survival03") {
 Stuff.lives= 0;
 }
 Application.targetFrameRate = 45;
