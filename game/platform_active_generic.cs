@@ -20,7 +20,7 @@ smasher_go= (GameObject.Find(trigger_name).GetComponent(typeof(platform_trigger)
 
  public void  LateUpdate (){
 if (move && smasher_go.triggered) {
-transform.position= Vector3.Lerp(old_pos, (old_pos + move_by), ((Mathf.Sin(((Time.time + time_shift) * speed)) + 1) / 2));
+transform.position= Vector3.Lerp(old_pos, (old_pos + move_by), ((Mathf.Sin((Time.time + time_shift) * speed) + 1) / 2));
 transform.eulerAngles = Vector3.zero;
 }
 }

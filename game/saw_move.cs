@@ -17,7 +17,7 @@ tag = "platform";
 
  public void  LateUpdate (){
 if (move) {
-transform.position= Vector3.Lerp(old_pos, (old_pos + move_by), ((Mathf.Sin(((Time.time + time_shift) * speed)) + 1) / 2));
+transform.position= Vector3.Lerp(old_pos, (old_pos + move_by), ((Mathf.Sin((Time.time + time_shift) * speed) + 1) / 2));
 }
 transform.eulerAngles = new Vector3(0, 180, 0);
 }

@@ -49,7 +49,7 @@ at_start= false;
 at_floor1= true;
 }
 }
-if (( ! at_floor1 && ! at_start)) {
+if (! at_floor1 && ! at_start) {
 transform.position= Vector3.Lerp(floor1, start_postion, (currentTime * speed));
 if (transform.position == start_postion) {
 currentTime= 0;

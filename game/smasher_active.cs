@@ -28,7 +28,7 @@ smasher_go= (GameObject.Find(trigger_name).GetComponent(typeof(smasher_trigger))
 
  public void  LateUpdate (){
 if (move && smasher_go.triggered) {
-transform.position= Vector3.Lerp(old_pos, (old_pos + move_by), ((Mathf.Sin(((Time.time + time_shift) * speed)) + 1) / 2));
+transform.position= Vector3.Lerp(old_pos, (old_pos + move_by), ((Mathf.Sin((Time.time + time_shift) * speed) + 1) / 2));
 transform.eulerAngles = rotate_position;
 }
 }
