@@ -1,16 +1,14 @@
 using UnityEngine;
 using System;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class jumpad_hurt : MonoBehaviour
 {
 	public virtual void OnCollisionEnter(Collision collisionInfo)
 	{
-		if (((Component)collisionInfo.transform).tag == "Enemy")
+		if (collisionInfo.transform.tag == "Enemy")
 		{
-			((Component)collisionInfo.transform).SendMessage("apply_damage", 20);
+			collisionInfo.transform.SendMessage("apply_damage", 20);
 		}
 	}
 }

@@ -1,10 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using Boo.Lang;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class kills_goal : MonoBehaviour
@@ -24,20 +20,20 @@ public class kills_goal : MonoBehaviour
 
 	public virtual void Update()
 	{
-		((Component)this).guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Kills:  ", Stuff.bodycount), "/"), this.kills_target);
+		this.guiText.text = "Kills:  " + Stuff.bodycount + "/" + this.kills_target;
 		if (Stuff.bodycount >= this.kills_target && !this.triggered)
 		{
 			this.triggered = true;
 			Stuff.level_goal = true;
 			UnityEngine.Object.Destroy(GameObject.Find("/Walls/fall"));
-			this.StartCoroutine_Auto(this.Goal());
+			this.StartCoroutine(this.Goal());
 		}
 	}
 
 	public virtual IEnumerator Goal()
 	{
-		PlayerMovement playerMovement = (PlayerMovement)((PlayerMovement)((Component)this.other).GetComponent(typeof(PlayerMovement)));
-		PlayerCamera playercamera = (PlayerCamera)((PlayerCamera)((Component)this.other).GetComponent(typeof(PlayerCamera)));
+		PlayerMovement playerMovement = (PlayerMovement)this.other.GetComponent(typeof(PlayerMovement));
+		PlayerCamera playercamera = (PlayerCamera)this.other.GetComponent(typeof(PlayerCamera));
 		playerMovement.player_can_move = false;
 		Time.timeScale = 0.2f;
 		yield return new WaitForSeconds(0.8f);
@@ -47,10 +43,10 @@ public class kills_goal : MonoBehaviour
 		playercamera.z_distance = 3f;
 		playercamera.max_speed = 20f;
 		yield return new WaitForSeconds(this.wait_till_fadeout);
-		HelperFadeout helperFadeout = (HelperFadeout)((HelperFadeout)((Component)Camera.main).GetComponent(typeof(HelperFadeout)));
+		HelperFadeout helperFadeout = (HelperFadeout)Camera.main.GetComponent(typeof(HelperFadeout));
 		if (helperFadeout)
 		{
-			this.StartCoroutine_Auto(helperFadeout.circle_fade("out"));
+			this.StartCoroutine(helperFadeout.circle_fade("out"));
 		}
 		yield return new WaitForSeconds(this.wait_till_lvl_change - this.wait_till_fadeout);
 		Application.LoadLevel("LevelStats");

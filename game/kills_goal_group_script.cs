@@ -1,10 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using Boo.Lang;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class kills_goal_group_script : MonoBehaviour
@@ -28,14 +24,14 @@ public class kills_goal_group_script : MonoBehaviour
 		{
 			this.triggered = true;
 			Stuff.level_goal = true;
-			this.StartCoroutine_Auto(this.Goal());
+			this.StartCoroutine(this.Goal());
 		}
 	}
 
 	public virtual IEnumerator Goal()
 	{
-		PlayerMovement playerMovement = (PlayerMovement)((PlayerMovement)((Component)this.other).GetComponent(typeof(PlayerMovement)));
-		PlayerCamera playercamera = (PlayerCamera)((PlayerCamera)((Component)this.other).GetComponent(typeof(PlayerCamera)));
+		PlayerMovement playerMovement = (PlayerMovement)this.other.GetComponent(typeof(PlayerMovement));
+		PlayerCamera playercamera = (PlayerCamera)this.other.GetComponent(typeof(PlayerCamera));
 		playerMovement.player_can_move = false;
 		Time.timeScale = 0.2f;
 		yield return new WaitForSeconds(0.8f);
@@ -45,10 +41,10 @@ public class kills_goal_group_script : MonoBehaviour
 		playercamera.z_distance = -15f;
 		playercamera.max_speed = 30f;
 		yield return new WaitForSeconds(this.wait_till_fadeout);
-		HelperFadeout helperFadeout = (HelperFadeout)((HelperFadeout)((Component)Camera.main).GetComponent(typeof(HelperFadeout)));
+		HelperFadeout helperFadeout = (HelperFadeout)Camera.main.GetComponent(typeof(HelperFadeout));
 		if (helperFadeout)
 		{
-			this.StartCoroutine_Auto(helperFadeout.circle_fade("out"));
+			this.StartCoroutine(helperFadeout.circle_fade("out"));
 		}
 		yield return new WaitForSeconds(this.wait_till_lvl_change - this.wait_till_fadeout);
 		if (Stuff.lastlevel == "B_level01" || Stuff.lastlevel == "B_level02" || Stuff.lastlevel == "B_level03" || Stuff.lastlevel == "B_level04")
@@ -57,7 +53,7 @@ public class kills_goal_group_script : MonoBehaviour
 		}
 		else
 		{
-			Application.LoadLevel(RuntimeServices.op_Addition("post_screen_", Stuff.lastlevel));
+			Application.LoadLevel("post_screen_" + Stuff.lastlevel);
 		}
 	}
 }

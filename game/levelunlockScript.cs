@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 [System.Serializable]
 public class levelunlockScript : MonoBehaviour {
  public Texture2D level_on;
@@ -11,37 +10,37 @@ public class levelunlockScript : MonoBehaviour {
  public int i;
 
  public void  Start (){
-if ((Application.loadedLevelName as String) == "LoadLevel") {
+if (Application.loadedLevelName == "LoadLevel") {
 i= 1;
 while ( i <= 8) {
-var aname = (Stuff.level_unlocked[i] as String);
-if ((aname == "locked")) {
-GameObject.Find(("stars" + i)).guiTexture.texture= star_5;
+var state = Stuff.level_unlocked[i];
+if (state == "locked") {
+GameObject.Find("stars" + i).guiTexture.texture= star_5;
 }
 else {
-if ((aname == "1star")) {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_1;
+if (state == "1star") {
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_1;
 }
 else {
-if ((aname == "2star")) {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_2;
+if (state == "2star") {
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_2;
 }
 else {
-if ((aname == "3star")) {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_3;
+if (state == "3star") {
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_3;
 }
 else {
-if ((aname == "4star")) {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_4;
+if (state == "4star") {
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_4;
 }
 else {
-if ((aname == "open")) {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_5;
+if (state == "open") {
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_5;
 }
 }
 }
@@ -51,37 +50,37 @@ GameObject.Find(("stars" + i)).guiTexture.texture= star_5;
 i += 1;
 }
 }
-if ((Application.loadedLevelName as String) == "LoadLevel2") {
+if (Application.loadedLevelName == "LoadLevel2") {
 i= 1;
 while ( i <= 8) {
-var n = Stuff.level_B[i];
-if ((n == 0)) {
-GameObject.Find(("stars" + i)).guiTexture.texture= star_5;
+var state = Stuff.level_B[i];
+if (state == 0) {
+GameObject.Find("stars" + i).guiTexture.texture= star_5;
 }
 else {
-if ((n == 1)) {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_1;
+if (state == 1) {
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_1;
 }
 else {
-if ((n == 2)) {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_2;
+if (state == 2) {
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_2;
 }
 else {
-if ((n == 3)) {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_3;
+if (state == 3) {
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_3;
 }
 else {
-if ((n == 4)) {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_4;
+if (state == 4) {
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_4;
 }
 else {
-if ((n == 5)) {
-GameObject.Find(("button_loadlevel_" + i)).guiTexture.texture= level_on;
-GameObject.Find(("stars" + i)).guiTexture.texture= star_5;
+if (state == 5) {
+GameObject.Find("button_loadlevel_" + i).guiTexture.texture= level_on;
+GameObject.Find("stars" + i).guiTexture.texture= star_5;
 }
 }
 }
