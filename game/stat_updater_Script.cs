@@ -36,19 +36,19 @@ public class stat_updater_Script : MonoBehaviour
 		{
 			if (Stuff.weapon_id[i] == "armed")
 			{
-				GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("weapon", i), "_box")).guiTexture.color = new Color(1, 1, 1, 1);
+				GameObject.Find("weapon" + i + "_box").guiTexture.color = new Color(1, 1, 1, 1);
 				num = -1;
-				position = GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("weapon", i), "_rectangle")).transform.position;
+				position = GameObject.Find("weapon" + i + "_rectangle").transform.position;
 				float num5 = default(float);
 				position.z = num5 = num;
-				GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("weapon", i), "_rectangle")).transform.position = position2 = position;
-				GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("weapon", i), "_rectangle")).guiTexture.color = new Color(0.7f, 0.7f, 1, 1);
-				GameObject.Find(RuntimeServices.op_Addition("Text_weapon_", i)).guiText.font.material.color = new Color(1f, 1f, 1f, 1f);
+				GameObject.Find("weapon" + i + "_rectangle").transform.position = position2 = position;
+				GameObject.Find("weapon" + i + "_rectangle").guiTexture.color = new Color(0.7f, 0.7f, 1, 1);
+				GameObject.Find("Text_weapon_" + i).guiText.font.material.color = new Color(1f, 1f, 1f, 1f);
 			}
 			else if (Stuff.weapon_id[i] == "locked")
 			{
-				GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("weapon", i), "_box")).guiTexture.color = new Color(0, 0, 0, 1);
-				GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("weapon", i), "_rectangle")).guiTexture.color = new Color(0.3f, 0.3f, 0.3f, 0.65f);
+				GameObject.Find("weapon" + i + "_box").guiTexture.color = new Color(0, 0, 0, 1);
+				GameObject.Find("weapon" + i + "_rectangle").guiTexture.color = new Color(0.3f, 0.3f, 0.3f, 0.65f);
 			}
 			i++;
 		}
@@ -133,7 +133,7 @@ public class stat_updater_Script : MonoBehaviour
 			GameObject.Find("weapon12_box").guiTexture.color = new Color(0, 0, 0, 1);
 			GameObject.Find("weapon12_rectangle").guiTexture.color = new Color(0.3f, 0.3f, 0.3f, 0.65f);
 		}
-		GameObject.Find("Text_score").guiText.text = RuntimeServices.op_Addition("Total Score = ", Stuff.total_kills);
+		GameObject.Find("Text_score").guiText.text = "Total Score = " + Stuff.total_kills;
 		GameObject.Find("Text_Coins").guiText.text = "Gold Coins:  waiting for server...";
 	}
 	
@@ -146,7 +146,7 @@ public class stat_updater_Script : MonoBehaviour
 	{
 		if (Stuff.tapjoycoins_updated)
 		{
-			GameObject.Find("Text_Coins").guiText.text = RuntimeServices.op_Addition("Gold Coins: ", Stuff.coins);
+			GameObject.Find("Text_Coins").guiText.text = "Gold Coins: " + Stuff.coins;
 			Stuff.tapjoycoins_updated = false;
 		}
 	}

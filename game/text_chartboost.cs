@@ -12,7 +12,7 @@ public class text_chartboost : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		((Component)this).guiText.text = RuntimeServices.op_Addition("Chartboost:   ", Stuff.chartboost_string);
+		((Component)this).guiText.text = "Chartboost:   " + Stuff.chartboost_string;
 	}
 	
 	public virtual void Main()

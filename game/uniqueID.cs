@@ -12,7 +12,7 @@ public class uniqueID : MonoBehaviour
 	
 	public virtual void Awake()
 	{
-		GameObject.Find("UDID").guiText.text = RuntimeServices.op_Addition("UDID = ", Stuff.deviceID);
+		GameObject.Find("UDID").guiText.text = "UDID = " + Stuff.deviceID;
 	}
 	
 	public virtual void Main()

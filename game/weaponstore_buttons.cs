@@ -58,7 +58,7 @@ public class weaponstore_buttons : MonoBehaviour
 	
 	public virtual void Awake()
 	{
-		network_on = RuntimeServices.op_Addition(string.Empty, Application.internetReachability);
+		network_on = string.Empty + Application.internetReachability;
 		mogaManagerObject = GameObject.Find("MogaControllerManager");
 		if (mogaManagerObject != null)
 		{

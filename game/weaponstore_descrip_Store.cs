@@ -22,7 +22,7 @@ public class weaponstore_descrip_Store : MonoBehaviour
 	
 	public virtual void Awake()
 	{
-		network_on = RuntimeServices.op_Addition(string.Empty, Application.internetReachability);
+		network_on = string.Empty + Application.internetReachability;
 	}
 	
 	public virtual void Update()
