@@ -18,10 +18,10 @@ public class screensizeScript_background : MonoBehaviour
 			Vector3 position = default(Vector3);
 			Vector3 position2 = default(Vector3);
 			num = 7;
-			position = ((Component)this).gameObject.transform.position;
+			position = gameObject.transform.position;
 			float num2 = default(float);
 			position.z = num2 = num;
-			((Component)this).gameObject.transform.position = position2 = position;
+			gameObject.transform.position = position2 = position;
 		}
 	}
 	

@@ -20,10 +20,10 @@ public class screensizeScript_customize : MonoBehaviour
 			Vector3 position = default(Vector3);
 			Vector3 position2 = default(Vector3);
 			num = x_position;
-			position = ((Component)this).transform.position;
+			position = transform.position;
 			float num2 = default(float);
 			position.x = num2 = num;
-			((Component)this).transform.position = position2 = position;
+			transform.position = position2 = position;
 		}
 	}
 	

@@ -18,11 +18,11 @@ public class screensize_textScript : MonoBehaviour
 	{
 		if (UnityEngine.Screen.width < 600)
 		{
-			((Component)this).gameObject.guiText.font = smallFont;
+			gameObject.guiText.font = smallFont;
 		}
 		if (UnityEngine.Screen.width > 1600 && bigFont != null)
 		{
-			((Component)this).gameObject.guiText.font = bigFont;
+			gameObject.guiText.font = bigFont;
 		}
 	}
 	

@@ -20,21 +20,21 @@ public class screensize_textScript_tablet : MonoBehaviour
 	{
 		if (UnityEngine.Screen.width < 600)
 		{
-			((Component)this).gameObject.guiText.font = smallFont;
+			gameObject.guiText.font = smallFont;
 		}
 		if (UnityEngine.Screen.width >= 1000 && UnityEngine.Screen.width < 1700)
 		{
-			((Component)this).gameObject.guiText.font = tabletFont;
+			gameObject.guiText.font = tabletFont;
 		}
 		if (UnityEngine.Screen.width >= 1700)
 		{
 			if (hdFont != null)
 			{
-				((Component)this).gameObject.guiText.font = hdFont;
+				gameObject.guiText.font = hdFont;
 			}
 			else
 			{
-				((Component)this).gameObject.guiText.font = tabletFont;
+				gameObject.guiText.font = tabletFont;
 			}
 		}
 	}

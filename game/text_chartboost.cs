@@ -12,7 +12,7 @@ public class text_chartboost : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		((Component)this).guiText.text = "Chartboost:   " + Stuff.chartboost_string;
+		guiText.text = "Chartboost:   " + Stuff.chartboost_string;
 	}
 	
 	public virtual void Main()

@@ -12,7 +12,7 @@ public class text_check_new_ammo : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		((Component)this).guiText.text = string.Empty + Stuff.new_weapon_ammo[0] + ", " + Stuff.new_weapon_ammo[1] + ", " + Stuff.new_weapon_ammo[2];
+		guiText.text = string.Empty + Stuff.new_weapon_ammo[0] + ", " + Stuff.new_weapon_ammo[1] + ", " + Stuff.new_weapon_ammo[2];
 	}
 	
 	public virtual void Main()

@@ -12,7 +12,7 @@ public class version_script : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		((Component)this).guiText.text = "v" + Stuff.version_current;
+		guiText.text = "v" + Stuff.version_current;
 	}
 	
 	public virtual void Main()

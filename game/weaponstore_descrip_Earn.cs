@@ -29,31 +29,31 @@ public class weaponstore_descrip_Earn : MonoBehaviour
 	{
 		if (network_on != "NotReachable" && !text_displayed && UnityEngine.Screen.width >= 1200 && UnityEngine.Screen.width < 1700)
 		{
-			((Component)this).guiText.font = biggerFont;
-			((Component)this).guiText.text = "Earn virtual Gold Coins \nby completing free offers.";
+			guiText.font = biggerFont;
+			guiText.text = "Earn virtual Gold Coins \nby completing free offers.";
 			text_displayed = true;
 		}
 		else
 		{
 			if (network_on != "NotReachable" && !text_displayed && UnityEngine.Screen.width >= 1700)
 			{
-				((Component)this).guiText.font = hdFont;
-				((Component)this).guiText.text = "Earn virtual Gold Coins \nby completing free offers.";
+				guiText.font = hdFont;
+				guiText.text = "Earn virtual Gold Coins \nby completing free offers.";
 				text_displayed = true;
 			}
 			else
 			{
 				if (network_on != "NotReachable" && !text_displayed && UnityEngine.Screen.width >= 600 && UnityEngine.Screen.width < 1200)
 				{
-					((Component)this).guiText.text = "Earn virtual Gold Coins \nby completing free offers.";
+					guiText.text = "Earn virtual Gold Coins \nby completing free offers.";
 					text_displayed = true;
 				}
 				else
 				{
 					if (network_on != "NotReachable" && !text_displayed && UnityEngine.Screen.width < 600)
 					{
-						((Component)this).guiText.font = smallFont;
-						((Component)this).guiText.text = "Earn virtual Gold\nCoins by completing\nfree offers.";
+						guiText.font = smallFont;
+						guiText.text = "Earn virtual Gold\nCoins by completing\nfree offers.";
 						text_displayed = true;
 					}
 				}

@@ -29,31 +29,31 @@ public class weaponstore_descrip_Store : MonoBehaviour
 	{
 		if (network_on != "NotReachable" && !text_displayed && UnityEngine.Screen.width >= 1200 && UnityEngine.Screen.width < 1700)
 		{
-			((Component)this).guiText.font = biggerFont;
-			((Component)this).guiText.text = "Buy Super Ammo and\nPower Ups with your\nvirtual Gold Coins.";
+			guiText.font = biggerFont;
+			guiText.text = "Buy Super Ammo and\nPower Ups with your\nvirtual Gold Coins.";
 			text_displayed = true;
 		}
 		else
 		{
 			if (network_on != "NotReachable" && !text_displayed && UnityEngine.Screen.width >= 1700)
 			{
-				((Component)this).guiText.font = hdFont;
-				((Component)this).guiText.text = "Buy Super Ammo and\nPower Ups with your\nvirtual Gold Coins.";
+				guiText.font = hdFont;
+				guiText.text = "Buy Super Ammo and\nPower Ups with your\nvirtual Gold Coins.";
 				text_displayed = true;
 			}
 			else
 			{
 				if (network_on != "NotReachable" && !text_displayed && UnityEngine.Screen.width >= 600 && UnityEngine.Screen.width < 1200)
 				{
-					((Component)this).guiText.text = "Buy Super Ammo and\nPower Ups with your\nvirtual Gold Coins.";
+					guiText.text = "Buy Super Ammo and\nPower Ups with your\nvirtual Gold Coins.";
 					text_displayed = true;
 				}
 				else
 				{
 					if (network_on != "NotReachable" && !text_displayed && UnityEngine.Screen.width < 600)
 					{
-						((Component)this).guiText.font = smallFont;
-						((Component)this).guiText.text = "Buy Super Ammo\nand Power Ups\nwith your virtual\nGold Coins.";
+						guiText.font = smallFont;
+						guiText.text = "Buy Super Ammo\nand Power Ups\nwith your virtual\nGold Coins.";
 						text_displayed = true;
 					}
 				}
