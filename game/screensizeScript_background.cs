@@ -10,14 +10,9 @@ public class screensizeScript_background : MonoBehaviour
 	{
 		if (UnityEngine.Screen.width < 600)
 		{
-			int num = default(int);
-			Vector3 position = default(Vector3);
-			Vector3 position2 = default(Vector3);
-			num = 7;
-			position = gameObject.transform.position;
-			float num2 = default(float);
-			position.z = num2 = num;
-			gameObject.transform.position = position2 = position;
+			Vector3 position = gameObject.transform.position;
+			position.z = 7;
+			gameObject.transform.position = position;
 		}
 	}
 	

@@ -12,14 +12,9 @@ public class screensizeScript_customize : MonoBehaviour
 	{
 		if (UnityEngine.Screen.width > 1000)
 		{
-			float num = default(float);
-			Vector3 position = default(Vector3);
-			Vector3 position2 = default(Vector3);
-			num = x_position;
-			position = transform.position;
-			float num2 = default(float);
-			position.x = num2 = num;
-			transform.position = position2 = position;
+			Vector3 position = transform.position;
+			position.x = x_position;
+			transform.position = position;
 		}
 	}
 	

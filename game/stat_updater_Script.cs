@@ -16,28 +16,14 @@ public class stat_updater_Script : MonoBehaviour
 	public virtual void Start()
 	{
 		i = 1;
-		int num = default(int);
-		Vector3 position = default(Vector3);
-		Vector3 position2 = default(Vector3);
-		int num2 = default(int);
-		Vector3 position3 = default(Vector3);
-		Vector3 position4 = default(Vector3);
-		int num3 = default(int);
-		Vector3 position5 = default(Vector3);
-		Vector3 position6 = default(Vector3);
-		int num4 = default(int);
-		Vector3 position7 = default(Vector3);
-		Vector3 position8 = default(Vector3);
 		while (i <= 9)
 		{
 			if (Stuff.weapon_id[i] == "armed")
 			{
 				GameObject.Find("weapon" + i + "_box").guiTexture.color = new Color(1, 1, 1, 1);
-				num = -1;
-				position = GameObject.Find("weapon" + i + "_rectangle").transform.position;
-				float num5 = default(float);
-				position.z = num5 = num;
-				GameObject.Find("weapon" + i + "_rectangle").transform.position = position2 = position;
+				Vector3 position = GameObject.Find("weapon" + i + "_rectangle").transform.position;
+				position.z = -1;
+				GameObject.Find("weapon" + i + "_rectangle").transform.position = position;
 				GameObject.Find("weapon" + i + "_rectangle").guiTexture.color = new Color(0.7f, 0.7f, 1, 1);
 				GameObject.Find("Text_weapon_" + i).guiText.font.material.color = new Color(1f, 1f, 1f, 1f);
 			}
@@ -52,11 +38,9 @@ public class stat_updater_Script : MonoBehaviour
 		if (Stuff.bonus_items[1] == "bought")
 		{
 			GameObject.Find("triplejump_box").guiTexture.color = new Color(1, 1, 1, 1);
-			num2 = -1;
-			position3 = GameObject.Find("triplejump_rectangle").transform.position;
-			float num6 = default(float);
-			position3.z = num6 = num2;
-			GameObject.Find("triplejump_rectangle").transform.position = position4 = position3;
+			Vector3 position = GameObject.Find("triplejump_rectangle").transform.position;
+			position.z = -1;
+			GameObject.Find("triplejump_rectangle").transform.position = position;
 			GameObject.Find("triplejump_rectangle").guiTexture.color = new Color(0.7f, 0.7f, 1, 1);
 			GameObject.Find("triplejump_text").guiText.font.material.color = new Color(1f, 1f, 1f, 1f);
 		}
@@ -68,11 +52,9 @@ public class stat_updater_Script : MonoBehaviour
 		if (Stuff.bonus_items[2] == "bought")
 		{
 			GameObject.Find("healthup_box").guiTexture.color = new Color(1, 1, 1, 1);
-			num3 = -1;
-			position5 = GameObject.Find("healthup_rectangle").transform.position;
-			float num7 = default(float);
-			position5.z = num7 = num3;
-			GameObject.Find("healthup_rectangle").transform.position = position6 = position5;
+			Vector3 position = GameObject.Find("healthup_rectangle").transform.position;
+			position.z = -1;
+			GameObject.Find("healthup_rectangle").transform.position = position;
 			GameObject.Find("healthup_rectangle").guiTexture.color = new Color(0.7f, 0.7f, 1, 1);
 			GameObject.Find("healthup_text").guiText.font.material.color = new Color(1f, 1f, 1f, 1f);
 		}
@@ -84,11 +66,9 @@ public class stat_updater_Script : MonoBehaviour
 		if (Stuff.new_weapon_id[0] == "armed")
 		{
 			GameObject.Find("weapon10_box").guiTexture.color = new Color(1, 1, 1, 1);
-			num4 = -1;
-			position7 = GameObject.Find("weapon10_rectangle").transform.position;
-			float num8 = default(float);
-			position7.z = num8 = num4;
-			GameObject.Find("weapon10_rectangle").transform.position = position8 = position7;
+			Vector3 position = GameObject.Find("weapon10_rectangle").transform.position;
+			position.z = -1;
+			GameObject.Find("weapon10_rectangle").transform.position = position;
 			GameObject.Find("weapon10_rectangle").guiTexture.color = new Color(0.7f, 0.7f, 1, 1);
 			GameObject.Find("Text_weapon_10").guiText.font.material.color = new Color(1f, 1f, 1f, 1f);
 		}
@@ -100,11 +80,9 @@ public class stat_updater_Script : MonoBehaviour
 		if (Stuff.new_weapon_id[1] == "armed")
 		{
 			GameObject.Find("weapon11_box").guiTexture.color = new Color(1, 1, 1, 1);
-			num4 = -1;
-			position7 = GameObject.Find("weapon11_rectangle").transform.position;
-			float num9 = default(float);
-			position7.z = num9 = num4;
-			GameObject.Find("weapon11_rectangle").transform.position = position8 = position7;
+			Vector3 position = GameObject.Find("weapon11_rectangle").transform.position;
+			position.z = -1;
+			GameObject.Find("weapon11_rectangle").transform.position = position;
 			GameObject.Find("weapon11_rectangle").guiTexture.color = new Color(0.7f, 0.7f, 1, 1);
 			GameObject.Find("Text_weapon_11").guiText.font.material.color = new Color(1f, 1f, 1f, 1f);
 		}
@@ -116,11 +94,9 @@ public class stat_updater_Script : MonoBehaviour
 		if (Stuff.new_weapon_id[2] == "armed")
 		{
 			GameObject.Find("weapon12_box").guiTexture.color = new Color(1, 1, 1, 1);
-			num4 = -1;
-			position7 = GameObject.Find("weapon12_rectangle").transform.position;
-			float num10 = default(float);
-			position7.z = num10 = num4;
-			GameObject.Find("weapon12_rectangle").transform.position = position8 = position7;
+			Vector3 position = GameObject.Find("weapon12_rectangle").transform.position;
+			position.z = -1;
+			GameObject.Find("weapon12_rectangle").transform.position = position;
 			GameObject.Find("weapon12_rectangle").guiTexture.color = new Color(0.7f, 0.7f, 1, 1);
 			GameObject.Find("Text_weapon_12").guiText.font.material.color = new Color(1f, 1f, 1f, 1f);
 		}
