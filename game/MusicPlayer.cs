@@ -28,7 +28,7 @@ public class MusicPlayer : MonoBehaviour {
             audio.volume = Stuff.volume_music / 100;
         }
         else {
-            audio.volume = (float)0;
+            audio.volume = 0;
         }
         if (Stuff.paused || !(Stuff.volume_on)) {
             audio.Stop();

@@ -111,7 +111,7 @@ public class stat_updater_Script : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		GUI.Box(new Rect((float)UnityEngine.Screen.width / 2.2f, UnityEngine.Screen.height / 30, (float)UnityEngine.Screen.width / 1.7f, (float)UnityEngine.Screen.height / 2.7f), string.Empty);
+		GUI.Box(new Rect(UnityEngine.Screen.width / 2.2f, UnityEngine.Screen.height / 30, UnityEngine.Screen.width / 1.7f, UnityEngine.Screen.height / 2.7f), string.Empty);
 	}
 	
 	public virtual void Update()

@@ -14,7 +14,7 @@ public class stats_script : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		GUI.BeginGroup(new Rect(535, (float)((UnityEngine.Screen.height - 410) / 2), 230, 360));
+		GUI.BeginGroup(new Rect(535, (UnityEngine.Screen.height - 410) / 2, 230, 360));
 		GUI.Box(new Rect(0, 0, 230, 100), "Magnum Bullet");
 		GUI.EndGroup();
 	}

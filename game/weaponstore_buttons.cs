@@ -226,53 +226,53 @@ public class weaponstore_buttons : MonoBehaviour
 	{
 		if (network_on != "NotReachable" && !inapp_pushed)
 		{
-			GUI.BeginGroup(new Rect(0, (float)(UnityEngine.Screen.height / 14), (float)(UnityEngine.Screen.width / 4), UnityEngine.Screen.height / 1.35f));
+			GUI.BeginGroup(new Rect(0, UnityEngine.Screen.height / 14, UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 1.35f));
 			if (Stuff.MOGA_connected != true)
 			{
-				GUI.Box(new Rect(0, 0, (float)(UnityEngine.Screen.width / 4), UnityEngine.Screen.height / 1.35f), string.Empty);
+				GUI.Box(new Rect(0, 0, UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 1.35f), string.Empty);
 			}
 			else
 			{
 				if (Stuff.MOGA_connected == true && Stuff.weaponstore_MOGA_select == 0)
 				{
-					GUI.Box(new Rect(0, 0, (float)(UnityEngine.Screen.width / 4), UnityEngine.Screen.height / 1.35f), string.Empty);
+					GUI.Box(new Rect(0, 0, UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 1.35f), string.Empty);
 				}
 			}
-			if (GUI.Button(new Rect((float)UnityEngine.Screen.width * 0.026f, (float)(UnityEngine.Screen.height / 11), (float)(UnityEngine.Screen.width / 5), (float)(UnityEngine.Screen.width / 5)), btnTexture1))
+			if (GUI.Button(new Rect(UnityEngine.Screen.width * 0.026f, UnityEngine.Screen.height / 11, UnityEngine.Screen.width / 5, UnityEngine.Screen.width / 5), btnTexture1))
 			{
 				TapjoyAndroid.showOffers();
 			}
 			GUI.EndGroup();
-			GUI.BeginGroup(new Rect((float)(UnityEngine.Screen.width / 4), (float)(UnityEngine.Screen.height / 14), (float)(UnityEngine.Screen.width / 4), UnityEngine.Screen.height / 1.35f));
+			GUI.BeginGroup(new Rect(UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 14, UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 1.35f));
 			if (Stuff.MOGA_connected != true)
 			{
-				GUI.Box(new Rect(0, 0, (float)(UnityEngine.Screen.width / 4), UnityEngine.Screen.height / 1.35f), string.Empty);
+				GUI.Box(new Rect(0, 0, UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 1.35f), string.Empty);
 			}
 			else
 			{
 				if (Stuff.MOGA_connected == true && Stuff.weaponstore_MOGA_select == 1)
 				{
-					GUI.Box(new Rect(0, 0, (float)(UnityEngine.Screen.width / 4), UnityEngine.Screen.height / 1.35f), string.Empty);
+					GUI.Box(new Rect(0, 0, UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 1.35f), string.Empty);
 				}
 			}
-			if (GUI.Button(new Rect((float)UnityEngine.Screen.width * 0.026f, (float)(UnityEngine.Screen.height / 11), (float)(UnityEngine.Screen.width / 5), (float)(UnityEngine.Screen.width / 5)), btnTexture2))
+			if (GUI.Button(new Rect(UnityEngine.Screen.width * 0.026f, UnityEngine.Screen.height / 11, UnityEngine.Screen.width / 5, UnityEngine.Screen.width / 5), btnTexture2))
 			{
 				TapjoyAndroid.showVirtualGoods();
 			}
 			GUI.EndGroup();
-			GUI.BeginGroup(new Rect((float)(UnityEngine.Screen.width / 2), (float)(UnityEngine.Screen.height / 14), (float)(UnityEngine.Screen.width / 4), UnityEngine.Screen.height / 1.35f));
+			GUI.BeginGroup(new Rect(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 14, UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 1.35f));
 			if (Stuff.MOGA_connected != true)
 			{
-				GUI.Box(new Rect(0, 0, (float)(UnityEngine.Screen.width / 4), UnityEngine.Screen.height / 1.35f), string.Empty);
+				GUI.Box(new Rect(0, 0, UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 1.35f), string.Empty);
 			}
 			else
 			{
 				if (Stuff.MOGA_connected == true && Stuff.weaponstore_MOGA_select == 2)
 				{
-					GUI.Box(new Rect(0, 0, (float)(UnityEngine.Screen.width / 4), UnityEngine.Screen.height / 1.35f), string.Empty);
+					GUI.Box(new Rect(0, 0, UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 1.35f), string.Empty);
 				}
 			}
-			if (GUI.Button(new Rect((float)UnityEngine.Screen.width * 0.026f, (float)(UnityEngine.Screen.height / 11), (float)(UnityEngine.Screen.width / 5), (float)(UnityEngine.Screen.width / 5)), btnTexture3))
+			if (GUI.Button(new Rect(UnityEngine.Screen.width * 0.026f, UnityEngine.Screen.height / 11, UnityEngine.Screen.width / 5, UnityEngine.Screen.width / 5), btnTexture3))
 			{
 				if (Stuff.bonus_items[3] != "bought")
 				{
@@ -280,19 +280,19 @@ public class weaponstore_buttons : MonoBehaviour
 				}
 			}
 			GUI.EndGroup();
-			GUI.BeginGroup(new Rect((float)UnityEngine.Screen.width / 1.3333f, (float)(UnityEngine.Screen.height / 14), (float)(UnityEngine.Screen.width / 4), UnityEngine.Screen.height / 1.35f));
+			GUI.BeginGroup(new Rect(UnityEngine.Screen.width / 1.3333f, UnityEngine.Screen.height / 14, UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 1.35f));
 			if (Stuff.MOGA_connected != true)
 			{
-				GUI.Box(new Rect(0, 0, (float)(UnityEngine.Screen.width / 4), UnityEngine.Screen.height / 1.35f), string.Empty);
+				GUI.Box(new Rect(0, 0, UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 1.35f), string.Empty);
 			}
 			else
 			{
 				if (Stuff.MOGA_connected == true && Stuff.weaponstore_MOGA_select == 3)
 				{
-					GUI.Box(new Rect(0, 0, (float)(UnityEngine.Screen.width / 4), UnityEngine.Screen.height / 1.35f), string.Empty);
+					GUI.Box(new Rect(0, 0, UnityEngine.Screen.width / 4, UnityEngine.Screen.height / 1.35f), string.Empty);
 				}
 			}
-			if (GUI.Button(new Rect((float)UnityEngine.Screen.width * 0.026f, (float)(UnityEngine.Screen.height / 11), (float)(UnityEngine.Screen.width / 5), (float)(UnityEngine.Screen.width / 5)), btnTexture4))
+			if (GUI.Button(new Rect(UnityEngine.Screen.width * 0.026f, UnityEngine.Screen.height / 11, UnityEngine.Screen.width / 5, UnityEngine.Screen.width / 5), btnTexture4))
 			{
 				if (Stuff.new_bonus_items[1] != "unerror")
 				{
