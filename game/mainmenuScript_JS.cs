@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 [ExecuteInEditMode]
 [System.Serializable]
 public class mainmenuScript_JS : MonoBehaviour {
@@ -7,7 +6,7 @@ public class mainmenuScript_JS : MonoBehaviour {
 
  public void  OnGUI (){
 GUI.skin.font = thefont;
-if (GUI.Button(new Rect((Screen.width / 2 - 90), (Screen.height - 100), 170, 40), ("Main Menu" as String))) {
+if (GUI.Button(new Rect((Screen.width / 2 - 90), (Screen.height - 100), 170, 40), "Main Menu")) {
 Application.LoadLevel("Menu");
 }
 }
