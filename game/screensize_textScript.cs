@@ -1,9 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class screensize_textScript : MonoBehaviour
@@ -18,11 +14,11 @@ public class screensize_textScript : MonoBehaviour
 	{
 		if (UnityEngine.Screen.width < 600)
 		{
-			((Component)this).gameObject.guiText.font = smallFont;
+			gameObject.guiText.font = smallFont;
 		}
 		if (UnityEngine.Screen.width > 1600 && bigFont != null)
 		{
-			((Component)this).gameObject.guiText.font = bigFont;
+			gameObject.guiText.font = bigFont;
 		}
 	}
 	

@@ -1,9 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class screensize_textScript_tablet : MonoBehaviour
@@ -20,21 +16,21 @@ public class screensize_textScript_tablet : MonoBehaviour
 	{
 		if (UnityEngine.Screen.width < 600)
 		{
-			((Component)this).gameObject.guiText.font = smallFont;
+			gameObject.guiText.font = smallFont;
 		}
 		if (UnityEngine.Screen.width >= 1000 && UnityEngine.Screen.width < 1700)
 		{
-			((Component)this).gameObject.guiText.font = tabletFont;
+			gameObject.guiText.font = tabletFont;
 		}
 		if (UnityEngine.Screen.width >= 1700)
 		{
 			if (hdFont != null)
 			{
-				((Component)this).gameObject.guiText.font = hdFont;
+				gameObject.guiText.font = hdFont;
 			}
 			else
 			{
-				((Component)this).gameObject.guiText.font = tabletFont;
+				gameObject.guiText.font = tabletFont;
 			}
 		}
 	}

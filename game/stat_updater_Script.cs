@@ -1,9 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class stat_updater_Script : MonoBehaviour
@@ -20,35 +16,21 @@ public class stat_updater_Script : MonoBehaviour
 	public virtual void Start()
 	{
 		i = 1;
-		int num = default(int);
-		Vector3 position = default(Vector3);
-		Vector3 position2 = default(Vector3);
-		int num2 = default(int);
-		Vector3 position3 = default(Vector3);
-		Vector3 position4 = default(Vector3);
-		int num3 = default(int);
-		Vector3 position5 = default(Vector3);
-		Vector3 position6 = default(Vector3);
-		int num4 = default(int);
-		Vector3 position7 = default(Vector3);
-		Vector3 position8 = default(Vector3);
 		while (i <= 9)
 		{
 			if (Stuff.weapon_id[i] == "armed")
 			{
-				GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("weapon", i), "_box")).guiTexture.color = new Color(1, 1, 1, 1);
-				num = -1;
-				position = GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("weapon", i), "_rectangle")).transform.position;
-				float num5 = default(float);
-				position.z = num5 = num;
-				GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("weapon", i), "_rectangle")).transform.position = position2 = position;
-				GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("weapon", i), "_rectangle")).guiTexture.color = new Color(0.7f, 0.7f, 1, 1);
-				GameObject.Find(RuntimeServices.op_Addition("Text_weapon_", i)).guiText.font.material.color = new Color(1f, 1f, 1f, 1f);
+				GameObject.Find("weapon" + i + "_box").guiTexture.color = new Color(1, 1, 1, 1);
+				Vector3 position = GameObject.Find("weapon" + i + "_rectangle").transform.position;
+				position.z = -1;
+				GameObject.Find("weapon" + i + "_rectangle").transform.position = position;
+				GameObject.Find("weapon" + i + "_rectangle").guiTexture.color = new Color(0.7f, 0.7f, 1, 1);
+				GameObject.Find("Text_weapon_" + i).guiText.font.material.color = new Color(1f, 1f, 1f, 1f);
 			}
 			else if (Stuff.weapon_id[i] == "locked")
 			{
-				GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("weapon", i), "_box")).guiTexture.color = new Color(0, 0, 0, 1);
-				GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("weapon", i), "_rectangle")).guiTexture.color = new Color(0.3f, 0.3f, 0.3f, 0.65f);
+				GameObject.Find("weapon" + i + "_box").guiTexture.color = new Color(0, 0, 0, 1);
+				GameObject.Find("weapon" + i + "_rectangle").guiTexture.color = new Color(0.3f, 0.3f, 0.3f, 0.65f);
 			}
 			i++;
 		}
@@ -56,11 +38,9 @@ public class stat_updater_Script : MonoBehaviour
 		if (Stuff.bonus_items[1] == "bought")
 		{
 			GameObject.Find("triplejump_box").guiTexture.color = new Color(1, 1, 1, 1);
-			num2 = -1;
-			position3 = GameObject.Find("triplejump_rectangle").transform.position;
-			float num6 = default(float);
-			position3.z = num6 = num2;
-			GameObject.Find("triplejump_rectangle").transform.position = position4 = position3;
+			Vector3 position = GameObject.Find("triplejump_rectangle").transform.position;
+			position.z = -1;
+			GameObject.Find("triplejump_rectangle").transform.position = position;
 			GameObject.Find("triplejump_rectangle").guiTexture.color = new Color(0.7f, 0.7f, 1, 1);
 			GameObject.Find("triplejump_text").guiText.font.material.color = new Color(1f, 1f, 1f, 1f);
 		}
@@ -72,11 +52,9 @@ public class stat_updater_Script : MonoBehaviour
 		if (Stuff.bonus_items[2] == "bought")
 		{
 			GameObject.Find("healthup_box").guiTexture.color = new Color(1, 1, 1, 1);
-			num3 = -1;
-			position5 = GameObject.Find("healthup_rectangle").transform.position;
-			float num7 = default(float);
-			position5.z = num7 = num3;
-			GameObject.Find("healthup_rectangle").transform.position = position6 = position5;
+			Vector3 position = GameObject.Find("healthup_rectangle").transform.position;
+			position.z = -1;
+			GameObject.Find("healthup_rectangle").transform.position = position;
 			GameObject.Find("healthup_rectangle").guiTexture.color = new Color(0.7f, 0.7f, 1, 1);
 			GameObject.Find("healthup_text").guiText.font.material.color = new Color(1f, 1f, 1f, 1f);
 		}
@@ -88,11 +66,9 @@ public class stat_updater_Script : MonoBehaviour
 		if (Stuff.new_weapon_id[0] == "armed")
 		{
 			GameObject.Find("weapon10_box").guiTexture.color = new Color(1, 1, 1, 1);
-			num4 = -1;
-			position7 = GameObject.Find("weapon10_rectangle").transform.position;
-			float num8 = default(float);
-			position7.z = num8 = num4;
-			GameObject.Find("weapon10_rectangle").transform.position = position8 = position7;
+			Vector3 position = GameObject.Find("weapon10_rectangle").transform.position;
+			position.z = -1;
+			GameObject.Find("weapon10_rectangle").transform.position = position;
 			GameObject.Find("weapon10_rectangle").guiTexture.color = new Color(0.7f, 0.7f, 1, 1);
 			GameObject.Find("Text_weapon_10").guiText.font.material.color = new Color(1f, 1f, 1f, 1f);
 		}
@@ -104,11 +80,9 @@ public class stat_updater_Script : MonoBehaviour
 		if (Stuff.new_weapon_id[1] == "armed")
 		{
 			GameObject.Find("weapon11_box").guiTexture.color = new Color(1, 1, 1, 1);
-			num4 = -1;
-			position7 = GameObject.Find("weapon11_rectangle").transform.position;
-			float num9 = default(float);
-			position7.z = num9 = num4;
-			GameObject.Find("weapon11_rectangle").transform.position = position8 = position7;
+			Vector3 position = GameObject.Find("weapon11_rectangle").transform.position;
+			position.z = -1;
+			GameObject.Find("weapon11_rectangle").transform.position = position;
 			GameObject.Find("weapon11_rectangle").guiTexture.color = new Color(0.7f, 0.7f, 1, 1);
 			GameObject.Find("Text_weapon_11").guiText.font.material.color = new Color(1f, 1f, 1f, 1f);
 		}
@@ -120,11 +94,9 @@ public class stat_updater_Script : MonoBehaviour
 		if (Stuff.new_weapon_id[2] == "armed")
 		{
 			GameObject.Find("weapon12_box").guiTexture.color = new Color(1, 1, 1, 1);
-			num4 = -1;
-			position7 = GameObject.Find("weapon12_rectangle").transform.position;
-			float num10 = default(float);
-			position7.z = num10 = num4;
-			GameObject.Find("weapon12_rectangle").transform.position = position8 = position7;
+			Vector3 position = GameObject.Find("weapon12_rectangle").transform.position;
+			position.z = -1;
+			GameObject.Find("weapon12_rectangle").transform.position = position;
 			GameObject.Find("weapon12_rectangle").guiTexture.color = new Color(0.7f, 0.7f, 1, 1);
 			GameObject.Find("Text_weapon_12").guiText.font.material.color = new Color(1f, 1f, 1f, 1f);
 		}
@@ -133,20 +105,20 @@ public class stat_updater_Script : MonoBehaviour
 			GameObject.Find("weapon12_box").guiTexture.color = new Color(0, 0, 0, 1);
 			GameObject.Find("weapon12_rectangle").guiTexture.color = new Color(0.3f, 0.3f, 0.3f, 0.65f);
 		}
-		GameObject.Find("Text_score").guiText.text = RuntimeServices.op_Addition("Total Score = ", Stuff.total_kills);
+		GameObject.Find("Text_score").guiText.text = "Total Score = " + Stuff.total_kills;
 		GameObject.Find("Text_Coins").guiText.text = "Gold Coins:  waiting for server...";
 	}
 	
 	public virtual void OnGUI()
 	{
-		GUI.Box(new Rect((float)UnityEngine.Screen.width / 2.2f, UnityEngine.Screen.height / 30, (float)UnityEngine.Screen.width / 1.7f, (float)UnityEngine.Screen.height / 2.7f), string.Empty);
+		GUI.Box(new Rect(UnityEngine.Screen.width / 2.2f, UnityEngine.Screen.height / 30, UnityEngine.Screen.width / 1.7f, UnityEngine.Screen.height / 2.7f), string.Empty);
 	}
 	
 	public virtual void Update()
 	{
 		if (Stuff.tapjoycoins_updated)
 		{
-			GameObject.Find("Text_Coins").guiText.text = RuntimeServices.op_Addition("Gold Coins: ", Stuff.coins);
+			GameObject.Find("Text_Coins").guiText.text = "Gold Coins: " + Stuff.coins;
 			Stuff.tapjoycoins_updated = false;
 		}
 	}

@@ -1,9 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class stats_script : MonoBehaviour
@@ -18,7 +14,7 @@ public class stats_script : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		GUI.BeginGroup(new Rect(535, (float)((UnityEngine.Screen.height - 410) / 2), 230, 360));
+		GUI.BeginGroup(new Rect(535, (UnityEngine.Screen.height - 410) / 2, 230, 360));
 		GUI.Box(new Rect(0, 0, 230, 100), "Magnum Bullet");
 		GUI.EndGroup();
 	}

@@ -1,9 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class text_chartboost : MonoBehaviour
@@ -12,7 +8,7 @@ public class text_chartboost : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		((Component)this).guiText.text = RuntimeServices.op_Addition("Chartboost:   ", Stuff.chartboost_string);
+		guiText.text = "Chartboost:   " + Stuff.chartboost_string;
 	}
 	
 	public virtual void Main()

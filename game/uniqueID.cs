@@ -1,9 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class uniqueID : MonoBehaviour
@@ -12,7 +8,7 @@ public class uniqueID : MonoBehaviour
 	
 	public virtual void Awake()
 	{
-		GameObject.Find("UDID").guiText.text = RuntimeServices.op_Addition("UDID = ", Stuff.deviceID);
+		GameObject.Find("UDID").guiText.text = "UDID = " + Stuff.deviceID;
 	}
 	
 	public virtual void Main()

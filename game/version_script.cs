@@ -1,9 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class version_script : MonoBehaviour
@@ -12,7 +8,7 @@ public class version_script : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		((Component)this).guiText.text = RuntimeServices.op_Addition("v", Stuff.version_current);
+		guiText.text = "v" + Stuff.version_current;
 	}
 	
 	public virtual void Main()

@@ -1,9 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class weaponstore_descrip_Store : MonoBehaviour
@@ -22,38 +18,38 @@ public class weaponstore_descrip_Store : MonoBehaviour
 	
 	public virtual void Awake()
 	{
-		network_on = RuntimeServices.op_Addition(string.Empty, Application.internetReachability);
+		network_on = string.Empty + Application.internetReachability;
 	}
 	
 	public virtual void Update()
 	{
 		if (network_on != "NotReachable" && !text_displayed && UnityEngine.Screen.width >= 1200 && UnityEngine.Screen.width < 1700)
 		{
-			((Component)this).guiText.font = biggerFont;
-			((Component)this).guiText.text = "Buy Super Ammo and\nPower Ups with your\nvirtual Gold Coins.";
+			guiText.font = biggerFont;
+			guiText.text = "Buy Super Ammo and\nPower Ups with your\nvirtual Gold Coins.";
 			text_displayed = true;
 		}
 		else
 		{
 			if (network_on != "NotReachable" && !text_displayed && UnityEngine.Screen.width >= 1700)
 			{
-				((Component)this).guiText.font = hdFont;
-				((Component)this).guiText.text = "Buy Super Ammo and\nPower Ups with your\nvirtual Gold Coins.";
+				guiText.font = hdFont;
+				guiText.text = "Buy Super Ammo and\nPower Ups with your\nvirtual Gold Coins.";
 				text_displayed = true;
 			}
 			else
 			{
 				if (network_on != "NotReachable" && !text_displayed && UnityEngine.Screen.width >= 600 && UnityEngine.Screen.width < 1200)
 				{
-					((Component)this).guiText.text = "Buy Super Ammo and\nPower Ups with your\nvirtual Gold Coins.";
+					guiText.text = "Buy Super Ammo and\nPower Ups with your\nvirtual Gold Coins.";
 					text_displayed = true;
 				}
 				else
 				{
 					if (network_on != "NotReachable" && !text_displayed && UnityEngine.Screen.width < 600)
 					{
-						((Component)this).guiText.font = smallFont;
-						((Component)this).guiText.text = "Buy Super Ammo\nand Power Ups\nwith your virtual\nGold Coins.";
+						guiText.font = smallFont;
+						guiText.text = "Buy Super Ammo\nand Power Ups\nwith your virtual\nGold Coins.";
 						text_displayed = true;
 					}
 				}
