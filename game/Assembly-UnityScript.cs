@@ -48,7 +48,7 @@ public class MOGA_connection_check : UnityEngine.MonoBehaviour {
 			notice_given = false;
 			guiText.text = "";
 		} else {
-			StartCoroutine_Auto(GiveNotice());
+			StartCoroutine(GiveNotice());
 		}
 	}
 	
@@ -195,7 +195,7 @@ public class BeanLauncherScript : UnityEngine.MonoBehaviour {
 			UnityEngine.Vector3 velocity = enemy_spawned.rigidbody.velocity;
 			velocity.y = UnityEngine.Random.Range(8f, 15f);
 			enemy_spawned.rigidbody.velocity = velocity;
-			StartCoroutine_Auto(push_x());
+			StartCoroutine(push_x());
 			(enemy_spawned.GetComponent(typeof(AImovement)) as AImovement).direction = enemy_direction;
 			(enemy_spawned.GetComponent(typeof(AImovement)) as AImovement).from_spawner = true;
 			UnityEngine.Physics.IgnoreLayerCollision(12, 2, true);
@@ -262,7 +262,7 @@ public class BouncePad : UnityEngine.MonoBehaviour {
 			activated = true;
 			still_on = true;
 			yield return new UnityEngine.WaitForSeconds(time_wait);
-			StartCoroutine_Auto(flash());
+			StartCoroutine(flash());
 			if (still_on) {
 				if (collisionInfo.transform.tag == "Enemy") {
 					audio.Play();

@@ -42,7 +42,7 @@ public class helicopter_rocket_R : MonoBehaviour
 		}
 		if (mod != 0 && this.parent.can_shoot && this.parent.rocketR_enabled)
 		{
-			this.StartCoroutine_Auto(this.TurretShoot(time));
+			this.StartCoroutine(this.TurretShoot(time));
 		}
 	}
 

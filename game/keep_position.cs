@@ -17,7 +17,7 @@ public class keep_position : MonoBehaviour
 		}
 		if (!Stuff.paused && this.saved)
 		{
-			this.StartCoroutine_Auto(this.fixposition());
+			this.StartCoroutine(this.fixposition());
 		}
 		if (this.transform.position.y >= -150f)
 		{

@@ -18,7 +18,7 @@ public class volume_script : MonoBehaviour
 		{
 			if (Stuff.volume_on)
 			{
-				StartCoroutine_Auto(VolumeOn());
+				StartCoroutine(VolumeOn());
 			}
 		}
 	}

@@ -64,7 +64,6 @@ namespace UnityEngine
 		public bool useGUILayout = true;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartRoutine(this, routine, null); }
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 		public Coroutine StartCoroutine(string methodName, object value) { return Engine.StartRoutine(this, Engine.Invoke(this, methodName, value) as IEnumerator, methodName); }
 		public void StopCoroutine(string methodName) { Engine.StopRoutines(this, methodName); }
