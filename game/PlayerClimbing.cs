@@ -94,7 +94,7 @@ public class PlayerClimbing : MonoBehaviour
         // the centre.
         p1 = transform.position-new Vector3(0, mycollider.bounds.extents.y, 0);
         p2 = transform.position + new Vector3(0, mycollider.bounds.extents.y, 0);
-        RaycastHit[] hits = Physics.CapsuleCastAll(p1, p2, mycollider.radius/2, transform.right, 10, -1);
+        RaycastHit[] hits = Physics.CapsuleCastAll(p1, p2, mycollider.radius/2, transform.right, 10, Physics.AllLayers);
 
         Debug.DrawLine(p1, p2, Color.green);
         bool found = false;
@@ -249,13 +249,13 @@ public class PlayerClimbing : MonoBehaviour
 
             raycast_down.point = Vector3.zero;
 
-            // Mask -5 clears only bit 2, so the ground ray skips the pass-through objects moved to
+            // The default mask clears only bit 2, so the ground ray skips the pass-through objects moved to
             // layer 2 while climbing.
             if (Physics.Raycast(transform.position,
                     Vector3.up * -1,
                     out raycast_down,
                     10,
-                    -5))
+                    Physics.DefaultRaycastLayers))
             {
                 Debug.DrawLine(transform.position, raycast_down.point, Color.yellow);
                 // Leaving at the ground needs both closeness and down input below -0.1.

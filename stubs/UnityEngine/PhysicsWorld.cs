@@ -8,7 +8,8 @@ namespace UnityEngine
 	public static class Physics
 	{
 		const float Skin = 0.01f;
-		const int DefaultRaycastLayers = ~(1 << 2);
+		public const int AllLayers = ~0;
+		public const int DefaultRaycastLayers = ~(1 << 2);
 
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		static bool[,] ignoredLayers = new bool[32, 32];
