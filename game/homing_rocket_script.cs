@@ -54,27 +54,13 @@ public class homing_rocket_script : MonoBehaviour
 		// the rocket's last position.
 		Destroy(gameObject);
 		Instantiate(explosivePrefab, transform.position, Quaternion.identity);
-		{
-			Linstance = Object.Instantiate(leftinstance, transform.position, Quaternion.identity) as Transform;
-		}
-		{
-			L2instance = Object.Instantiate(left2instance, transform.position, Quaternion.identity) as Transform;
-		}
-		{
-			Center = Object.Instantiate(center, transform.position, Quaternion.identity) as Transform;
-		}
-		{
-			Rinstance = Object.Instantiate(rightinstance, transform.position, Quaternion.identity) as Transform;
-		}
-		{
-			R2instance = Object.Instantiate(right2instance, transform.position, Quaternion.identity) as Transform;
-		}
-		{
-			Lbottom = Object.Instantiate(bottomleft, transform.position, Quaternion.identity) as Transform;
-		}
-		{
-			Rbottom = Object.Instantiate(bottomright, transform.position, Quaternion.identity) as Transform;
-		}
+		Linstance = Object.Instantiate(leftinstance, transform.position, Quaternion.identity) as Transform;
+		L2instance = Object.Instantiate(left2instance, transform.position, Quaternion.identity) as Transform;
+		Center = Object.Instantiate(center, transform.position, Quaternion.identity) as Transform;
+		Rinstance = Object.Instantiate(rightinstance, transform.position, Quaternion.identity) as Transform;
+		R2instance = Object.Instantiate(right2instance, transform.position, Quaternion.identity) as Transform;
+		Lbottom = Object.Instantiate(bottomleft, transform.position, Quaternion.identity) as Transform;
+		Rbottom = Object.Instantiate(bottomright, transform.position, Quaternion.identity) as Transform;
 		// This setting is global and outlives the rocket: every object on layer 9 stops colliding
 		// with every other one.
 		Physics.IgnoreLayerCollision(9, 9, true);
@@ -98,27 +84,13 @@ public class homing_rocket_script : MonoBehaviour
 		{
 			Destroy(gameObject);
 			Instantiate(explosivePrefab, transform.position, Quaternion.identity);
-			{
-				Linstance = Object.Instantiate(leftinstance, transform.position, Quaternion.identity) as Transform;
-			}
-			{
-				L2instance = Object.Instantiate(left2instance, transform.position, Quaternion.identity) as Transform;
-			}
-			{
-				Center = Object.Instantiate(center, transform.position, Quaternion.identity) as Transform;
-			}
-			{
-				Rinstance = Object.Instantiate(rightinstance, transform.position, Quaternion.identity) as Transform;
-			}
-			{
-				R2instance = Object.Instantiate(right2instance, transform.position, Quaternion.identity) as Transform;
-			}
-			{
-				Lbottom = Object.Instantiate(bottomleft, transform.position, Quaternion.identity) as Transform;
-			}
-			{
-				Rbottom = Object.Instantiate(bottomright, transform.position, Quaternion.identity) as Transform;
-			}
+			Linstance = Object.Instantiate(leftinstance, transform.position, Quaternion.identity) as Transform;
+			L2instance = Object.Instantiate(left2instance, transform.position, Quaternion.identity) as Transform;
+			Center = Object.Instantiate(center, transform.position, Quaternion.identity) as Transform;
+			Rinstance = Object.Instantiate(rightinstance, transform.position, Quaternion.identity) as Transform;
+			R2instance = Object.Instantiate(right2instance, transform.position, Quaternion.identity) as Transform;
+			Lbottom = Object.Instantiate(bottomleft, transform.position, Quaternion.identity) as Transform;
+			Rbottom = Object.Instantiate(bottomright, transform.position, Quaternion.identity) as Transform;
 			Physics.IgnoreLayerCollision(9, 9, true);
 		}
 		else if(collisionInfo.transform.tag != "Enemy")
@@ -128,27 +100,13 @@ public class homing_rocket_script : MonoBehaviour
 			collisionInfo.transform.SendMessage("apply_damage", damage);
 			Destroy(gameObject);
 			Instantiate(explosivePrefab, transform.position, Quaternion.identity);
-			{
-				Linstance = Object.Instantiate(leftinstance, transform.position, Quaternion.identity) as Transform;
-			}
-			{
-				L2instance = Object.Instantiate(left2instance, transform.position, Quaternion.identity) as Transform;
-			}
-			{
-				Center = Object.Instantiate(center, transform.position, Quaternion.identity) as Transform;
-			}
-			{
-				Rinstance = Object.Instantiate(rightinstance, transform.position, Quaternion.identity) as Transform;
-			}
-			{
-				R2instance = Object.Instantiate(right2instance, transform.position, Quaternion.identity) as Transform;
-			}
-			{
-				Lbottom = Object.Instantiate(bottomleft, transform.position, Quaternion.identity) as Transform;
-			}
-			{
-				Rbottom = Object.Instantiate(bottomright, transform.position, Quaternion.identity) as Transform;
-			}
+			Linstance = Object.Instantiate(leftinstance, transform.position, Quaternion.identity) as Transform;
+			L2instance = Object.Instantiate(left2instance, transform.position, Quaternion.identity) as Transform;
+			Center = Object.Instantiate(center, transform.position, Quaternion.identity) as Transform;
+			Rinstance = Object.Instantiate(rightinstance, transform.position, Quaternion.identity) as Transform;
+			R2instance = Object.Instantiate(right2instance, transform.position, Quaternion.identity) as Transform;
+			Lbottom = Object.Instantiate(bottomleft, transform.position, Quaternion.identity) as Transform;
+			Rbottom = Object.Instantiate(bottomright, transform.position, Quaternion.identity) as Transform;
 			Physics.IgnoreLayerCollision(9, 9, true);
 		}
 	}
