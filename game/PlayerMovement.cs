@@ -150,7 +150,6 @@ public class PlayerMovement : MonoBehaviour
 	/// </summary>
 	public Vector2 return_real_axis ()
 	{
-		Vector2 zero = default(Vector2);
 		Vector2 axis;
 
 		if (!this.use_mobile_input || Stuff.paused || Stuff.XperiaKeyPad || Stuff.MOGA_connected) {
@@ -181,7 +180,7 @@ public class PlayerMovement : MonoBehaviour
 				// returns the zero vector, so a paused touch game reads no movement; otherwise the
 				// keyboard arrows are still read.
 				if (this.use_mobile_input) {
-					axis = zero;
+					axis = Vector2.zero;
 				} else if (Moga_Input.GetKey (KeyCode.RightArrow)) {
 					axis = new Vector2 (1f, 0f);
 				} else if (Moga_Input.GetKey (KeyCode.LeftArrow)) {
