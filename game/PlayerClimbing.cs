@@ -249,8 +249,8 @@ public class PlayerClimbing : MonoBehaviour
 
             raycast_down.point = Vector3.zero;
 
-            // The default mask clears only bit 2, so the ground ray skips the pass-through objects moved to
-            // layer 2 while climbing.
+            // The default mask clears only bit 2, so the ground ray skips the pass-through objects
+            // moved to layer 2 while climbing.
             if (Physics.Raycast(transform.position,
                     Vector3.up * -1,
                     out raycast_down,
